@@ -1,0 +1,9 @@
+public class ActionFrameVo
+{
+   /// <summary>
+   /// index is the action ID that GetFrameByActionID searches for; id is the table key.
+   /// </summary>
+   public int id;
+   public int index;
+   public int frame;
+}

@@ -1,0 +1,3 @@
+using Foundation;
+using UnityEngine;
+using com.game;
