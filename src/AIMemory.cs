@@ -17,6 +17,8 @@ public class AIMemory
         OccupyBlueFlagTower,    //攻占蓝方水晶
         OccupyFlagTower,    //攻占水晶
         PerishTogether,    //同归于尽
+        Attack = 1,    //AI_Sweep_Monster's step 1: attack
+        Back = 2,      //AI_Sweep_Monster's step 2: go back
 
     }
     public EntityBase m_curTrg = null;

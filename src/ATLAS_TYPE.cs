@@ -1,5 +1,4 @@
 using UnityEngine;
-using ReadyGamerOne.ResourceManager;
 
 /// <summary>
 /// Single shared place for atlas names, so callers avoid repeating literals.

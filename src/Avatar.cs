@@ -1165,7 +1165,7 @@ public class Avatar : MonoBehaviour
                     // WeaponR modules hang on the right-hand weapon bone and Head modules on the
                     // head bone. The rest go under transPart, where ReBindBone ties them to the
                     // shared skeleton.
-                    if (nude.Type == (int) ModuleType.WeaponR)
+                    if (nude.Type == (int) NudeModuleType.WeaponR)
                     {
                         Transform t = bones["Weapon_R"];
                         if (t == null)
@@ -1173,7 +1173,7 @@ public class Avatar : MonoBehaviour
 
                         UnGfx.Attach(t, go.transform);
                     }
-                    else if (nude.Type == (int) ModuleType.Head)
+                    else if (nude.Type == (int) NudeModuleType.Head)
                     {
                         Transform t = bones["Bip001 Head"];
                         UnGfx.Attach(t, go.transform);

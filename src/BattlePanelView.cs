@@ -418,7 +418,7 @@ public class BattlePanelView : Singleton<BattlePanelView> {
         m_CollectMsgRect.gameObject.SetActive(true);
         m_CollectMsgRect.anchoredPosition = Vector3.zero;
         // The message is reset to the centre, rises 100 units over 1 s, then hides.
-        m_CollectMsgRect.DOLocalMoveYNew(100, 1,
+        DoTweenForLua.DOLocalMoveYNew(m_CollectMsgRect, 100, 1,
        delegate {
             m_CollectMsgRect.gameObject.SetActive(false);
        });
@@ -470,7 +470,7 @@ public class BattlePanelView : Singleton<BattlePanelView> {
         _msgTimeOutId = SingletonMonoBehaviour<GlobalTimer>.Instance.AddTimer(1000, delegate
                                                                     {
                                                                     SingletonMonoBehaviour<GlobalTimer>.Instance.ClearTimer(_msgTimeOutId);
-                                                                    m_KillMsgUI.GetComponent<RectTransform>().DoScaleNew(new Vector3(1.1f, 1.1f, 1), 0.4f,
+                                                                    DoTweenForLua.DoScaleNew(m_KillMsgUI.GetComponent<RectTransform>(), new Vector3(1.1f, 1.1f, 1), 0.4f,
                                                                             delegate {
                                                                             m_KillMsgUI.SetActive(false);
                                                                             m_msgEnd = true;
@@ -487,7 +487,7 @@ public class BattlePanelView : Singleton<BattlePanelView> {
         // worldPositionStays is false, so the panel keeps its layout values under the canvas.
         m_BattlePanelObj.transform.SetParentExt(root.transform, false);
         m_BattlePanelObj.transform.SetSiblingIndex(2);
-        (m_BattlePanelObj.transform as RectTransform).SetAutoSize("FullScreenWindow");
+        UtilsForLua.SetAutoSize(m_BattlePanelObj.transform as RectTransform, "FullScreenWindow");
         m_BattlePanelObj.SetActiveExt(true);
         m_Hint			 = m_BattlePanelObj.transform.Find("Hint").transform;
         m_HintText     	 = m_BattlePanelObj.transform.Find("Hint/Text").GetComponent<Text>();
@@ -519,7 +519,7 @@ public class BattlePanelView : Singleton<BattlePanelView> {
         m_rectRightFinger.Find("bg").gameObject.SetActiveExt(true);
 
         //为右侧触摸屏幕注册触摸区域
-        Singleton<TouchManager>.instance.RegisterRightButton(m_rectRightFinger.gameObject,
+        Singleton<TouchManager>.Instance.RegisterRightButton(m_rectRightFinger.gameObject,
                                                              new Vector2(GameTools.DEFAULT_SCREEN_WIDTH, 0) + m_rectRightFinger.anchoredPosition, m_rectRightFinger.rect.width, m_rectRightFinger.rect.height);
     
         InitCounter();
@@ -2262,18 +2262,18 @@ public class BattlePanelView : Singleton<BattlePanelView> {
         // full.
         if(flag == 1 || flag == 2) {
             m_GunIcon.color = new Color(1,1,1,1);
-            m_GunIcon.DOColor(new Color(1,1,1,0.3f), 0.5f, delegate {
-                m_GunIcon.DOColor(new Color(1, 1, 1, 1), 0.5f, null);
+            DoTweenForLua.DOColor(m_GunIcon, new Color(1,1,1,0.3f), 0.5f, delegate {
+                DoTweenForLua.DOColor(m_GunIcon, new Color(1, 1, 1, 1), 0.5f, null);
             });
-            m_GunBack.DOColor(new Color(1,1,1,0.3f), 0.5f, delegate {
-                m_GunBack.DOColor(new Color(1, 1, 1, 1), 0.5f, null);
+            DoTweenForLua.DOColor(m_GunBack, new Color(1,1,1,0.3f), 0.5f, delegate {
+                DoTweenForLua.DOColor(m_GunBack, new Color(1, 1, 1, 1), 0.5f, null);
             });
         }
         else {
-            m_GunIcon.DOColor(new Color(1,1,1,0.3f), 1, delegate {
+            DoTweenForLua.DOColor(m_GunIcon, new Color(1,1,1,0.3f), 1, delegate {
                 m_GunIcon.color = new Color(1, 1, 1, 1);
             });
-            m_GunBack.DOColor(new Color(1,1,1,0.3f), 1, delegate {
+            DoTweenForLua.DOColor(m_GunBack, new Color(1,1,1,0.3f), 1, delegate {
                 m_GunBack.color = new Color(1, 1, 1, 1);
             });
         }

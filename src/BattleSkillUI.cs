@@ -208,7 +208,7 @@ public class BattleSkillUI : BattleBaseUI
         angle = 0f;
         type = SkillCursor.CursorType.None;
 
-        var vo = DataEntry.skillModel.GetSkillConfig(id);
+        var vo = DataEntry.skillModel.GetSkillConfig(id, 1);
         var rangeType = vo.rangetype;
         range = vo.range;
         angle = hurtRange = vo.rangevalue;
@@ -702,7 +702,7 @@ public class BattleSkillUI : BattleBaseUI
     private void showSkillRoll()
     {
 
-        var skillData = DataEntry.skillModel.GetSkillConfig(DataEntry.skillRoleModel.GetRollSkillId());
+        var skillData = DataEntry.skillModel.GetSkillConfig(DataEntry.skillRoleModel.GetRollSkillId(), 1);
         if (skillData != null)
         {
             // Starts at twice the cooldown, so both charges are ready. If the config is missing,

@@ -53,7 +53,7 @@ public class BuffStatusEffect
         m_kFootGO.transform.position = GameTools.GetHitGroundPositionInScene(owner.position);
         // Parented to the scene's effect root, not to the owner, so its position comes only from
         // this method and OnUpdate.
-        m_kFootGO.SetParentExt(SceneController.Instance.CurrentScene.effectTrans);
+        m_kFootGO.transform.SetParentExt(SceneController.Instance.CurrentScene.effectTrans);
         m_kFootGO.SetActiveExt(true);
         owner.showBuffStatusEffect = false;
 
@@ -83,7 +83,7 @@ public class BuffStatusEffect
 
     private void SetBodyEffect(GameObject kGO) {
         m_kBodyGO = kGO;
-        m_kBodyGO.SetParentExt(SceneController.Instance.CurrentScene.effectTrans);
+        m_kBodyGO.transform.SetParentExt(SceneController.Instance.CurrentScene.effectTrans);
         m_kBodyGO.SetActiveExt(true);
     }
     public void OnUpdate(float dt)

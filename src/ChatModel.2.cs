@@ -1,8 +1,6 @@
 using Engine.Utility;
-using Foundation;
-using com.game.vo;
-using com.game;
 using System.Collections.Generic;
+using Engine;
 
 /// <summary>
 /// Client cache of chat traffic per channel, private chats, and battle shout voice messages waiting
@@ -33,7 +31,7 @@ public class ChatModel : BaseModel
     public Dictionary<int, LinkedList<Proto_S2C_Chat_Broadcast_private_chat_info>> PrivateMsgList;
     public List<Proto_S2C_Friend_RetSysMsg> PrivateSystemMsgList;
 
-    public Dictionary<int, LinkedList<PrivateChatInfo>> privateChatInfo;
+    public Dictionary<int, LinkedList<ChatItem>> privateChatInfo;
 
     public Dictionary<ProtoBase, uint> VoiceIDMap;
     public bool ChatPanelOpened;
@@ -59,10 +57,12 @@ public class ChatModel : BaseModel
         // Initial capacity is PRIVATE_CHAT_TARGET_LIMIT + 1, which is 6, so this many private chat
         // targets fit before the dictionary grows.
         PrivateMsgList = new Dictionary<int, LinkedList<Proto_S2C_Chat_Broadcast_private_chat_info>>(PRIVATE_CHAT_TARGET_LIMIT + 1);
-        privateChatInfo = new Dictionary<int, LinkedList<PrivateChatInfo>>();
+        privateChatInfo = new Dictionary<int, LinkedList<ChatItem>>();
         VoiceIDMap = new Dictionary<ProtoBase, uint>();
         battleMsgQueue = new Queue<Proto_S2C_Chat_Send_voice_msg>();
         m_PlayOnArrive = new List<uint>();
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Chat_Broadcast_channel_chat_info, OnBroadcastMessageArrive);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Chat_Send_voice_msg, OnVoiceDataArrive);
     }
 
     private void OnBroadcastMessageArrive(ProtoBase protocalData)

@@ -100,6 +100,8 @@ public class NewChatModel : BaseModel
         m_Index = new List<int>();
         m_ChatStack = new Stack<string>();
         m_DicChat = new Dictionary<int, ChatVo>();
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Chat_Broadcast_private_chat_info, OnChatRecieve);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Chat_Ret_contrct, onGetInfo);
     }
     private void OnChatRecieve(ProtoBase protocalData)
     {

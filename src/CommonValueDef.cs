@@ -115,7 +115,9 @@ public enum FONT_STYLE {
 	SILVER_NUMBER = 4, // 银色数字
 	ORANGE_NUMBER = 5, // 橙色数字
 	YELLOW_NUMBER = 6, // 黄色数字
-    A_NUMBER = 7       //A数字
+    A_NUMBER = 7,       //A数字
+    YELLOW_BIGNUMBER = 8,
+    WHITE_NUMBER = 9,
 }
 
 //通用的按钮序号

@@ -199,12 +199,12 @@ public class DanUpManager {
                 down.gameObject.SetActiveExt(true);
                 // Scales up to 2 over 0.7, then back to 1 over 0.5, while the lit image fades in
                 // over 1.2. flag is set only when the scale-down finishes.
-                starTrans.GetComponent<RectTransform>().DoScaleNew(new Vector3(2f,2f,2f),0.7f,delegate {
-					starTrans.GetComponent<RectTransform>().DOScale(new Vector3(1f,1f,1f),0.5f,delegate{
+                DoTweenForLua.DoScaleNew(starTrans.GetComponent<RectTransform>(),new Vector3(2f,2f,2f),0.7f,delegate {
+					DoTweenForLua.DOScale(starTrans.GetComponent<RectTransform>(),new Vector3(1f,1f,1f),0.5f,delegate{
 						flag = true;
 					});
 				});
-				down.DOColor(new Color(1,1,1,1),1.2f,null);
+				DoTweenForLua.DOColor(down,new Color(1,1,1,1),1.2f,null);
             }else{
                 // The next star of the old dan (beforeStar + 1) is lit on the current layout, and
                 // then the icon and stars switch to the new dan straight away.
@@ -212,12 +212,12 @@ public class DanUpManager {
                 Image down = starTrans.Find("down").GetComponent<Image>();
                 down.color = new Color(1,1,1,0);
                 down.gameObject.SetActiveExt(true);
-                starTrans.GetComponent<RectTransform>().DoScaleNew(new Vector3(2f,2f,2f),0.7f,delegate {
-					starTrans.GetComponent<RectTransform>().DOScale(new Vector3(1f,1f,1f),0.5f,delegate{
+                DoTweenForLua.DoScaleNew(starTrans.GetComponent<RectTransform>(),new Vector3(2f,2f,2f),0.7f,delegate {
+					DoTweenForLua.DOScale(starTrans.GetComponent<RectTransform>(),new Vector3(1f,1f,1f),0.5f,delegate{
 						flag = true;
 					});
 				});
-				down.DOColor(new Color(1,1,1,1),1.2f,null);
+				DoTweenForLua.DOColor(down,new Color(1,1,1,1),1.2f,null);
 
                 SpriteManager.GetInstance().SetCachedImage(m_Icon, DataEntry.danModel.getDanIcon(id)+"100", false);
                 int num = DataEntry.danModel.getDan(id).starNum;
@@ -276,22 +276,22 @@ public class DanUpManager {
             Image down = starTrans.Find("down").GetComponent<Image>();
             down.color = new Color(1,1,1,0);
             down.gameObject.SetActiveExt(true);
-            starTrans.GetComponent<RectTransform>().DoScaleNew(new Vector3(2f,2f,2f),0.5f,
+            DoTweenForLua.DoScaleNew(starTrans.GetComponent<RectTransform>(),new Vector3(2f,2f,2f),0.5f,
                 delegate {
-                    starTrans.GetComponent<RectTransform>().DOScale(new Vector3(1f,1f,1f),0.3f,delegate{
+                    DoTweenForLua.DOScale(starTrans.GetComponent<RectTransform>(),new Vector3(1f,1f,1f),0.3f,delegate{
                         Transform starTrans2 = xin.transform.Find(m_DicStar[DataEntry.danModel.getDan(id).starNum][star].ToString());
                         Image down2 = starTrans2.Find("down").GetComponent<Image>();
                         down2.color = new Color(1,1,1,0);
                         down2.gameObject.SetActiveExt(true);
-                        starTrans2.GetComponent<RectTransform>().DoScaleNew(new Vector3(2f,2f,2f),0.5f,delegate {
-                                starTrans2.GetComponent<RectTransform>().DOScale(new Vector3(1f,1f,1f),0.3f,delegate {
+                        DoTweenForLua.DoScaleNew(starTrans2.GetComponent<RectTransform>(),new Vector3(2f,2f,2f),0.5f,delegate {
+                                DoTweenForLua.DOScale(starTrans2.GetComponent<RectTransform>(),new Vector3(1f,1f,1f),0.3f,delegate {
                                     flag = true;
                                 });
                         });
-                        down2.DOColor(new Color(1,1,1,1),0.8f,null);
+                        DoTweenForLua.DOColor(down2,new Color(1,1,1,1),0.8f,null);
                     });
 				});
-                down.DOColor(new Color(1,1,1,1),0.8f,null);
+                DoTweenForLua.DOColor(down,new Color(1,1,1,1),0.8f,null);
         }
     }
 
@@ -351,11 +351,11 @@ public class DanUpManager {
             Transform starTrans = starRoot.transform.Find(m_DicStar[DataEntry.danModel.getDan(id).starNum][star].ToString());
             Image down = starTrans.Find("down").GetComponent<Image>();
             down.color = new Color(1,1,1,0);
-            starTrans.GetComponent<RectTransform>().DoScaleNew(new Vector3(2f,2f,2f),0.7f,delegate {
-				starTrans.GetComponent<RectTransform>().DOScale(new Vector3(1f,1f,1f),0.5f,
+            DoTweenForLua.DoScaleNew(starTrans.GetComponent<RectTransform>(),new Vector3(2f,2f,2f),0.7f,delegate {
+				DoTweenForLua.DOScale(starTrans.GetComponent<RectTransform>(),new Vector3(1f,1f,1f),0.5f,
 					delegate {flag = true;});
 			});
-			down.DOColor(new Color(1,1,1,1),1.2f,null);
+			DoTweenForLua.DOColor(down,new Color(1,1,1,1),1.2f,null);
         }else{
             SpriteManager.GetInstance().SetCachedImage(m_Icon, DataEntry.danModel.getDanIcon(id)+"100", false);
             flag = true;
@@ -500,11 +500,11 @@ public class DanUpManager {
                 m_Slider.transform.Find("Text").GetComponent<Text>().text = beforeCup + "/" + DataEntry.danModel.GetNextScore(beforeDan,beforeStar);
                 // Leg one fills the old tier, leg two a whole middle tier, and leg three the new
                 // tier up to after. The bar is reset to 0 before each following leg.
-                m_Slider.DOValue(1,(1.0f - before) * (time / sum),delegate {
+                DoTweenForLua.DOValue(m_Slider,1,(1.0f - before) * (time / sum),delegate {
                     m_Slider.value = 0;
-                    m_Slider.DOValue(1,time / sum,delegate {
+                    DoTweenForLua.DOValue(m_Slider,1,time / sum,delegate {
                         m_Slider.value = 0;
-                        m_Slider.DOValue(after,after *(time / sum),delegate {
+                        DoTweenForLua.DOValue(m_Slider,after,after *(time / sum),delegate {
                             // The star animation starts only once the bar has settled. Its tweens
                             // set flag, which is what lets a tap close the screen.
                             showDanUp(xin,id,star,2,beforeDan,beforeStar);
@@ -528,7 +528,7 @@ public class DanUpManager {
                 m_Slider.value = before;
                 m_Slider.transform.Find("Text").GetComponent<Text>().text = (cup - addCup) + "/" + DataEntry.danModel.GetNextScore(id,star);
                 int beforeNum = (cup - addCup);
-                m_Slider.DOValue(after,1,delegate {
+                DoTweenForLua.DOValue(m_Slider,after,1,delegate {
                     m_Slider.transform.Find("Text").GetComponent<Text>().text = cup + "/" + DataEntry.danModel.GetNextScore(id,star);
                     flag = true;
                 });
@@ -547,9 +547,9 @@ public class DanUpManager {
                 float sum = 1.0f - before + after;
                 m_Slider.value = before;
                 m_Slider.transform.Find("Text").GetComponent<Text>().text = beforeCup + "/" + DataEntry.danModel.GetScore(id,star);
-                m_Slider.DOValue(1,(1.0f - before) * (time / sum),delegate {
+                DoTweenForLua.DOValue(m_Slider,1,(1.0f - before) * (time / sum),delegate {
                     m_Slider.value = 0;
-                    m_Slider.DOValue(after,after * (time / sum),delegate {
+                    DoTweenForLua.DOValue(m_Slider,after,after * (time / sum),delegate {
                         m_Slider.transform.Find("Text").GetComponent<Text>().text = cup + "/" + DataEntry.danModel.GetNextScore(id,star);
                         showDanUp(xin,id,star,1,beforeDan,beforeStar);
                     });
@@ -571,7 +571,7 @@ public class DanUpManager {
                 m_Slider.value = before;
                 m_Slider.transform.Find("Text").GetComponent<Text>().text = (cup - addCup) + "/" + DataEntry.danModel.GetNextScore(id,star);
                 int beforeNum = (cup - addCup);
-                m_Slider.DOValue(after,1,delegate {
+                DoTweenForLua.DOValue(m_Slider,after,1,delegate {
                     m_Slider.transform.Find("Text").GetComponent<Text>().text = cup + "/" + DataEntry.danModel.GetNextScore(id,star);
                     flag = true;
                 });
@@ -586,9 +586,9 @@ public class DanUpManager {
 
                 m_Slider.value = before;
                 m_Slider.transform.Find("Text").GetComponent<Text>().text = beforeCup + "/" + DataEntry.danModel.GetNextNextScore(id,star);
-                m_Slider.DOValue(0,before * (time / sum),delegate {
+                DoTweenForLua.DOValue(m_Slider,0,before * (time / sum),delegate {
                     m_Slider.value = 1;
-                    m_Slider.DOValue(after,(1.0f - after) * (time / sum),delegate {
+                    DoTweenForLua.DOValue(m_Slider,after,(1.0f - after) * (time / sum),delegate {
                         m_Slider.transform.Find("Text").GetComponent<Text>().text = cup + "/" + DataEntry.danModel.GetNextScore(id,star);
                         flag = true;
                     });

@@ -20,13 +20,13 @@ public class DownLoadQueue : Singleton<DownLoadQueue>, ITick
 
             if (label != null)
             {
-                downLoadTask = ResourceManager.Instance.DownLoadBundles(urls, DownLoadComplete, DownLoadPerAsset, null, null, null);
+                downLoadTask = ResourceManager.Instance.DownLoadBundles(urls, DownLoadComplete, DownLoadPerAsset);
                 Singleton<TickManager>.Instance.AddTick(this);
                 DefaultUI.ShowLoading();
             }
             else
             {
-                downLoadTask = ResourceManager.Instance.DownLoadBundles(urls, DownLoadComplete, DownLoadPerAsset, null, null, null);
+                downLoadTask = ResourceManager.Instance.DownLoadBundles(urls, DownLoadComplete, DownLoadPerAsset);
             }
             _isLoading = true;
         }

@@ -78,9 +78,9 @@ public class DynamicSkillJoystick : MonoBehaviour
 		if (this.cursorType != SkillCursor.CursorType.FixedDir)
 		{
 			string perfab = URLConst.GetUI(string.Format("Skill{0}Cursor", this.cursorType));
-			ResourceManager.Instance.DownLoadBundle(perfab, delegate(object userData)
+			Engine.ResourceManager.Instance.DownLoadBundle(perfab, delegate(object userData)
 			{
-				Resource resource = ResourceManager.Instance.GetResource(perfab, false);
+				Resource resource = Engine.ResourceManager.Instance.GetResource(perfab, false);
 				GameObject gameObject = resource.MainAsset as GameObject;
 				gameObject = UnityEngine.Object.Instantiate<GameObject>(gameObject);
 				this.cursor = gameObject.GetComponent<SkillCursor>();
@@ -195,7 +195,7 @@ public class DynamicSkillJoystick : MonoBehaviour
 			this.isDrag = true;
 			this.startPos = e.position;
 			Vector2 vector;
-			Utils.ScreenPointToLocalPointInRectangle(this.joystick, e.position, this.cachedRootCanvas.worldCamera, out vector);
+			RectTransformUtility.ScreenPointToLocalPointInRectangle(this.joystick, e.position, this.cachedRootCanvas.worldCamera, out vector);
 			// Clamps the thumb to the stick's edge, e.g. radius 50 and a touch 80 out gives a
 			// thumb 50 out.
 			if (vector.magnitude > this.radius)
@@ -228,7 +228,7 @@ public class DynamicSkillJoystick : MonoBehaviour
 		{
 			this.isDrag = true;
 			Vector2 vector;
-			Utils.ScreenPointToLocalPointInRectangle(this.joystick, e.position, this.cachedRootCanvas.worldCamera, out vector);
+			RectTransformUtility.ScreenPointToLocalPointInRectangle(this.joystick, e.position, this.cachedRootCanvas.worldCamera, out vector);
 			if (vector.magnitude > this.radius)
 			{
 				vector = vector.normalized * this.radius;
@@ -258,7 +258,7 @@ public class DynamicSkillJoystick : MonoBehaviour
 		{
 			base.CancelInvoke("DelayShowRange");
 			Vector2 vector;
-			Utils.ScreenPointToLocalPointInRectangle(this.joystick, e.position, this.cachedRootCanvas.worldCamera, out vector);
+			RectTransformUtility.ScreenPointToLocalPointInRectangle(this.joystick, e.position, this.cachedRootCanvas.worldCamera, out vector);
 			this.thumb.localPosition = vector;
 			if (this.cursor != null)
 			{

@@ -19,6 +19,8 @@ public class EntityBase : EventDispatcher
 	public delegate void ON_MODEL_LOAD_FINISH( EntityBase kEntity, bool bSucceed );
 
 	public const float ROTATION_SPEED = 25f;
+	public const int TYPE_PLAYER = EntityType.EntityType_Player;
+	public const float TIME_INTERVAL_TO_ADD_ENERGY = 1f;	// seconds between energy refills
 
 	public enum BODY_TYPE
 	{
@@ -2595,7 +2597,7 @@ public class EntityBase : EventDispatcher
 				AttrSyncMgr.Instance.Push( gid, attrId, value, (int)deltaHp, type );
 			}
 			else {
-				AttrSyncMgr.Instance.Push( gid, attrId, value );
+				AttrSyncMgr.Instance.Push( gid, attrId, value, 0, type );
 			}
 		}
 	}
@@ -2892,6 +2894,14 @@ public class EntityBase : EventDispatcher
 		}
 	}
 
+
+	/// <summary>
+	/// Hook for movement an entity's own AI drives on each move tick; an entity without one stays
+	/// put.
+	/// </summary>
+	public virtual void AIMoving( float dt )
+	{
+	}
 
 	public virtual int UpdateBodyScale( int level )
 	{
@@ -4689,7 +4699,7 @@ public class EntityBase : EventDispatcher
 	public void PlayBombEffect()
 	{
 		if( m_entityType == 3 && this.ProtoId == 4 ) {
-			UtilsForLua.PlayEffect( 2133, position.x, position.y, position.z);
+			UtilsForLua.PlayEffect( 2133, position.x, position.y, position.z, false, Vector3.zero);
 		}
 	}
 

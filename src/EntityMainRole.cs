@@ -5,8 +5,6 @@ using Engine.Utility;
 using System.Collections.Generic;
 using CameraManager;
 using Buff;
-using SkillSystem;
-using Module.Log;
 
 using AppDefine = LuaFramework.AppConst;
 
@@ -477,7 +475,7 @@ public class EntityMainRole : EntityPlayer
 	{
 		int lv =  1;
 		EntityBase target = GetAIMemory().GetCurTarget();
-		if (UseSkill(skillId, lv, camp, target))
+		if (UseSkill(skillId, lv, camp, target, null, null, null))
 		{
 			m_last_player_self_use_skill_tick = TimeManager.Instance.ServerTick;
 		}
@@ -561,7 +559,7 @@ public class EntityMainRole : EntityPlayer
                         {
                             AIAimAt(targetEntity, null);
                         }                        
-                        if (UseSkill(id, lv, camp, targetEntity))
+                        if (UseSkill(id, lv, camp, targetEntity, null, null, null))
                         {
                             m_last_player_self_use_skill_tick = TimeManager.Instance.ServerTick;
                             Singleton<BattlePanelView>.Instance.BattleSkillUI.CallBackForUseSkill(id);
@@ -571,7 +569,7 @@ public class EntityMainRole : EntityPlayer
                     else
                     {
                       
-                        if (UseSkill(id, lv, camp, target))
+                        if (UseSkill(id, lv, camp, target, null, null, null))
                         {
                             m_last_player_self_use_skill_tick = TimeManager.Instance.ServerTick;
                             Singleton<BattlePanelView>.Instance.BattleSkillUI.CallBackForUseSkill(id);
@@ -580,7 +578,7 @@ public class EntityMainRole : EntityPlayer
                 }
                 else
                 {
-                    if (UseSkill(id, lv, camp, target))
+                    if (UseSkill(id, lv, camp, target, null, null, null))
                     {
                         m_last_player_self_use_skill_tick = TimeManager.Instance.ServerTick;
                         Singleton<BattlePanelView>.Instance.BattleSkillUI.CallBackForUseSkill(id);
@@ -589,7 +587,7 @@ public class EntityMainRole : EntityPlayer
             }
             else
             {
-               if (UseSkill(id, lv, camp, target))
+               if (UseSkill(id, lv, camp, target, null, null, null))
                {
                    m_last_player_self_use_skill_tick = TimeManager.Instance.ServerTick;
                    Singleton<BattlePanelView>.Instance.BattleSkillUI.CallBackForUseSkill(id);
@@ -697,7 +695,7 @@ public class EntityMainRole : EntityPlayer
         EntityBase target = null;
 
         // No target is passed. A round is consumed only if the shot starts.
-        if (UseSkill(skillID, lv, camp, target))
+        if (UseSkill(skillID, lv, camp, target, null, null, null))
         {
             Debug.Log("shoot:" + AppDefine.WEAPONSKILL1);
             magazine--;
@@ -740,7 +738,7 @@ public class EntityMainRole : EntityPlayer
                 return;
             }
             m_AutoFight = value;
-            if (m_AutoFight != RoleConst.AUTO_FIGHT_STATE.NONE)
+            if (m_AutoFight != RoleConst.AUTO_FIGHT_STATE.DISABLE)
             {
                 //重置技能cd
                 ResetAISkill();

@@ -105,23 +105,23 @@ public class EntityMonster : EntityMoveable
     }
     public override void InitConfigAttrs()
     {
-        InitAttr(BaseAttrType.CUR_LIFE, m_kMonsterVo.life);
-        InitAttr(BaseAttrType.MAX_LIFE, m_kMonsterVo.life);
-        InitAttr(BaseAttrType.ATT, m_kMonsterVo.att);
-        InitAttr(BaseAttrType.DEF, m_kMonsterVo.def);
+        InitAttr(BaseAttrType.CUR_LIFE, m_kMonsterVo.life, 0);
+        InitAttr(BaseAttrType.MAX_LIFE, m_kMonsterVo.life, 0);
+        InitAttr(BaseAttrType.ATT, m_kMonsterVo.att, 0);
+        InitAttr(BaseAttrType.DEF, m_kMonsterVo.def, 0);
         // Armor sets both the spell defense and the physical defense.
-        InitAttr(BaseAttrType.SPELL_DEF, m_kMonsterVo.armor);
-        InitAttr(BaseAttrType.PHY_DEF, m_kMonsterVo.armor);
-        InitAttr(BaseAttrType.CRIT, m_kMonsterVo.crit);
-        InitAttr(BaseAttrType.CRIT_RESIST, m_kMonsterVo.anticrit);
-        InitAttr(BaseAttrType.POJI, m_kMonsterVo.poji);
-        InitAttr(BaseAttrType.POJI_RESIST, m_kMonsterVo.antipoji);
-        InitAttr(BaseAttrType.BLOCK, m_kMonsterVo.block);
-        InitAttr(BaseAttrType.BLOCK_RESIST, m_kMonsterVo.antiblock);
-        InitAttr(BaseAttrType.DMG_ADDITION, m_kMonsterVo.damadd);
-        InitAttr(BaseAttrType.DMG_RDCTION, m_kMonsterVo.daminc);
-        InitAttr(BaseAttrType.DMG_DCTION, m_kMonsterVo.damdec);
-        InitAttr(BaseAttrType.MOVE_SPEED, m_kMonsterVo.speed);
+        InitAttr(BaseAttrType.SPELL_DEF, m_kMonsterVo.armor, 0);
+        InitAttr(BaseAttrType.PHY_DEF, m_kMonsterVo.armor, 0);
+        InitAttr(BaseAttrType.CRIT, m_kMonsterVo.crit, 0);
+        InitAttr(BaseAttrType.CRIT_RESIST, m_kMonsterVo.anticrit, 0);
+        InitAttr(BaseAttrType.POJI, m_kMonsterVo.poji, 0);
+        InitAttr(BaseAttrType.POJI_RESIST, m_kMonsterVo.antipoji, 0);
+        InitAttr(BaseAttrType.BLOCK, m_kMonsterVo.block, 0);
+        InitAttr(BaseAttrType.BLOCK_RESIST, m_kMonsterVo.antiblock, 0);
+        InitAttr(BaseAttrType.DMG_ADDITION, m_kMonsterVo.damadd, 0);
+        InitAttr(BaseAttrType.DMG_RDCTION, m_kMonsterVo.daminc, 0);
+        InitAttr(BaseAttrType.DMG_DCTION, m_kMonsterVo.damdec, 0);
+        InitAttr(BaseAttrType.MOVE_SPEED, m_kMonsterVo.speed, 0);
     }
 
     /// <summary>
@@ -131,12 +131,12 @@ public class EntityMonster : EntityMoveable
     /// </summary>
     private void StrengthMainAttribute(float rate)
     {
-        InitAttr(BaseAttrType.CUR_LIFE, rate * m_kMonsterVo.life);
-        InitAttr(BaseAttrType.MAX_LIFE, rate * m_kMonsterVo.life);
-        InitAttr(BaseAttrType.ATT, rate * m_kMonsterVo.att);
-        InitAttr(BaseAttrType.DEF, rate * m_kMonsterVo.def);
-        InitAttr(BaseAttrType.SPELL_DEF, rate * m_kMonsterVo.armor);
-        InitAttr(BaseAttrType.PHY_DEF, rate * m_kMonsterVo.armor);
+        InitAttr(BaseAttrType.CUR_LIFE, rate * m_kMonsterVo.life, 0);
+        InitAttr(BaseAttrType.MAX_LIFE, rate * m_kMonsterVo.life, 0);
+        InitAttr(BaseAttrType.ATT, rate * m_kMonsterVo.att, 0);
+        InitAttr(BaseAttrType.DEF, rate * m_kMonsterVo.def, 0);
+        InitAttr(BaseAttrType.SPELL_DEF, rate * m_kMonsterVo.armor, 0);
+        InitAttr(BaseAttrType.PHY_DEF, rate * m_kMonsterVo.armor, 0);
     }
 
     public override bool ImBoss()

@@ -33,7 +33,7 @@ public class EntityPlayer : EntityMoveable
 	protected float[] _PlayerInitAttrPer;
 
 	private float m_ReviseSpeed;
-	protected RoleConst.AUTO_FIGHT_STATE m_AutoFight = RoleConst.AUTO_FIGHT_STATE.AES_OFF;
+	protected RoleConst.AUTO_FIGHT_STATE m_AutoFight = RoleConst.AUTO_FIGHT_STATE.DISABLE;
 
 	protected Vector3 m_vRollDirection = Vector3.zero;	// 翻滚方向
 	public Vector3 m_vMoveDirection = Vector3.zero;	// 后端移动方向
@@ -150,7 +150,7 @@ public class EntityPlayer : EntityMoveable
 		// The bounty score is the kill combo plus one, e.g. combo 2 shows 3.
 		headPoint = (int)info.killcombo + 1;
 		m_protoId = protoId;
-		RoleNewProtoVo vo = DataEntry.roleModel.GetWeaponNewVo(m_protoId);
+		WeaponNewVo vo = DataEntry.roleModel.GetWeaponNewVo(m_protoId);
 		m_WeaponTypeNew = vo.type;
 
 		int m_weaponType = 1001;
@@ -1108,7 +1108,7 @@ public class EntityPlayer : EntityMoveable
 		{
 			m_AutoFight = value;
 			// Turning auto fight off also stops movement and drops the AI target.
-			if (m_AutoFight == RoleConst.AUTO_FIGHT_STATE.AES_OFF)
+			if (m_AutoFight == RoleConst.AUTO_FIGHT_STATE.DISABLE)
 			{
 				MoveStop(true);
 				m_AIMemory.ClearTarget();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using AI;
-using GameStat;
 using UnityEngine;
 
 /// <summary>

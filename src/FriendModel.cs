@@ -1,9 +1,7 @@
 using System;
 using Engine.Utility;
-using Foundation;
-using com.game.vo;
-using com.game;
 using System.Collections.Generic;
+using Engine;
 using UnityEngine;
 
 /// <summary>
@@ -36,6 +34,14 @@ public class FriendModel : BaseModel
         m_Zanlist = new List<Proto_p_role_brief_info>();
         m_FensiList = new List<Proto_p_concern_fan_info>();
         m_GuanzhuList = new List<Proto_p_concern_fan_info>();
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Friend_Brief_num, OnFriendPage);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Friend_Remark, OnRemark);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Friend_Query_role, OnFriendSearch);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Follow_enter_ffa_rome, OnEnter);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Friend_Fan_list, OnZanList);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Friend_Enemy_list, OnFightList);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Friend_Concern_list, OnGuanzhuList);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Friend_Detail_num, OnRoleZan);
     }
 
     /// <summary>

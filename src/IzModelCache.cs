@@ -256,7 +256,7 @@ public class IzModelCache
     /// Order: pool, then prefab, then join a pending download, then start one. With isPreload set,
     /// the pool is skipped and no instance is created.
     /// </summary>
-    public void GetModel(string strURL, ON_MODEL_LOADED fnLoaded, object kArg, ushort priority, bool isPreload = false)
+    public void GetModel(string strURL, ON_MODEL_LOADED fnLoaded, object kArg = null, ushort priority = 100, bool isPreload = false)
     {
         List<IzModelCache.MODEL_LOAD_INFO> listMR;
         MODEL_LOAD_INFO kMR;

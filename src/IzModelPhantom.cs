@@ -118,7 +118,7 @@ public class IzModelPhantom
 	private void ProducePhantom()
 	{
 		PHANTOM_GEOMETRY_INFO kInfo = new PHANTOM_GEOMETRY_INFO();
-		kInfo.m_kPhtGO = m_kRefGO.Instantiate(true) as GameObject;
+		kInfo.m_kPhtGO = GameObjectExt.Instantiate(m_kRefGO, true);
 		// Listed children are detached and destroyed on the copy only. The reference object keeps
 		// them.
 		if (m_listExceptObjectName != null && m_listExceptObjectName.Count > 0)
@@ -144,10 +144,10 @@ public class IzModelPhantom
 			kAni.enabled = false;
 		Rigidbody kRig = kInfo.m_kPhtGO.GetComponent<Rigidbody>();
 		if (kRig != null)
-			kRig.Destroy();
+			GameObjectExt.Destroy(kRig);
 		Collider kCollider = kInfo.m_kPhtGO.GetComponent<Collider>();
 		if (kCollider != null)
-			kCollider.Destroy();
+			GameObjectExt.Destroy(kCollider);
 
 		Renderer[] kRs = kInfo.m_kPhtGO.GetComponentsInChildren<Renderer>();
 		for (iLoop = 0; iLoop < kRs.Length; iLoop++)

@@ -7,7 +7,6 @@ using Engine.Utility;
 using Engine;
 using Game;
 using LuaFramework;
-using UnityEngine.Networking;
 
 public class LoginPanel : BasePanel
 {
@@ -397,7 +396,7 @@ public class LoginPanel : BasePanel
             {
                 ((RectTransform)uiSprite).transform.Find("label").gameObject.SetActiveExt(false);
                 m_Help.gameObject.SetActiveExt(true);
-                Game.GameConfig.punish = 0;
+                GameConfig.punish = 0;
 
                 // These run after m_Help is shown, so the channel flags decide the final
                 // visibility of the group label and the phone-bind button.
@@ -408,7 +407,7 @@ public class LoginPanel : BasePanel
             {
                 ((RectTransform)uiSprite).transform.Find("label").gameObject.SetActiveExt(true);
                 m_Help.gameObject.SetActiveExt(false);
-                Game.GameConfig.punish = 1;
+                GameConfig.punish = 1;
             }
 
         }, null, null);

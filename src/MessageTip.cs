@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using Engine;
 using Engine.Utility;
-using GameLogic;
 
 public class MessageTip
 {

@@ -16,6 +16,23 @@ public class ModAction : MonoBehaviour
     private const int CONST_BORN_EFFECT_ID_LAND = 9991;
     private const string CONST_TAG_FMT = "tt_";
 
+    // Short action ids: 2 and 3 are the upper and lower layers' defaults, 6 the upper body's
+    // reload; the rest are whole-body actions.
+    public const int ACT_STANDBY = 2;
+    public const int ACT_MOVE_BY_DIR = 3;
+    public const int ACT_MAGZINE_CHANGE = 6;
+    public const int ACT_DIE = 21;
+    public const int ACT_DIE_FLASH = 22;
+    public const int ACT_SHOCK_BACK = 23;
+    public const int ACT_HIT_BY_BACK = 24;
+    public const int ACT_HIT_BY_DOWN = 25;
+    public const int ACT_RIDYIL = 26;
+    public const int ACT_DIZZY = 30;
+    public const int ACT_FLOATING = 31;
+    public const int ACT_END_ROLE_BY_BACK = 60;
+    public const int ACT_END_ROLE_BY_FLY = 61;
+    public const int ACT_END_ROLE_BY_DOWN = 62;
+
     private EntityBase m_owner;
     private Animator m_animator;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using Engine;
 using Engine.Utility;
-using Module.Log;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using System.Collections.Generic;
@@ -441,19 +440,19 @@ public class MoveController : Singleton<MoveController>, ITick
         {
             fixRightTouchPosition = new Vector2(kTouch.position.x / Screen.width * canversResolution.x, kTouch.position.y / Screen.height * canversResolution.y);
 
-            if (BattlePanelView.instance.RightFingerRectTransform != null)
+            if (BattlePanelView.Instance.RightFingerRectTransform != null)
             {
-                tmpRightFingerAnchoredPosition = BattlePanelView.instance.RightFingerRectTransform.anchoredPosition;
-                BattlePanelView.instance.RightFingerRectTransform.anchoredPosition = fixRightTouchPosition;
-                BattlePanelView.instance.RightFingerRectTransform.gameObject.GetComponent<SkillJoystick>().enabled = true;
+                tmpRightFingerAnchoredPosition = BattlePanelView.Instance.RightFingerRectTransform.anchoredPosition;
+                BattlePanelView.Instance.RightFingerRectTransform.anchoredPosition = fixRightTouchPosition;
+                BattlePanelView.Instance.RightFingerRectTransform.gameObject.GetComponent<SkillJoystick>().enabled = true;
             }
         }
         else if (kTouch.phase == TouchPhase.Ended || kTouch.phase == TouchPhase.Canceled)
         {
-            if (BattlePanelView.instance.RightFingerRectTransform != null)
+            if (BattlePanelView.Instance.RightFingerRectTransform != null)
             {
-                BattlePanelView.instance.RightFingerRectTransform.anchoredPosition = tmpRightFingerAnchoredPosition;
-                BattlePanelView.instance.RightFingerRectTransform.gameObject.GetComponent<SkillJoystick>().enabled = false;
+                BattlePanelView.Instance.RightFingerRectTransform.anchoredPosition = tmpRightFingerAnchoredPosition;
+                BattlePanelView.Instance.RightFingerRectTransform.gameObject.GetComponent<SkillJoystick>().enabled = false;
             }
         }
     }
@@ -481,9 +480,9 @@ public class MoveController : Singleton<MoveController>, ITick
 
         // Caches the component once the panel's right finger exists. Unity's bool test also treats
         // a destroyed object as null.
-        if (rightDynamicJoystick == null && BattlePanelView.instance.RightFingerRectTransform)
+        if (rightDynamicJoystick == null && BattlePanelView.Instance.RightFingerRectTransform)
         {
-            rightDynamicJoystick = BattlePanelView.instance.RightFingerRectTransform.GetComponent<DynamicSkillJoystick>();
+            rightDynamicJoystick = BattlePanelView.Instance.RightFingerRectTransform.GetComponent<DynamicSkillJoystick>();
         }
 
         // Touches are forwarded only while the dynamic joystick has a skillPos above zero.
@@ -513,7 +512,7 @@ public class MoveController : Singleton<MoveController>, ITick
         UnityEngine.Debug.Log("TouchLine");
         if (currentSkillLine == null)
         {
-            currentSkillLine = BattlePanelView.instance.BattleSkillUI.sl_NormalSkill;
+            currentSkillLine = BattlePanelView.Instance.BattleSkillUI.sl_NormalSkill;
             if(currentSkillLine == null)
             {
                 return;

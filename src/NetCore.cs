@@ -112,13 +112,13 @@ public class NetCore
             Socket newsock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             // This disables Nagle batching so small game frames go out at once.
             newsock.NoDelay = true;
-            newsock.BeginConnect(host, port, Connected, newsock);
           
             socket = newsock;
             mState = State.CONNECTING;
             //设置阻塞
             TimeoutObject = new ManualResetEvent(false);
             TimeoutObject.Reset();
+            newsock.BeginConnect(host, port, Connected, newsock);
             // The caller blocks here until the callback sets the event or the timeout passes. The
             // receive loop starts only if the connect was signalled in time.
             if (TimeoutObject.WaitOne(CONNECT_TIMEOUT, false))
@@ -490,6 +490,7 @@ public class NetCore
             AppConst.USERTEAM = (int)response.team;
             DataEntry.roleModel.ShowLoadingMask(true, string.Empty);
             Util.CallMethod("Network", "EnterLoadResourcePanel");
+            SceneController.Instance.EnterMap(1, DataEntry.roleModel.SceneId, DataEntry.roleModel.SceneId > 1, false, false);
         }
     }
 
@@ -813,7 +814,9 @@ public class NetCore
         {
             try
             {
-                receivePosition += socket.EndReceive(ar);
+                int n = socket.EndReceive(ar);
+                if (n == 0) Disconnect(State.DISCONNECTED);
+                receivePosition += n;
             }
             catch (Exception e)
             {

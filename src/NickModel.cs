@@ -1,8 +1,5 @@
 using System;
 using Engine.Utility;
-using Foundation;
-using com.game.vo;
-using com.game;
 using System.Collections.Generic;
 using System.IO;
 

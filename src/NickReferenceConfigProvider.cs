@@ -1,7 +1,5 @@
-using Foundation;
 using System;
 using System.Collections.Generic;
-using com.game;
 
 
 [Serializable]

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.UI.Builder;
-using Game.UI.Bridge;
 using LitJson;
 
 public class PanelBuilder : MonoBehaviour

@@ -1,7 +1,6 @@
 using Engine;
 using UnityEngine;
 using UnityEngine.UI;
-using XmlParser;
 
 public class PanelManager
 {

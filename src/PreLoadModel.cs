@@ -1,7 +1,5 @@
-using Foundation;
 using System.Collections.Generic;
 using UnityEngine;
-using com.game;
 
 
 public class PreLoadModel : BaseModel

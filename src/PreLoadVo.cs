@@ -1,7 +1,5 @@
-using Foundation;
 using System;
 using UnityEngine;
-using com.game;
 
 [Serializable]
 public class PreLoadVo

@@ -1,10 +1,7 @@
 using System;
 using Engine.Utility;
-using Foundation;
-using com.game.vo;
-using com.game;
-using com.game.Public.Message;
 using System.Collections.Generic;
+using Engine;
 using UnityEngine;
 
 public class RankModel : BaseModel
@@ -31,6 +28,7 @@ public class RankModel : BaseModel
         m_list2 = new List<Proto_rankplayerinfo>();
         m_list3 = new List<Proto_rankplayerinfo>();
         m_list4 = new List<Proto_rankplayerinfo>();
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Rank_RetRankInfo, onRankRet);
     }
 
     public void onRankRet(ProtoBase protocalData)

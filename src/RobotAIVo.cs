@@ -1,8 +1,6 @@
-using Foundation;
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using com.game;
 
 public class RobotAIVo
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SprotoType;
-using Protocol;
 
 //机器人管理器
 public class RobotInfo

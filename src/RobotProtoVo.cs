@@ -1,8 +1,5 @@
 using System;
 using Engine.Utility;
-using Foundation;
-using com.game.vo;
-using com.game;
 using System.Collections.Generic;
 /// <summary>
 /// Its skill and equipment lists start empty, so they are never null after construction.

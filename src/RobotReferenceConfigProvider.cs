@@ -1,3 +1,1 @@
-using Foundation;
 using UnityEngine;
-using com.game;

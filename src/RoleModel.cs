@@ -7,18 +7,9 @@ using LuaInterface;
 using LuaFramework;
 using Engine;
 using Engine.Utility;
-using UnityEngineInternal;
 using System.Collections;
-using PureMVC.Patterns;
-using PureMVC.Interfaces;
-using PureMVC.Observer;
-using Config;
 using DG.Tweening;
 using System.IO;
-using SimpleJson;
-using SimpleJSON;
-using PureMVC.Core;
-using GamePlay.TeamFuBen.Event;
 
 
 public class RoleModel : BaseModel {
@@ -202,7 +193,11 @@ public class RoleModel : BaseModel {
     }
 
     private void AddEventListener() {
-
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Role_MoneyUpdate, onMoneyUpdate);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Role_Change_photo_id, OnChangePhoto);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Human_view_change, OnViewChange);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Role_RetRoleChangeSign, OnSignChange);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Role_AttrNotice, OnAttrNotice);
     }
 
     //金钱更新
@@ -1769,6 +1764,8 @@ public class RoleModel : BaseModel {
     }
 
     private void InitSocketListener() {
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Login_ServError, On_ID_S2C_Login_ServError);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Common_Send_info, On_ID_S2C_Common_Send_info);
     }
 
     //战斗中检查技能是否开启

@@ -1,4 +1,3 @@
-using Ralsazo.UI;
 using Sproto;
 
 /// <summary>

@@ -7,11 +7,10 @@ using Object = UnityEngine.Object;
 using Trigger;
 using UnityEngine;
 using LuaFramework;
-using Protocol;
+using static Protocol;
 using Sproto;
 using Skill;
 using Buff;
-using Numerics;
 
 /// <summary>
 /// Per-scene state shared by battle scenes: entity spawning, group death counting, server movement
@@ -174,9 +173,9 @@ public class SceneBase : ITick
         {
             string perfab = URLConst.GetUI("MiniMap2DStatic");
 
-            ResourceManager.Instance.DownLoadBundle(perfab, (object userData) =>
+            Engine.ResourceManager.Instance.DownLoadBundle(perfab, (object userData) =>
             {
-                Resource res = ResourceManager.Instance.GetResource(perfab);
+                Resource res = Engine.ResourceManager.Instance.GetResource(perfab);
              
                 GameObject go = res.MainAsset as GameObject;
                 go = Object.Instantiate<GameObject>(go, Vector3.zero, Quaternion.identity);
@@ -205,7 +204,7 @@ public class SceneBase : ITick
 
     public void AddPlayer(int career, Vector3 pos, int forceId, int gid, out EntityBase entity)
     {
-        entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.PLAYER, gid ) as EntityPlayer;
+        entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_Player, gid ) as EntityPlayer;
         if (entity == null)
             return;
 
@@ -216,7 +215,7 @@ public class SceneBase : ITick
 
     public EntityBase AddCollect(int protoid, Vector3 pos, int forceId, int index, int groupId, int intype, int gid = 0)
     {
-        EntityCollect entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.COLLECT, gid) as EntityCollect;
+        EntityCollect entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_Collection, gid) as EntityCollect;
         entity.Index = index;
         entity.Group = groupId;
         entity.BornPos = new Vector3(pos.x, SCENE_BOARD_OFFSET, pos.z);
@@ -231,7 +230,7 @@ public class SceneBase : ITick
         bool initConfigAttr = true)
     {
         EntityBase entity = null;
-        EntityCollect collect = EntityManager.Instance.CreateEntity(EntityManager.EntityType.COLLECT, gid) as EntityCollect;
+        EntityCollect collect = EntityManager.Instance.CreateEntity(EntityType.EntityType_Collection, gid) as EntityCollect;
         collect.Index = index;
         collect.Group = groupId;
         // The born height is fixed at 1, whatever startPos.y is.
@@ -261,7 +260,7 @@ public class SceneBase : ITick
     {
 
         BlockVo blockInfo = DataEntry.blockModel.GetBlockVo(protoid);
-        EntityBlock entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.BLOCK, gid) as EntityBlock;
+        EntityBlock entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_Block, gid) as EntityBlock;
         entity.Index = index;
         entity.Group = groupId;
         entity.BornPos = pos;
@@ -274,7 +273,7 @@ public class SceneBase : ITick
 
     private EntityMines AddMines(int protoid, Vector3 pos, int casterId, int index, int groupId, int intype, int gid)
     {
-        EntityMines entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.Mines, gid) as EntityMines;
+        EntityMines entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_Mines, gid) as EntityMines;
         MinesVo minesVo = DataEntry.minesModel.GetConfig(protoid);
         entity.Init(protoid, casterId);
         return entity;
@@ -282,7 +281,7 @@ public class SceneBase : ITick
 
     private EntityBase AddFlagTower(int protoid, Vector3 pos, int forceId, int index, int groupId, int intype, int gid)
     {
-        EntityFlagTower entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.FLAGTOWER, gid) as EntityFlagTower;
+        EntityFlagTower entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_Flag, gid) as EntityFlagTower;
         FlagTowerVo fTowerVo = DataEntry.flagTowerModel.GetConfig(protoid);
         entity.Init(protoid, fTowerVo.prefabid, fTowerVo.range, fTowerVo.readtime);
         entity.BornPos = pos;
@@ -297,7 +296,7 @@ public class SceneBase : ITick
 
     private EntityBase AddGrass(int protoid, Vector3 pos, int forceId, int index, int groupId, int intype, int gid)
     {
-        EntityGrass entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.GRASS, gid) as EntityGrass;
+        EntityGrass entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_Grass, gid) as EntityGrass;
         entity.BornPos = pos;
         entity.camp = forceId;
         entity.Index = index;
@@ -308,7 +307,7 @@ public class SceneBase : ITick
 
     private EntityBase AddRock(int protoid, Vector3 pos, int forceId, int index, int groupId, int intype, int gid)
     {
-        EntityRock entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.ROCK, gid) as EntityRock;
+        EntityRock entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_Rock, gid) as EntityRock;
         entity.BornPos = pos;
         entity.camp = forceId;
         entity.Index = index;
@@ -319,7 +318,7 @@ public class SceneBase : ITick
 
     private EntityBase AddSkillSummon(int protoid, Vector3 pos, int forceId, int gid)
     {
-        EntitySkillSummon entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.SKILLSUMMON, gid) as EntitySkillSummon;
+        EntitySkillSummon entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_Summon, gid) as EntitySkillSummon;
         entity.BornPos = pos;
 
         entity.Init(protoid, forceId);
@@ -329,7 +328,7 @@ public class SceneBase : ITick
 
     protected virtual void AddRobotPlayer5v5(int protoid, Vector3 pos, int forceId, int index, int groupId, int intype, int gid, out EntityBase entity)
     {
-        entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.ROBOTPLAYER_5v5, gid) as EntityRobotPlayer5V5;
+        entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_Robot, gid) as EntityRobotPlayer5V5;
         entity.BornPos = pos;
         entity.camp = forceId;
         entity.Index = index;
@@ -343,7 +342,7 @@ public class SceneBase : ITick
     public EntityBase AddMonster(int protoid, Vector3 pos, int forceId, int index, int groupId, int intype, int gid = 0, int initAdd = 0)
     {
         MonsterProtoVo monsterInfo = DataEntry.monsterModel.GetMonsterProtoVo(protoid);
-        EntityMonster entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.MONSTER, gid) as EntityMonster;
+        EntityMonster entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_Monster, gid) as EntityMonster;
         entity.Index = index;
         entity.Group = groupId;
         entity.BornPos = pos;
@@ -361,7 +360,7 @@ public class SceneBase : ITick
 
     protected virtual void Add5v5BaseTower(int protoid, Vector3 pos, int forceId, int index, int groupId, int intype, int gid, out EntityBase entity)
     {
-        entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.BASETOWER_5V5, gid) as Entity5v5BaseTower;
+        entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_BaseTower, gid) as Entity5v5BaseTower;
         (entity as Entity5v5BaseTower).BornPos = pos;
         (entity as Entity5v5BaseTower).camp = forceId;
         (entity as Entity5v5BaseTower).Index = index;
@@ -428,7 +427,7 @@ public class SceneBase : ITick
 	
     public void AddMonsterCallBack(int protoid, Vector3 pos, int forceId, int index, int groupId, int intype, float face = 0, int gid = 0, string buffids = "")
     {
-        AddObj(EntityManager.EntityType.MONSTER, protoid, pos, forceId, index, groupId, intype, face, gid, buffids);
+        AddObj(EntityType.EntityType_Monster, protoid, pos, forceId, index, groupId, intype, face, gid, buffids);
     }
     //增加场景运行过程中的对象的创建
     public virtual EntityBase AddObj(int otype, int protoid, Vector3 pos, int forceId, int index, int groupId, int intype,
@@ -439,17 +438,17 @@ public class SceneBase : ITick
         EntityBase entity = null;
         switch (otype)
         {
-            case EntityManager.EntityType.PLAYER:
+            case EntityType.EntityType_Player:
                 // Counts players and 5v5 robots. The count rises before creation and stays raised
                 // even if creation fails.
                 player_count++;
                 AddPlayer(protoid, pos, forceId, gid, out entity);
                 break;
-            case EntityManager.EntityType.MONSTER:
+            case EntityType.EntityType_Monster:
 
                 entity = AddMonster(protoid, pos, forceId, index, groupId, intype, gid, initAdd);
                 break;
-            case EntityManager.EntityType.COLLECT:
+            case EntityType.EntityType_Collection:
 
                 CollectVo collect = DataEntry.collectModel.GetCollectVo(protoid);
                 if (collect == null)
@@ -462,32 +461,32 @@ public class SceneBase : ITick
                 entity = AddCollect(protoid, pos, forceId, index, groupId, intype, gid);
 
                 break;
-            case EntityManager.EntityType.BLOCK:
+            case EntityType.EntityType_Block:
                 entity = AddBlock(protoid, pos, forceId, index, groupId, intype, gid);
                 // Blocks take their scale from the block config.
                 entity.transform.localScale = (entity as EntityBlock).Scale;
                 break;
-            case EntityManager.EntityType.FLAGTOWER:
+            case EntityType.EntityType_Flag:
                 entity = AddFlagTower(protoid, pos, forceId, index, groupId, intype, gid);
                 break;
-            case EntityManager.EntityType.GRASS:
+            case EntityType.EntityType_Grass:
                 entity = AddGrass(protoid, pos, forceId, index, groupId, intype, gid);
                 break;
-            case EntityManager.EntityType.ROCK:
+            case EntityType.EntityType_Rock:
                 entity = AddRock(protoid, pos, forceId, index, groupId, intype, gid);
                 break;
-            case EntityManager.EntityType.SKILLSUMMON:
+            case EntityType.EntityType_Summon:
                 entity = AddSkillSummon(protoid, pos, forceId, gid);
                 break;
-            case EntityManager.EntityType.Mines:
+            case EntityType.EntityType_Mines:
                 entity = AddMines(protoid, pos, forceId, index, groupId, intype, gid);
                 break;
 
-            case EntityManager.EntityType.ROBOTPLAYER_5v5:
+            case EntityType.EntityType_Robot:
                 player_count++;
                 AddRobotPlayer5v5(protoid, pos, forceId, index, groupId, intype, gid, out entity);
                 break;
-            case EntityManager.EntityType.BASETOWER_5V5:
+            case EntityType.EntityType_BaseTower:
                 Add5v5BaseTower(protoid, pos, forceId, index, groupId, intype, gid, out entity);
                 break;
             
@@ -511,7 +510,7 @@ public class SceneBase : ITick
                 entity.transform.rotation = Quaternion.Euler(new Vector3(0, face, 0));
                 // Collects ignore pos.y and face. They always sit at height 1 and turn 90° about
                 // Y.
-                if (otype == EntityManager.EntityType.COLLECT)
+                if (otype == EntityType.EntityType_Collection)
                 {
                     entity.transform.position = new Vector3(pos.x, 1f, pos.z);
                     entity.transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
@@ -526,7 +525,7 @@ public class SceneBase : ITick
             // Callers that pass false, such as CreateCollect, skip the config attributes.
             if (initConfigAttr) entity.InitConfigAttrs();
 
-            if (otype == EntityManager.EntityType.GRASS || otype == EntityManager.EntityType.ROCK)
+            if (otype == EntityType.EntityType_Grass || otype == EntityType.EntityType_Rock)
             {
                 // Maps a world position to a cell of a grid centred on the origin. Half the grid's
                 // width is added first, so x = 0 falls in the middle column. With 100 columns of
@@ -541,7 +540,7 @@ public class SceneBase : ITick
                 {
                     EntityGirdObject giridObj = entity as EntityGirdObject;
                     giridObj.InitModel(gridGo);
-                    if (otype == EntityManager.EntityType.GRASS)
+                    if (otype == EntityType.EntityType_Grass)
                     {
                         EntityManager.Instance.SetGrass(giridObj as EntityGrass, gridGo.transform.position);
                     }
@@ -688,13 +687,13 @@ public class SceneBase : ITick
         gid = roleId;
     }
 
-    protected virtual void On_S2C_Scene_View_out(Protocol.ProtoBase proto)
+    protected virtual void On_S2C_Scene_View_out(ProtoBase proto)
     {
         Proto_S2C_Scene_View_out msg = proto as Proto_S2C_Scene_View_out;
         int roleId = msg.roleId;
         int gid = 0;
 
-        GetPlayerGidByRoleId(EntityManager.EntityType.PLAYER, roleId, out gid);
+        GetPlayerGidByRoleId(EntityType.EntityType_Player, roleId, out gid);
 
         EntityBase entity = EntityManager.Instance.GetEntity(gid);
         if (entity != null)
@@ -710,7 +709,7 @@ public class SceneBase : ITick
             }
         }
     }
-    protected void On_S2C_Scene_Player_attr(Protocol.ProtoBase proto)
+    protected void On_S2C_Scene_Player_attr(ProtoBase proto)
     {
         Debug.Log("On_S2C_Scene_Player_attr");
         Proto_S2C_Scene_Player_attr msg = proto as Proto_S2C_Scene_Player_attr;
@@ -776,7 +775,7 @@ public class SceneBase : ITick
 
         return null;
     }
-    protected virtual void On_S2C_Scene_Player_move(Protocol.ProtoBase proto)
+    protected virtual void On_S2C_Scene_Player_move(ProtoBase proto)
     {
         Debug.LogWarning("====Proto_S2C_Scene_Player_move====");
         Proto_S2C_Scene_Player_move msg = proto as Proto_S2C_Scene_Player_move;
@@ -785,7 +784,7 @@ public class SceneBase : ITick
             return;
 
         int gid = 0;
-        GetPlayerGidByRoleId(EntityManager.EntityType.PLAYER, msg.roleId, out gid);
+        GetPlayerGidByRoleId(EntityType.EntityType_Player, msg.roleId, out gid);
         EntityBase entity = EntityManager.Instance.GetEntity(gid);
         if (entity != null)
         {
@@ -943,7 +942,7 @@ public class SceneBase : ITick
         return null;
     }
 
-    protected virtual void On_S2C_Scene_Player_special_move(Protocol.ProtoBase proto)
+    protected virtual void On_S2C_Scene_Player_special_move(ProtoBase proto)
     {
         Proto_S2C_Scene_Player_special_move msg = proto as Proto_S2C_Scene_Player_special_move;
 
@@ -951,7 +950,7 @@ public class SceneBase : ITick
             return;
 
         int gid = 0;
-        GetPlayerGidByRoleId(EntityManager.EntityType.PLAYER, msg.roleId, out gid);
+        GetPlayerGidByRoleId(EntityType.EntityType_Player, msg.roleId, out gid);
         EntityBase entity = EntityManager.Instance.GetEntity(gid);
         if (entity != null)
         {
@@ -966,14 +965,14 @@ public class SceneBase : ITick
         }
     }
 
-    protected virtual void On_S2C_Scene_Player_move_stop(Protocol.ProtoBase proto)
+    protected virtual void On_S2C_Scene_Player_move_stop(ProtoBase proto)
     {
         Proto_S2C_Scene_Player_move_stop msg = proto as Proto_S2C_Scene_Player_move_stop;
         if (msg.roleId == DataEntry.roleModel.RoleId)
             return;
 
         int gid = 0;
-        GetPlayerGidByRoleId(EntityManager.EntityType.PLAYER, msg.roleId, out gid);
+        GetPlayerGidByRoleId(EntityType.EntityType_Player, msg.roleId, out gid);
         EntityBase entity = EntityManager.Instance.GetEntity(gid);
         if (entity != null)
         {
@@ -987,7 +986,7 @@ public class SceneBase : ITick
             }
         }
     }
-    protected virtual void On_S2C_Scene_Ai_move(Protocol.ProtoBase proto)
+    protected virtual void On_S2C_Scene_Ai_move(ProtoBase proto)
     {
         Proto_S2C_Scene_Ai_move msg = proto as Proto_S2C_Scene_Ai_move;
 
@@ -1004,7 +1003,7 @@ public class SceneBase : ITick
 
         Debug.Log("S2C——AI_MOVE：" + msg.objId + "##" + fromPos + "##" + toPos);
     }
-    protected virtual void On_S2C_Scene_Ai_move_stop(Protocol.ProtoBase proto)
+    protected virtual void On_S2C_Scene_Ai_move_stop(ProtoBase proto)
     {
         Proto_S2C_Scene_Ai_move_stop msg = proto as Proto_S2C_Scene_Ai_move_stop;
 
@@ -1016,10 +1015,10 @@ public class SceneBase : ITick
         fromPos = new Vector3(msg.fromposX, msg.fromposY, msg.fromposZ);
         entity.SyncMoveStop(fromPos, msg.tick);
     }
-    protected virtual void On_S2C_Scene_On_carrier(Protocol.ProtoBase proto)
+    protected virtual void On_S2C_Scene_On_carrier(ProtoBase proto)
     {
     }
-    protected virtual void On_S2C_Scene_Trigger_story(Protocol.ProtoBase proto)
+    protected virtual void On_S2C_Scene_Trigger_story(ProtoBase proto)
     {
         Proto_S2C_Scene_Trigger_story msg = proto as Proto_S2C_Scene_Trigger_story;
 
@@ -1075,7 +1074,7 @@ public class SceneBase : ITick
     {
         // info must be non-null, since its protoId is read. When no new-style attribute list is
         // given, the role's own attributes are used.
-        EntityMainRole entity = EntityManager.Instance.CreateEntity(EntityManager.EntityType.MAINROLE, gid) as EntityMainRole;
+        EntityMainRole entity = EntityManager.Instance.CreateEntity(EntityType.EntityType_MainRole, gid) as EntityMainRole;
         entity.camp = camp;
         entity.BornPos = new Vector3(DataEntry.roleModel.EnterPosX, DataEntry.roleModel.EnterPosY, DataEntry.roleModel.EnterPosZ);
         entity.CreateDefaultModel();
@@ -1088,7 +1087,7 @@ public class SceneBase : ITick
         entity.SetPosition(DataEntry.roleModel.EnterPosX, DataEntry.roleModel.EnterPosY, DataEntry.roleModel.EnterPosZ);
 
         if (syncAattrNew != null)
-            entity.InitSyncAttrsNew(syncAattrNew);
+            entity.InitSyncAttrsNew(syncAattrNew, null);
         else
             entity.InitRoleAttrs();
 
@@ -1101,7 +1100,7 @@ public class SceneBase : ITick
         InitCamera();
        
         fbCamera.Reset(null, 0f);
-        Singleton<CameraManager.MoveController>.Instance.Run(true);
+        Singleton<MoveController>.Instance.Run(true);
         // Only city scenes send and reset the skill record.
         if (SCENE_TYPE.IsCityScene(m_sceneVo.stype))
         {

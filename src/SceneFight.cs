@@ -1,16 +1,12 @@
 using UnityEngine;
 using LuaFramework;
-using Protocol;
 using BehaviorDesigner.Runtime;
 using System;
-using BehaviorDesigner.Runtime.Tactical;
 using Engine;
 using Engine.Utility;
 using UnityEngine.UI;
 using System.Diagnostics;
 using UnityEngine.Events;
-using Assets.Scripts.Scene.LogicJudge;
-using Assets.Scripts.Buff;
 using SprotoType;
 using Sproto;
 using Logger = Engine.Utility.Logger;
@@ -667,7 +663,7 @@ public class SceneFight : SceneBase
                 // when both killer and victim are players.
                 if (entityBase is EntityPlayer)
                 {
-                    (Killer as EntityPlayer).UpdateCurrentPoint(1);
+                    (Killer as EntityPlayer).UpdateCurrentPoint(1, false);
 
                     string LeftName = string.Empty;
                     string RightName = string.Empty;
@@ -738,12 +734,12 @@ public class SceneFight : SceneBase
         if (entityBase != null)
         {
             entityBase.PlayDieSound();
-            entityBase.HideMe();
+            entityBase.HideMe(false);
             // visible is set after HideMe, so the entity ends up visible when AniDie runs.
             // Swapping these two lines would leave the final state to HideMe.
             entityBase.visible = true;
             entityBase.AniDie();
-            entityBase.UpdateBodyScale();
+            entityBase.UpdateBodyScale(1);
             entityBase.animalMode = false;
         }
 
@@ -777,9 +773,9 @@ public class SceneFight : SceneBase
         if (entityBase != null)
         {
             entityBase.PlayDieSound();
-            entityBase.HideMe();
+            entityBase.HideMe(false);
             entityBase.AniDie();
-            entityBase.UpdateBodyScale();
+            entityBase.UpdateBodyScale(1);
             entityBase.visible = true;
             entityBase.animalMode = false;
         }

@@ -27,7 +27,7 @@ public class SceneLogin : SceneBase
         LoginSceneCamera camera = GameTools.mainCamera.gameObject.GetComponent<LoginSceneCamera>();
         if (camera != null)
         {
-            camera.Destroy();
+            Object.Destroy(camera);
         }
         m_lRoleCreateGroup = null;
         m_lRoleExistGroup = null;
@@ -44,7 +44,7 @@ public class SceneLogin : SceneBase
 
         m_kSceneGO = kSceneGO;
         // Keeps the scene object alive when another Unity scene loads.
-        DontDestroyOnLoad(m_kSceneGO);
+        Object.DontDestroyOnLoad(m_kSceneGO);
 
         m_kRolePlaneGroup = m_kSceneGO.transform.Find("Group_RoleSlot").gameObject;
 

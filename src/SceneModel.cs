@@ -1,10 +1,8 @@
 using System;
 using UnityEngine;
-using proto_meta;
-using proto_tool;
 using System.Collections.Generic;
 using Engine;
-using Protocol;
+using static Protocol;
 using LuaFramework;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using Engine;
-using JEngineInput;
-using Protocol;
 using Sproto;
 using SprotoType;
 using System.Collections.Generic;

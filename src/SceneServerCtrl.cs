@@ -3,7 +3,6 @@ using Engine;
 using Engine.Utility;
 using UnityEngine;
 using LuaFramework;
-using org.msgpack;
 using Sproto;
 
 
@@ -148,7 +147,7 @@ public class SceneServerCtrl : SceneFight
 
                 if (kEntity is EntityCollect)
                 {
-                    (kEntity as EntityCollect).UpdateDataModel(iProtoId);
+                    (kEntity as EntityCollect).UpdateDataModel(iProtoId, false);
                 }
                 if (kEntity is EntityPlayer)
                 {

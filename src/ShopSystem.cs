@@ -5,10 +5,7 @@ using System.Collections.Generic;
 using Engine;
 using DG.Tweening;
 using Engine.Utility;
-using CalvoNor.UI;
-using Debugger;
 using LuaFramework;
-using Invoke;
 
 //客户端shop系统(商店)
 public class ShopSystem : BasePanel

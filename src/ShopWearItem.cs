@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using LuaFramework;
 using Recast.Json;
-using Debugger;
-using CalvoNor.UI;
 
 public class ShopWearItem : MonoBehaviour {
 

@@ -231,7 +231,7 @@ public class SkillCursor : MonoBehaviour
         // the previous values.
         if (skillPos == 1)
         {
-            SkillVo s = DataEntry.skillModel.GetSkillConfig(AppConst.WEAPONSKILL1);
+            SkillVo s = DataEntry.skillModel.GetSkillConfig(AppConst.WEAPONSKILL1, 1);
             if (cursorType == CursorType.FixedCircle)
             {
                hurtRadius =(s.range +DataEntry.roleModel.AtkDisNum) * (1+DataEntry.roleModel.AtkDisPer);
@@ -243,7 +243,7 @@ public class SkillCursor : MonoBehaviour
         }
         else if (skillPos == 2)
         {
-            SkillVo s = DataEntry.skillModel.GetSkillConfig(AppConst.WEAPONSKILL2);
+            SkillVo s = DataEntry.skillModel.GetSkillConfig(AppConst.WEAPONSKILL2, 1);
             if (cursorType == CursorType.FixedCircle)
             {
                 hurtRadius = (s.range +DataEntry.roleModel.SkillDisNum) * (1+DataEntry.roleModel.SkillDisPer);
@@ -304,11 +304,11 @@ public class SkillCursor : MonoBehaviour
                 SkillVo s;
 			    if (skillPos == 1)
 			    {
-                    s = DataEntry.skillModel.GetSkillConfig(LuaFramework.AppConst.WEAPONSKILL1);
+                    s = DataEntry.skillModel.GetSkillConfig(LuaFramework.AppConst.WEAPONSKILL1, 1);
                 }
                 else
 			    {
-                    s = DataEntry.skillModel.GetSkillConfig(LuaFramework.AppConst.WEAPONSKILL2);
+                    s = DataEntry.skillModel.GetSkillConfig(LuaFramework.AppConst.WEAPONSKILL2, 1);
                 }
 
 			    // Without a config the shape keeps its previous size and facing.

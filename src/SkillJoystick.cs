@@ -118,7 +118,7 @@ public class SkillJoystick : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 			pointerId = e.pointerId;
 			this.startPos = e.position;
 			Vector2 pos;
-			Utils.ScreenPointToLocalPointInRectangle(joystick, e.position, e.pressEventCamera, out pos);
+			RectTransformUtility.ScreenPointToLocalPointInRectangle(joystick, e.position, e.pressEventCamera, out pos);
 			// Clamps to the rim, e.g. radius 100 and pos (150, 0) give (100, 0) and a cursor input
 			// of (1, 0).
 			if (pos.magnitude > radius) {
@@ -150,7 +150,7 @@ public class SkillJoystick : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 		{
 			isDrag = true;
 			Vector2 pos;
-			Utils.ScreenPointToLocalPointInRectangle(joystick, e.position, e.pressEventCamera, out pos);
+			RectTransformUtility.ScreenPointToLocalPointInRectangle(joystick, e.position, e.pressEventCamera, out pos);
 			if (pos.magnitude > radius) {
 				pos = pos.normalized * radius;
 			}
@@ -185,7 +185,7 @@ public class SkillJoystick : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 		{
 			CancelInvoke("DelayShowRange");
 			Vector2 pos;
-			Utils.ScreenPointToLocalPointInRectangle(joystick, e.position, e.pressEventCamera, out pos);
+			RectTransformUtility.ScreenPointToLocalPointInRectangle(joystick, e.position, e.pressEventCamera, out pos);
 			thumb.localPosition = pos;
 			
 			if (cursor != null )
@@ -223,7 +223,7 @@ public class SkillJoystick : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 				if (s)//固定方向不用这个参数
 				{
 					//固定方向Squre就算有目标也不改变，Fan攻击是不可移动的
-				  EntityMainRole.Instance.RoleUseSkill(skillPos, null, EntityMainRole.Instance.transform.position, dir);
+				  EntityMainRole.Instance.RoleUseSkill(skillPos, null, EntityMainRole.Instance.transform.position, dir, null);
 				}
 				else
 				{

@@ -81,7 +81,9 @@ public class SkillRoleModel : BaseModel
     /// </summary>
     public void AddListeners()
     {
-
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Role_RetRoleSkillUp, OnRetRoleSkillUp);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Role_RetRoleSkillOn, OnRetRoleSkillOn);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Collect_collections_result, OnUpdateCollectResult);
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Engine;
+using UGUIHud;
 
 /// <summary>
 /// 技能结算

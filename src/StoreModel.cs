@@ -1,3 +1,4 @@
+using Engine;
 using System.Collections.Generic;
 using LuaFramework;
 using System;
@@ -15,6 +16,8 @@ public class StoreModel : BaseModel
     public StoreModel()
     {
         m_DicStore = new Dictionary<int, StoreVo>();
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Shop_Exchange, OnExchange);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Shop_Change_gun, OnEquip);
     }
 
     /// <summary>

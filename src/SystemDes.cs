@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Engine;
 using LuaFramework;
 
 /// <summary>
@@ -11,6 +12,7 @@ public class SystemDes : BaseModel
     public SystemDes()
     {
         m_Dic = new Dictionary<int, SystemDesVo>();
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Sysmsg_Brocast, OnSysMsg);
     }
 
     private void OnSysMsg(ProtoBase protocalData)

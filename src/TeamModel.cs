@@ -1,3 +1,4 @@
+using Engine;
 using System.Collections.Generic;
 using LuaFramework;
 
@@ -17,6 +18,11 @@ public class TeamModel:BaseModel
         // Both lists start empty, not null.
         TeamLis = new List<Proto_p_team_role_info>();
         friendList = new List<Proto_p_role_brief_info>();
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Team_Match, onMatchResult);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Team_Friend_list, onTeamFriend);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Team_Team_info, onTeamInfoChange);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Team_Send_invite, onTeamInvite);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Team_Create_result, onTeamCreate);
     }
 
     //匹配结果

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using Engine;
-using Proto;
 
 /// <summary>
 /// Friend list for team invites. Rows are clones of the grid child "item", named by roleId and
@@ -113,7 +112,7 @@ public class TeamPanel : BasePanel
     {
         m_CheckList.Clear();
         m_IdList.Clear();
-        List<Proto.Proto_p_role_brief_info> list = DataEntry.teamModel.FriendList;
+        List<Proto_p_role_brief_info> list = DataEntry.teamModel.FriendList;
         // Hides every child, the template too. Rows for friends no longer listed stay hidden, not
         // destroyed.
         for (int j = 0; j < m_Grid.transform.childCount; j++)

@@ -215,6 +215,9 @@ public class TimeManager
 
     private void AddListener()
     {
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Tick_check, On_S2C_Scene_Tick_check);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Tick_check_cmd, On_S2C_Scene_Tick_check_cmd);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Login_Heart, On_S2C_Login_Heart);
     }
 
     private void On_S2C_Scene_Tick_check(ProtoBase proto)

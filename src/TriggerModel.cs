@@ -1,5 +1,4 @@
 using UnityEngine;
-using proto_meta;
 using System.Collections.Generic;
 using Engine;
 

@@ -1,5 +1,4 @@
 using System;
-using MyMsgPack;
 using Engine.Utility;
 /// <summary>
 /// 

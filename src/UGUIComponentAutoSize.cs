@@ -19,6 +19,6 @@ public class UGUIComponentAutoSize : MonoBehaviour {
             m_lChildList.Add(gameObject.transform.GetChild(i) as RectTransform);
         }
 
-        Logger.Log((gameObject.transform as RectTransform).rect.width);
+        Logger.Log((gameObject.transform as RectTransform).rect.width + "");
 	}
 }

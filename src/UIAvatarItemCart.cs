@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Debugger;
 using Engine.Utility;
 using LuaFramework;
 using Recast.Json;

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using Engine;
 using DG.Tweening;
 using Engine.Utility;
-using CalvoNor.UI;
-using Debugger;
 using LuaFramework;
 using System;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CalvoNor.UI;
-using Debugger;
 using Engine.Utility;
 using LuaFramework;
 using UnityEngine;

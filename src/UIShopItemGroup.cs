@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using CalvoNor.UI;
-using Debugger;
 
 public class UIShopItemGroup : UIShopItemType {
 

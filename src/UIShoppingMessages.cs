@@ -1,12 +1,10 @@
 using System;
 using DG.Tweening;
-using Kit.Logic.Communication;
 using LuaFramework;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using Kit.Logic.Communication.Structure;
 using Random = UnityEngine.Random;
 using Recast.Json;
 

@@ -1,33 +1,19 @@
 using Engine;
-using Game.Battle;
-using Game.Event;
 using System.Collections.Generic;
 using System;
 using System.Security.Cryptography;
-using Google.ProtocolBuffers;
 using System.Text;
 using System.Reflection;
 using DG.Tweening;
-using Debugger;
 using Engine.Utility;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using BehaviorDesigner.Runtime;
 using System.Security;
-using Common.IGRAPH;
-using UnityEngine.Networking;
-using CrazySnail.RedDot;
-using CEGUIControl.UI;
 using Game.UI.UIComponent;
 using Game.UI;
-using Game.Chat;
-using VocationDraw;
-using Game.Role;
 using Logger = Engine.Utility.Logger;
-using HighlightingSystem;
-using Game.NetWork;
-using Net;
 
 
 

@@ -29,7 +29,7 @@ namespace AI
         /// </summary>
         public override void On_Enter(EntityBase obj)
         {
-            SkillConfig skillConfig = DataEntry.skillModel.GetSkillConfig(this.m_skillId, this.m_skillLv);
+            SkillVo skillConfig = DataEntry.skillModel.GetSkillConfig(this.m_skillId, this.m_skillLv);
             if (skillConfig == null)
             {
                 return;

@@ -316,7 +316,7 @@ namespace AI
 				if (m_aimRate > 0 && curTime >= m_nextAimTime)
 				{
 					m_nextAimTime = curTime + m_aimRate;
-					obj.AIAimAt(target);
+					obj.AIAimAt(target, null);
 				}
 			}
 			return true;

@@ -102,7 +102,7 @@ namespace AI
 			{
 				Follow(master, obj, this.m_free_followDis, this.m_free_followDisType, rote_free, m_free_followAngle);
 				// The slave faces whatever the master is targeting, which may be null.
-				obj.AIAimAt(master.GetAIMemory().GetCurTarget(0));
+				obj.AIAimAt(master.GetAIMemory().GetCurTarget(0), null);
 				return true;
 			}
 			else
@@ -112,7 +112,7 @@ namespace AI
 					//跟随到战斗队形位置去
 					Follow(master, obj, this.m_battle_followDis, this.m_battle_followDisType, rote_battle, m_battle_followAngle);
 					//转向主人的目标
-					obj.AIAimAt(master.GetAIMemory().GetCurTarget(0));
+					obj.AIAimAt(master.GetAIMemory().GetCurTarget(0), null);
 					return true;
 				}
 				else
@@ -166,7 +166,7 @@ namespace AI
 							{
 								//停住 等待目标可见
 								obj.MoveStop(true);
-								obj.AIAimAt(target);
+								obj.AIAimAt(target, null);
 							}
 						}
 					}

@@ -43,7 +43,7 @@ namespace AI
 					else
 					{
 						aiInfo.SetToDefaultSkill();
-						obj.AIUseSkill();
+						obj.AIUseSkill(false);
 					}
 					break;
 				case 1:
@@ -52,7 +52,7 @@ namespace AI
 					if (aiInfo.GetSkillByIndex(m_nextSkillIndex, out skillId, out skillLv, false))
 					{
 						aiInfo.SetCurSkill(skillId, skillLv);
-						if (obj.AIUseSkill())
+						if (obj.AIUseSkill(false))
 						{
 							this.m_nextSkillIndex++;
 							//如果没有下一个技能则进入换姿态
@@ -105,7 +105,7 @@ namespace AI
 					{
 						//继续默认攻击技能
 						aiInfo.SetToDefaultSkill();
-						obj.AIUseSkill();
+						obj.AIUseSkill(false);
 					}
 					break;
 				case 3:

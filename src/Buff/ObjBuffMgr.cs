@@ -65,7 +65,7 @@ namespace Buff
             }
             // A buff of type 0x31 strips every current buff whose type CanClearByBATI accepts. The
             // keys are copied first because RemoveBuff changes the dictionary.
-            if (BuffMgr.Instance.GetBuffType(buffId) == 0x31)
+            if ((int)BuffMgr.Instance.GetBuffType(buffId) == 0x31)
             {
                 List<int> buffIds = new List<int>(this.m_buffById.Keys);
                 for (int i = 0; i < buffIds.Count; i++)

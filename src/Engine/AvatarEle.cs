@@ -2,7 +2,6 @@ using LuaFramework;
 using BehaviorDesigner.Runtime;
 using System.Collections.Generic;
 using UnityEngine;
-using Utils;
 namespace Engine
 {
     /// <summary>

@@ -231,7 +231,7 @@ namespace Engine
                     Debug.LogError("Avatar模型骨骼配置获取失败：" + url);
                     return;
                 }
-                SkinnedMeshRenderer render = (SkinnedMeshRenderer)kGO.GetComponent<SkinnedMeshRenderer>().Instantiate(true);
+                SkinnedMeshRenderer render = GameObjectExt.Instantiate(kGO.GetComponent<SkinnedMeshRenderer>(), true);
                 if (render == null)
                 {
                     IzModelCache.ms_kSig.ReclaimModel(url, kGO);

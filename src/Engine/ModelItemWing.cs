@@ -165,7 +165,7 @@ namespace Engine
                 Transform trans = _ModelEle.GetWingPoint(1);
                 if (trans != null)
                 {
-                    _GameObject.SetParentExt(trans, false);
+                    _GameObject.transform.SetParentExt(trans, false);
                 }
             });
             IzModelCache.ms_kSig.GetModel(url, callback, _WingId);

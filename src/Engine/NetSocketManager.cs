@@ -51,6 +51,8 @@ namespace Engine
 
         public string mIP = null;
         public int mPort = 0;
+        private string mBGPIP = null;
+        private int mBGPPort = 0;
         private int tryCount = 0;
         private int tryRepeatConnected = 0;
         /// <summary>
@@ -87,7 +89,7 @@ namespace Engine
 		/// <summary>
 		/// 连接上一次登录的服务器
 		/// </summary>
-        public void ConnectSocket(string ip,int port)
+        public void Connect(string ip,int port)
 		{
 		    Logger.Log("开始连接服务器："+ip+" 端口："+port,Color.yellow);
 
@@ -97,9 +99,36 @@ namespace Engine
             BeginConnectSocket(ip, port);
 		}
 
+        /// <summary>
+        /// Backup line (ip2, port2 of the server list): each retry after a drop takes the other line.
+        /// </summary>
+        public void SetBGP(string ip, int port)
+        {
+            mBGPIP = ip;
+            mBGPPort = port;
+        }
+
+        /// <summary>
+        /// The session guid from the role info: once set, a connect after a drop resumes the session.
+        /// </summary>
+        public string Token
+        {
+            get { return mNetSocket.m_guid; }
+            set { mNetSocket.m_guid = value; }
+        }
+
         public void ReConnetSocket()
         {
-            ConnectSocket(mIP, mPort);
+            if (!string.IsNullOrEmpty(mBGPIP))
+            {
+                string ip = mIP;
+                int port = mPort;
+                mIP = mBGPIP;
+                mPort = mBGPPort;
+                mBGPIP = ip;
+                mBGPPort = port;
+            }
+            Connect(mIP, mPort);
         }
 
 		/// <summary>
@@ -178,7 +207,7 @@ namespace Engine
 		/// <summary>
 		/// 外部请求断开连接
 		/// </summary>
-		public void Disconnect(bool isReturn = false)
+		public void Close(bool isReturn = false)
 		{
 			if (mNetSocket != null && mNetSocket.IsConnected())
 			{
@@ -452,7 +481,7 @@ namespace Engine
             // Clears the guid, so a later connect counts as a fresh login.
             mNetSocket.ResetConnectType();
             this.mNetSocket.Reset();
-            this.Disconnect(false);
+            this.Close(false);
             mConnectSign = false;
         }
         /// <summary>

@@ -44,7 +44,7 @@ public class UGUIEffectManager
         {
             // Puts the effect on the UI layer at the same 100-unit offset as the level-up image.
             kEff.m_kGO.layer = LayerName.iUILayer;
-            kEff.m_kGO.SetParentExt(m_uiEffectLayer.transform);
+            kEff.m_kTRS.SetParentExt(m_uiEffectLayer.transform);
 
             kEff.m_kTRS.localScale = new Vector3(1f, 1f, 1f);
             kEff.m_kTRS.localPosition = new Vector3(0f, 100f, 0f);
@@ -83,7 +83,7 @@ public class UGUIEffectManager
         m_uiEffectLayer = obj;
         m_levelUpImage = new GameObject();
         m_levelUpImage.name = "levelUpLayer";
-        m_levelUpImage.SetParentExt(m_uiEffectLayer.transform);
+        m_levelUpImage.transform.SetParentExt(m_uiEffectLayer.transform);
         m_levelUpImageCP = m_levelUpImage.gameObject.AddComponent<Image>();
         m_levelUpRectTrans = m_levelUpImage.transform as RectTransform;
         m_levelUpRectTrans.anchoredPosition = new Vector3(0f, 100f, 0f);

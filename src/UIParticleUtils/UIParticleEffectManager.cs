@@ -62,7 +62,7 @@ namespace UIParticleUtils
         {
             filmCrewRoot = param as GameObject;
             GameObject cameraObj = CreateUGUIParticleEffectCamera();
-            cameraObj.SetParentExt(filmCrewRoot.transform);
+            cameraObj.transform.SetParentExt(filmCrewRoot.transform);
             m_kCamera = cameraObj.GetComponent<Camera>();
             m_kCamera.gameObject.transform.localPosition = new Vector3(filmCrewRoot.transform.childCount * 1000, 0, 0);
         }
@@ -120,7 +120,7 @@ namespace UIParticleUtils
 
         public void Destroy()
         {
-            if (m_kCamera != null) { m_kCamera.Destroy(); }
+            if (m_kCamera != null) { GameObjectExt.Destroy(m_kCamera); }
         }
 
         public Camera camera
@@ -281,7 +281,7 @@ public class UIParticleEffectManager
             {
                 GameObject mapEffect = kGO;
                 filmingCrew.Target = mapEffect;
-                mapEffect.SetParentExt(filmingCrew.camera.transform);
+                mapEffect.transform.SetParentExt(filmingCrew.camera.transform);
                 mapEffect.transform.localPosition = new Vector3(0, 0, 10);
                 mapEffect.SetActiveExt(true); // ensure effect active
                 if (callback != null)
@@ -293,7 +293,7 @@ public class UIParticleEffectManager
         }
         else
         {
-            effect.SetParentExt(filmingCrew.camera.transform);
+            effect.transform.SetParentExt(filmingCrew.camera.transform);
             effect.SetActiveExt(true); // ensure effect active
             if (callback != null)
             {

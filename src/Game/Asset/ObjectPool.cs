@@ -127,7 +127,7 @@ namespace Game.Asset
 			for (int i =0; i<paths.Length; i++)
 			{
 				string physicalPath = ConvertPathToPhysicalPath(paths[i]);
-				GameObject go = _assetLoader.GetActiveObject(physicalPath).Instantiate(false) as GameObject;
+				GameObject go = GameObjectExt.Instantiate(_assetLoader.GetActiveObject(physicalPath) as GameObject, false);
 				// Each instance releases its reference when destroyed. GetObject and GetObjects
 				// add no releaser, so their callers must call Release themselves.
 				AddAssetAutoReleaser(go, paths[i]);

@@ -20,12 +20,12 @@ namespace BehaviorDesigner.Runtime.Tasks.Actions
                 // value aims at the current position.
                 if (m_forcast == 1)
                 {
-                    entity.AIAimAt(target);
+                    entity.AIAimAt(target, null);
                 }
                 else
                 {
                     //瞄准打击目标
-                    entity.AIAimAt(target.position);
+                    entity.AIAimAt(target.position, null);
                 }
             }
             // Returns Success even without a usable target, so it never blocks the tree.

@@ -330,7 +330,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Robot
                         m_nextAimTime = curTime + m_aimRate;
 
                         //瞄准打击目标
-                        entity.AIAimAt(target);
+                        entity.AIAimAt(target, null);
                     }
                 }
             }

@@ -67,7 +67,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Robot
                         Buff.BuffMgr.Instance.RemoveBuff(entity, (int)Buff.aBuff.BuffType.BT_REALZ, true);
 
                         mem.SetToDefaultSkill();
-                        entity.AIUseSkill();
+                        entity.AIUseSkill(false);
                     }
 
                     break;
@@ -81,7 +81,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Robot
                     {
                         mem.SetCurSkill(skillId, skillSub);
 
-                        if (entity.AIUseSkill())
+                        if (entity.AIUseSkill(false))
                         {
                             // Index moves forward only after a successful cast; when no skill
                             // remains at the new index, the list is exhausted and the state goes
@@ -133,7 +133,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Robot
                             normalNextTime = Time.time + normalAttackInterval.Value + m_interval_skillnormal;
                         }
                         mem.SetToDefaultSkill();
-                        entity.AIUseSkill();
+                        entity.AIUseSkill(false);
                     }
                     break;
 

@@ -1,0 +1,104 @@
+namespace Engine
+{
+    /// <summary>
+    /// Ids of the game's events: C2C_* pass between C# parts, C2L_* go to Lua, L2C_* come from Lua.
+    /// </summary>
+    public static class CSharpGameEvent
+    {
+        public const int C2C_ADD_BATTLE_PLAYER = 1000;
+        public const int C2C_ADD_BUFF_PLAYER = 1001;
+        public const int C2C_ANNOUNCE_ACTION = 1002;
+        public const int C2C_ASSIST_COUNT_CHANGE = 1003;
+        public const int C2C_BATTLE_COUNT_TIP = 1004;
+        public const int C2C_BATTLE_SKILL_CD = 1005;
+        public const int C2C_BATTLE_SKILL_INDEX = 1006;
+        public const int C2C_BATTLE_SKILL_RESET_CD = 1007;
+        public const int C2C_BATTLE_UPDATE_ROLE_HP = 1008;
+        public const int C2C_BATTLE_WEAPON_COOLDOWN_PAUSE = 1009;
+        public const int C2C_BATTLE_WEAPON_COOLDOWN_START = 1010;
+        public const int C2C_BATTLE_WEAPON_HEAT_BAR_STATE = 1011;
+        public const int C2C_BATTLE_WEAPON_HEAT_CHANGE = 1012;
+        public const int C2C_BATTLE_WEAPON_SWAP_COMPLETE = 1013;
+        public const int C2C_BATTLE_WEAPON_SWAP_REQUEST = 1014;
+        public const int C2C_CHAT_COMPLETE = 1015;
+        public const int C2C_CLOSE_PANEL = 1016;
+        public const int C2C_DAN_INFO = 1017;
+        public const int C2C_DAN_INFO_MAIN = 1018;
+        public const int C2C_DEL_BUFF_PLAYER = 1019;
+        public const int C2C_DIE_BATTLE_PLAYER = 1020;
+        public const int C2C_DIE_COUNT_CHANGE = 1021;
+        public const int C2C_ENTER_GAME_MAP = 1022;
+        public const int C2C_ENTITY_MAIN_PLAYER_DIE = 1023;
+        public const int C2C_EXP_CHANGE = 1024;
+        public const int C2C_FIGHT_LIST = 1025;
+        public const int C2C_FIGHT_THUMB = 1026;
+        public const int C2C_FIRSTDAY_BACK = 1027;
+        public const int C2C_FOLLOW_ENTER = 1028;
+        public const int C2C_FRIEND_SEARCH = 1029;
+        public const int C2C_GUANZHU = 1030;
+        public const int C2C_GUANZHU_LIST = 1031;
+        public const int C2C_ITEM_EQUIP = 1032;
+        public const int C2C_KILLINFO_CHANGE = 1033;
+        public const int C2C_KILL_COUNT_CHANGE = 1034;
+        public const int C2C_LV_CHANGE = 1035;
+        public const int C2C_MAIN_NICK_UPDATE = 1036;
+        public const int C2C_MATCH_SUCCESS = 1037;
+        public const int C2C_MESSAGE_CHAT = 1038;
+        public const int C2C_MESSAGE_CHAT_PANEL = 1039;
+        public const int C2C_MESSAGE_FRIEND = 1040;
+        public const int C2C_MESSAGE_KONGJIAN = 1041;
+        public const int C2C_MESSAGE_LOGIN = 1042;
+        public const int C2C_MESSAGE_SELF = 1043;
+        public const int C2C_MONEY_UPDATE_STORE = 1044;
+        public const int C2C_OPEN_CHAROK = 1045;
+        public const int C2C_OTHER_NICK_UPDATE = 1046;
+        public const int C2C_PHOTO_CHANGE_KONGJIAN = 1047;
+        public const int C2C_PHOTO_CHANGE_LOGIN = 1048;
+        public const int C2C_POWER_CHANGE = 1049;
+        public const int C2C_PREPARE_BATTLE = 1050;
+        public const int C2C_QUXIAO_GUANZHU = 1051;
+        public const int C2C_RANK = 1052;
+        public const int C2C_RANK_CHANGED = 1053;
+        public const int C2C_RANK_RESULT = 1054;
+        public const int C2C_RANK_RESULTMINE = 1055;
+        public const int C2C_READY_BATTLE = 1056;
+        public const int C2C_REMARK = 1057;
+        public const int C2C_ROLEINFO_CHANGED = 1058;
+        public const int C2C_ROLEINFO_CHANGED_LOGIN = 1059;
+        public const int C2C_ROLE_EVENT_UPDATE_BTSCORE = 1060;
+        public const int C2C_ROLE_EVENT_UPDATE_LV = 1061;
+        public const int C2C_ROLLSKILL_USE = 1062;
+        public const int C2C_SEIZE_RES_AREA = 1063;
+        public const int C2C_SELECT = 1064;
+        public const int C2C_SHOP_EXCHANGE = 1065;
+        public const int C2C_START_BATTLE = 1066;
+        public const int C2C_TEAM_FRIEND = 1067;
+        public const int C2C_TEAM_INFO_CHANGE = 1068;
+        public const int C2C_TEAM_POINITS_CHANGE = 1069;
+        public const int C2C_TEAM_POINITS_INIT = 1070;
+        public const int C2C_TEAM_RES_CHANGE = 1071;
+        public const int C2C_UPDATA_MAINROLE_ARMOR = 1072;
+        public const int C2C_WEAPON_ICON_CHANGE = 1073;
+        public const int C2C_ZAN_INFO = 1074;
+        public const int C2C_ZAN_LIST = 1075;
+        public const int C2L_PLAYSTORY = 2000;
+        public const int C2L_PROTO_TO_LUA = 2001;
+        public const int C2L_ROLE_ATTR_UPDATE = 2002;
+        public const int C2L_ROLE_BTSCORE_UPDATE_ONCE = 2003;
+        public const int C2L_ROLE_EVENT_UPDATE_BTSCORE = 2004;
+        public const int C2L_SHOW_ACTION_END = 2005;
+        public const int C2L_SKILL_ON = 2006;
+        public const int C2L_SKILL_UP_RESULT = 2007;
+        public const int C2L_UPDATE_AVATOR = 2008;
+        public const int C2L_WINDOW_EVENT_SHOW_WINDOW = 2009;
+        public const int L2C_UPDATE_SYSTEM_MUSIC = 3000;
+        public const int GLOBAL_ERROR_CODE_BROADCAST = 4000;
+        public const int GLOBAL_MAINVIEW_REMINDER_OFF = 4001;
+        public const int GLOBAL_MAINVIEW_REMINDER_ON = 4002;
+        public const int N2N_SYSTEM_ID_CONNECT = 5000;
+        public const int PLAYER_GUILD_INFO_UPDATE = 6000;
+        public const int WINDOW_CACHEMANAGE_CLOSE_WINDOW = 7000;
+        public const int WINDOW_CACHEMANAGE_CREATE_WINDOW = 7001;
+        public const int WINDOW_CACHEMANAGE_OPEN_WINDOW = 7002;
+    }
+}

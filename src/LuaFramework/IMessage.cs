@@ -1,0 +1,6 @@
+/// <summary>
+/// A message handed to View.OnMessage.
+/// </summary>
+public interface IMessage
+{
+}

@@ -1,0 +1,22 @@
+/// <summary>
+/// Runs its children in order until one succeeds; fails when all fail.
+/// </summary>
+public class Selector<T> : BTNode<T>
+{
+    public override void Init(params object[] list)
+    {
+        SetChildren(list);
+    }
+
+    public override bool Run(T obj)
+    {
+        for (int i = 0; i < m_children.Length; i++)
+        {
+            if (m_children[i].Run(obj))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+}

@@ -1,0 +1,176 @@
+// Lobby part of the server stand-in: the game's ByteArray messages (big-endian; head: short length,
+// byte module, byte command; a client packet then has an int index). Players are kept in memory by account.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using Engine;
+
+public class LobbyServer
+{
+    public class Player
+    {
+        public int roleId;
+        public string acc, name = "", sign = "", position = "";
+        public sbyte proto = 1, lv = 1;
+        public bool hasRole;
+        public int photoId = 1, gold = 1000, skillId;
+    }
+
+    public class Session
+    {
+        public TcpClient tcp;
+        public Player player;
+        readonly object sendLock = new object();
+
+        /// <summary>Sends one packet; body writes the fields in the order the client's S2C class reads them.</summary>
+        public void Send(int protoId, Action<ByteArray> body)
+        {
+            var b = new ByteArray();
+            b.WriteShort(0);
+            b.WriteByte((sbyte)(protoId >> 8));
+            b.WriteByte((sbyte)(protoId & 0xff));
+            body?.Invoke(b);
+            int length = b.Length;
+            b.Postion = 0;
+            b.WriteShort((short)(length - 2));
+            lock (sendLock)
+            {
+                try { tcp.GetStream().Write(b.Buff, 0, length); }
+                catch (Exception) { }
+            }
+        }
+    }
+
+    readonly object gate = new object();
+    readonly Dictionary<string, Player> players = new Dictionary<string, Player>();
+    int nextRoleId = 10001;
+
+    public static int Now => (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+    public void Serve(TcpClient tcp)
+    {
+        var session = new Session { tcp = tcp };
+        var stream = tcp.GetStream();
+        var head = new byte[2];
+        try
+        {
+            while (Read(stream, head, 0, 2))
+            {
+                int len = (head[0] << 8) | head[1];
+                var packet = new byte[len + 2];
+                Array.Copy(head, packet, 2);
+                if (!Read(stream, packet, 2, len)) break;
+                var b = new ByteArray();
+                if (!b.CreateFromSocketBuff(packet, (short)len)) break;
+                b.Postion = 2;
+                int id = b.ReadUByte() * 256 + b.ReadUByte();
+                b.ReadInt();
+                lock (gate) Handle(session, id, b);
+            }
+        }
+        catch (IOException) { }
+        catch (ObjectDisposedException) { }
+        tcp.Close();
+    }
+
+    static bool Read(Stream stream, byte[] buffer, int offset, int count)
+    {
+        while (count > 0)
+        {
+            int n = stream.Read(buffer, offset, count);
+            if (n <= 0) return false;
+            offset += n;
+            count -= n;
+        }
+        return true;
+    }
+
+    void Handle(Session s, int id, ByteArray b)
+    {
+        switch (id)
+        {
+            case 257: Login(s, b); break;
+            case 259: if (s.player != null && s.player.hasRole) SendRoleBaseInfo(s); break;
+            case 262: CreateRole(s, b); break;
+            case 268:
+                int skill = b.ReadInt();
+                string name = b.ReadString();
+                sbyte proto = b.ReadByte();
+                s.Send(269, o => { o.WriteInt(skill); o.WriteString(name); o.WriteByte(proto); });
+                break;
+            case 356: s.Send(357, o => o.WriteInt(Now)); break;
+            case 265: s.Send(266, o => { o.WriteInt(1); o.WriteInt(0); }); break;
+            default: Console.WriteLine("lobby: no answer for message " + id); break;
+        }
+    }
+
+    void Login(Session s, ByteArray b)
+    {
+        var strings = new string[16];
+        for (int i = 0; i < strings.Length; i++) strings[i] = b.ReadString();
+        string acc = string.IsNullOrEmpty(strings[1]) ? strings[2] : strings[1];
+        if (!players.TryGetValue(acc, out var p))
+        {
+            p = new Player { roleId = nextRoleId++, acc = acc };
+            players[acc] = p;
+        }
+        s.player = p;
+        var info = new Proto_p_login_info { roleId = p.roleId, roleProto = p.proto, roleName = p.name, lv = p.lv };
+        s.Send(258, o =>
+        {
+            o.WriteShort((short)(p.hasRole ? 1 : 0));
+            if (p.hasRole) info.write(o);
+            o.WriteInt(Now);
+            o.WriteByte((sbyte)(p.hasRole ? 0 : 1));
+            o.WriteShort(0);
+        });
+    }
+
+    void CreateRole(Session s, ByteArray b)
+    {
+        b.ReadString();
+        b.ReadString();
+        sbyte proto = b.ReadByte();
+        string name = b.ReadString();
+        var p = s.player;
+        if (p == null) return;
+        bool taken = string.IsNullOrEmpty(name) || players.Values.Any(x => x != p && x.hasRole && x.name == name);
+        s.Send(264, o => { o.WriteByte((sbyte)(taken ? 0 : 1)); o.WriteString(taken ? "name taken" : ""); });
+        if (taken) return;
+        p.hasRole = true;
+        p.proto = proto;
+        p.name = name;
+        SendRoleBaseInfo(s);
+    }
+
+    public void SendRoleBaseInfo(Session s)
+    {
+        var p = s.player;
+        s.Send(260, o =>
+        {
+            o.WriteInt(p.roleId);
+            o.WriteByte(p.proto);
+            o.WriteString(p.name);
+            o.WriteByte(p.lv);
+            o.WriteShort(0);
+            o.WriteFloat(0); o.WriteFloat(0); o.WriteFloat(0);
+            new Proto_p_human_avatar_info().write(o);
+            o.WriteInt(0);          // expr
+            o.WriteInt(0);          // is_auto_fight
+            o.WriteString(p.acc);   // guid
+            o.WriteInt(0);          // chivalry
+            new Proto_p_world_lv().write(o);
+            o.WriteInt(0);          // title
+            o.WriteString(p.sign);
+            o.WriteInt(p.photoId);
+            o.WriteInt(0);          // upPhotoId
+            o.WriteInt(p.skillId);
+            o.WriteInt(p.gold);
+            o.WriteString(p.position);
+            o.WriteInt(0);          // gunCur
+            o.WriteShort(0);        // gunList
+        });
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for Unity's BoneWeight (UnityEngine): up to four bone indices and weights of a skinned vertex.
+namespace UnityEngine;
+
+public struct BoneWeight
+{
+    public int boneIndex0 { get; set; }
+    public int boneIndex1 { get; set; }
+    public int boneIndex2 { get; set; }
+    public int boneIndex3 { get; set; }
+    public float weight0 { get; set; }
+    public float weight1 { get; set; }
+    public float weight2 { get; set; }
+    public float weight3 { get; set; }
+}

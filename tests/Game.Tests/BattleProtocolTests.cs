@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using LuaFramework;
+using Sproto;
+using SprotoType;
+using Xunit;
+
+public class BattleProtocolTests
+{
+    [Fact]
+    public void GeneratedMessagesKeepTheirFieldsThroughTheWireFormat()
+    {
+        var sent = new PObject
+        {
+            index = 3, team = 1, sex = 0, icon = "7", nickname = "名字", protoId = 202, otype = 1, killcombo = -5, title = 123456789012,
+            pos = new Position { x = -1500, y = 0, z = 2500 },
+            attrs = new List<Attr> { new Attr { id = 2, val = 900 }, new Attr { id = 1, val = 1000 } },
+            user_skin = new List<PRole_skin>(),
+        };
+        var stream = new SprotoStream(1024);
+        int len = sent.encode(stream);
+        byte[] packed = new SprotoPack().pack(stream.Buffer, len);
+        var got = new PObject(new SprotoPack().unpack(packed, 0));
+        Assert.Equal((3L, 1L, "名字", -5L, 123456789012L), (got.index, got.team, got.nickname, got.killcombo, got.title));
+        Assert.Equal((-1500L, 2500L), (got.pos.x, got.pos.z));
+        Assert.Equal(new long[] { 2, 900, 1, 1000 }, new[] { got.attrs[0].id, got.attrs[0].val, got.attrs[1].id, got.attrs[1].val });
+        Assert.True(got.HasSex);
+
+        var enter = new cs_enter_room.request { nickname = "bot", isbot = true, robotproto = 9001 };
+        stream = new SprotoStream(256);
+        len = enter.encode(stream);
+        var back = new cs_enter_room.request(new SprotoPack().unpack(new SprotoPack().pack(stream.Buffer, len), 0));
+        Assert.True(back.isbot);
+        Assert.False(back.HasUserid);
+    }
+
+    [Fact]
+    public void TheMatchPushesAndTheSessionRepliesReachTheClient()
+    {
+        Play.Start();
+        Assert.True(Play.Until(() => Engine.GameTools.hasEnterGame));
+        AppConst.ROOMID = 0;
+        NetCore client = LuaHelper.GetNetManager().NetBattleClient;
+        client.Connect(AppConst.SocketBattleAddress, AppConst.SocketBattlePort);
+        // sc_room_match, pushed when the room fills, is handled by NetCore's own handler.
+        Assert.True(Play.Until(() => AppConst.ROOMID != 0 && AppConst.USERINDEX != 0));
+        long servertime = 0;
+        NetSender.Send<Protocol.cs_ping>(new cs_ping.request(), reply => servertime = ((cs_ping.response)reply).servertime);
+        Assert.True(Play.Until(() => servertime > 0));
+    }
+}

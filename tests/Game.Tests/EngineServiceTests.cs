@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using Engine;
+using UnityEngine;
+using Xunit;
+
+public class EngineServiceTests
+{
+    [Fact]
+    public void APanelViewLoadsFromItsBundleAndIsInstantiatedWithItsChildren()
+    {
+        Play.Start();
+        string url = URLConst.GetUI("UGUILoginPanel");
+        object got = null;
+        Engine.ResourceManager.Instance.DownLoadBundle(url, data => got = data, "login", 0);
+        Assert.Null(got);
+        Play.Frames(2);
+        Assert.Equal("login", got);
+        Resource res = Engine.ResourceManager.Instance.GetResource(url);
+        Assert.True(res.IsDone);
+        Assert.Equal("UGUILoginPanel", res.MainAsset.name);
+        GameObject panel = Engine.ResourceManager.GetGameObject(url);
+        Assert.NotNull(panel.transform.Find("goBody/fightBtn"));
+        Assert.NotNull(panel.transform.Find("goBody/InputField").GetComponent<UnityEngine.UI.InputField>());
+    }
+
+    [Fact]
+    public void ABundleThatIsNotThereEndsDoneWithNoAsset()
+    {
+        Play.Start();
+        string url = URLConst.GetUI("NoSuchPanel");
+        bool called = false;
+        Engine.ResourceManager.Instance.DownLoadBundle(url, data => called = true, 0);
+        Play.Frames(2);
+        Assert.True(called);
+        Resource res = Engine.ResourceManager.Instance.GetResource(url);
+        Assert.True(res.IsDone);
+        Assert.Null(res.MainAsset);
+    }
+
+    [Fact]
+    public void GameDispatcherDeliversArgumentsUntilTheListenerIsRemoved()
+    {
+        var got = new List<string>();
+        System.Action<int, string> listener = (n, s) => got.Add(n + s);
+        GameDispatcher.AddEventListener(CSharpGameEvent.C2C_REMARK, listener);
+        GameDispatcher.Dispatch(CSharpGameEvent.C2C_REMARK, 7, "a");
+        GameDispatcher.RemoveEventListener(CSharpGameEvent.C2C_REMARK, listener);
+        GameDispatcher.Dispatch(CSharpGameEvent.C2C_REMARK, 8, "b");
+        Assert.Equal(new[] { "7a" }, got);
+    }
+}

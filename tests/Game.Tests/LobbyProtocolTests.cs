@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using Engine;
+using Xunit;
+
+public class LobbyProtocolTests
+{
+    [Fact]
+    public void TheByteArrayCodecKeepsEveryType()
+    {
+        var b = new ByteArray();
+        b.WriteInt(-123456);
+        b.WriteShort(-2);
+        b.WriteByte(-7);
+        b.WriteFloat(1.5f);
+        b.WriteString("名字 name");
+        var sent = new Proto_rankplayerinfo { roleID = 42, nick = "nick", grade = 3, ranking = 1, cup = 99, position = "here", sex = 1, photo_id = 5, fans = 7 };
+        b.WriteShort(1);
+        sent.write(b);
+        b.Postion = 0;
+        Assert.Equal(-123456, b.ReadInt());
+        Assert.Equal(-2, b.ReadShort());
+        Assert.Equal(-7, b.ReadByte());
+        Assert.Equal(1.5f, b.ReadFloat());
+        Assert.Equal("名字 name", b.ReadString());
+        Assert.Equal(1, b.ReadShort());
+        var got = new Proto_rankplayerinfo();
+        got.read(b);
+        Assert.Equal((42, "nick", 3, 99, "here", (sbyte)1, 5, 7), (got.roleID, got.nick, got.grade, got.cup, got.position, got.sex, got.photo_id, got.fans));
+    }
+
+    [Fact]
+    public void TheLoginRepliesReachTheRoleModel()
+    {
+        Play.Start();
+        Assert.True(Play.Until(() => DataEntry.roleModel.RoleId != 0 && GameTools.hasEnterGame));
+        Assert.True(DataEntry.roleModel.RoleId >= 10001);
+    }
+}
