@@ -41,13 +41,12 @@ public class AvatarManager : SingletonMonoBehaviour<AvatarManager>
 
         av.transPart = new GameObject("Parts").transform;
         av.transPart.SetParent(go.transform, false);
-        av.bonesRoot = new GameObject("YPos").transform;
-        av.bonesRoot.SetParent(go.transform, false);
-        av.transYPos = av.bonesRoot;
+        av.bonesRoot = go.transform;
 
         GameObject skeleton = Instantiate(spine);
         Transform bip = skeleton.transform.Find("Bip001");
         UnGfx.Attach(av.bonesRoot, bip);
+        av.transYPos = bip;
         Destroy(skeleton);
         av.transWings = UnGfx.FindNode(bip, "Wings");
 

@@ -43,13 +43,64 @@ public class BattleResultPanel
         GameObject canvas = GameObject.Find("UGUIRootCanvas");
         RectTransform rtm = m_battleResultView.GetComponent<RectTransform>();
         rtm.SetParentExt(canvas.transform, false);
+        selfRank = rtm.Find("Self").gameObject;
+        rank = rtm.Find("Rank").gameObject;
+        mainMenuBtn = rtm.Find("Btn_MainMenu").GetComponent<Button>();
+        // Back to the lobby: the room is left and the result view goes.
+        mainMenuBtn.onClick.AddListener(delegate ()
+        {
+            LuaFramework.LuaHelper.GetNetManager().RoomLoginOut();
+            Object.Destroy(m_battleResultView);
+        });
+        UpdateScore();
     }
 
+    /// <summary>
+    /// The final ranking the server sent with the end of the match (sc_rank_list): rows 1 to 5 by
+    /// rank, then the own row.
+    /// </summary>
     public void UpdateScore()
     {
+        List<SprotoType.sc_rank_list.request.Rank> list = DataEntry.sceneModel.getMeleeRankList() ?? new List<SprotoType.sc_rank_list.request.Rank>();
+        Dictionary<int, int> score = new Dictionary<int, int>();
+        int myRank = 0;
+        for (int i = 0; i < list.Count; i++)
+        {
+            score[(int)list[i].userindex] = (int)list[i].score;
+            if (list[i].userindex == LuaFramework.AppConst.USERINDEX)
+            {
+                myRank = (int)list[i].rank;
+            }
+        }
+        foreach (Transform item in rank.transform)
+        {
+            SetScore(item.gameObject, score, int.Parse(item.name));
+        }
+        SetScore(selfRank, score, myRank);
     }
 
+    /// <summary>
+    /// Shows the player of the given rank with his score; a rank nobody holds hides the row.
+    /// </summary>
     private void SetScore(GameObject item, Dictionary<int, int> score, int rank)
     {
+        SprotoType.sc_rank_list.request.Rank entry = null;
+        List<SprotoType.sc_rank_list.request.Rank> list = DataEntry.sceneModel.getMeleeRankList();
+        for (int i = 0; list != null && i < list.Count; i++)
+        {
+            if (list[i].rank == rank)
+            {
+                entry = list[i];
+            }
+        }
+        item.SetActiveExt(entry != null);
+        if (entry == null)
+        {
+            return;
+        }
+        EntityPlayer player = EntityManager.Instance.GetEntity((int)entry.userindex) as EntityPlayer;
+        item.transform.Find("Text_Name").GetComponent<Text>().text = player != null ? player.Name : entry.userindex.ToString();
+        item.transform.Find("Text_Rank").GetComponent<Text>().text = rank.ToString();
+        item.transform.Find("Text_Score").GetComponent<Text>().text = score[(int)entry.userindex].ToString();
     }
 }

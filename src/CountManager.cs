@@ -72,6 +72,7 @@ public class CountManager{
 			AppConst.ROLEISEXIST=false;
 
 			Util.CallMethod ("Network", "OnOpenResultPanel");
+			BattleResultPanel.Instance.LoadResultView();
 			// Hides the overlay after OnOpenResultPanel; isGameEnd is already false at this point.
 			hideEnd();
 		});

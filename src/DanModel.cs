@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Engine;
 
 /// <summary>
 /// Rank tiers (newsan_conf, tiers numbered from 1), and the tier and profile of the player whose
@@ -23,6 +24,50 @@ public class DanModel : BaseModel
     public int Label3;
     public int Label8;
     public int Label9;
+
+    public DanModel()
+    {
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Role_Grade_req, OnGrade);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Role_Change_nick_sign_sex, OnInfoChange);
+    }
+
+    /// <summary>
+    /// A player's tier and profile: the own role's go to RoleModel (C2C_DAN_INFO_MAIN), another's here.
+    /// </summary>
+    private void OnGrade(ProtoBase protocalData)
+    {
+        Proto_S2C_Role_Grade_req p = protocalData as Proto_S2C_Role_Grade_req;
+        RoleModel r = DataEntry.roleModel;
+        if (p.roleId == r.RoleId)
+        {
+            r.NickName = p.nick; r.QianMing = p.sign; r.Sex = p.sex; r.Dan = p.grade; r.Star = p.star; r.Cup = p.cup; r.MaxCup = p.max_cup;
+            r.Rongyu = p.honorGold; r.Label1 = p.max_one_life_kill; r.Label2 = p.ffa_battle_count; r.Label3 = p.max_ffa_score;
+            r.Label7 = p.max_grade; r.Label8 = p.champion_count; r.Label9 = p.total_kill;
+            GameDispatcher.Dispatch(CSharpGameEvent.C2C_DAN_INFO_MAIN);
+        }
+        else
+        {
+            Id = p.roleId; NickName = p.nick; Qianmin = p.sign; Sex = p.sex; Photo = p.photo_id; Dan = p.grade; Star = p.star; Cup = p.cup; MaxCup = p.max_cup;
+            Rongyu = p.honorGold; Label1 = p.max_one_life_kill; Label2 = p.ffa_battle_count; Label3 = p.max_ffa_score; Label8 = p.champion_count; Label9 = p.total_kill;
+        }
+        GameDispatcher.Dispatch<int>(CSharpGameEvent.C2C_DAN_INFO, p.roleId);
+    }
+
+    /// <summary>
+    /// The own nick, sign and sex as the server took them (result 0).
+    /// </summary>
+    private void OnInfoChange(ProtoBase protocalData)
+    {
+        Proto_S2C_Role_Change_nick_sign_sex p = protocalData as Proto_S2C_Role_Change_nick_sign_sex;
+        if (p.result == 0)
+        {
+            DataEntry.roleModel.NickName = p.nick;
+            DataEntry.roleModel.QianMing = p.sign;
+            DataEntry.roleModel.Sex = p.sex;
+            GameDispatcher.Dispatch(CSharpGameEvent.C2C_ROLEINFO_CHANGED);
+            GameDispatcher.Dispatch(CSharpGameEvent.C2C_ROLEINFO_CHANGED_LOGIN);
+        }
+    }
 
     public void ParseConfig(string tableName, string errorTips)
     {

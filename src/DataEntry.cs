@@ -206,6 +206,7 @@ public class DataEntry
                 kRoleModel.ParseWeaponProto("weaponProto_conf_n", "武器原型");
                 kRoleModel.ParsePreloadConfig("preloading", "预加载资源");
                 kRoleModel.ParseWeaponConfig("weapon", "weapon原型");
+                kRoleModel.ParseRoleAttrFactor("roleAttrFactor_conf", "属性因子");
             }
 
             return kRoleModel;

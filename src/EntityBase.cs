@@ -576,12 +576,12 @@ public class EntityBase : EventDispatcher
 	}
 
 	/// <summary>
-	/// AI runs only for the main role, dummies and local AI. An expired AI is popped and nothing
-	/// runs that frame.
+	/// AI runs only for the main role, dummies, local AI and entities put in AI status (monsters). An
+	/// expired AI is popped and nothing runs that frame.
 	/// </summary>
 	public void DoAI()
 	{
-		if( entityType != EntityType.MAINROLE && entityType != EntityType.DUMMY && !isLocalAi ) {
+		if( entityType != EntityType.MAINROLE && entityType != EntityType.DUMMY && !isLocalAi && !m_IsInAIStatus ) {
 			return;
 		}
 
@@ -1418,6 +1418,7 @@ public class EntityBase : EventDispatcher
 			this.AutoAim( JoyDir, false );
 		}
 		SkillCtrl.Update();
+		DoAI();
 		UpdateGravity( dt );
 		UpdateFixToGround( dt );
 		RotationUpdate( dt );

@@ -181,6 +181,7 @@ public class EntityMainRole : EntityPlayer
     public override void HitShowFlash()
     {
         base.HitShowFlash();
+        CameraManager.CameraMgr.Instance.BeingShot();
         // The low-HP screen effect is applied only while HP is above zero.
         if (HpRate > 0) CameraManager.CameraMgr.Instance.SetHpEffect( true, HpRate);
     }

@@ -73,8 +73,8 @@ public class EntityMonster : EntityMoveable
         UpdateLevel(newLevel);
     }
     /// <summary>
-    /// The level is reset to 1 here. m_kMonsterVo is not set here; it comes from ChangeLevel, and
-    /// InitConfigAttrs and StrengthMainAttribute read it.
+    /// The level is reset to 1 here with its stats; ChangeLevel loads those of a new level, and
+    /// InitConfigAttrs and StrengthMainAttribute read them.
     /// </summary>
     public void UpdateDataModel(MonsterProtoVo monsterVo, bool isWaringEffectShowing)
     {
@@ -87,6 +87,7 @@ public class EntityMonster : EntityMoveable
                         
         m_protoId = monsterVo.GetKey();
         m_lev = 1;
+        m_kMonsterVo = DataEntry.monsterModel.GetMonsterVo(m_protoId, m_lev);
         m_prefabId = monsterVo.prefabid;
         m_moveSpeed = 2f;
 
@@ -162,6 +163,7 @@ public class EntityMonster : EntityMoveable
     protected override void OnResLoaded()
     {
         base.OnResLoaded();
+        CreateAI();
 
         // The proto scale is applied uniformly on all axes.
         m_kMyTransform.localScale = Vector3.one * m_kMonsterProtoVo.scale;

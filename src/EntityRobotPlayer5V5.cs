@@ -51,6 +51,7 @@ public class EntityRobotPlayer5V5 : EntityPlayer
 
     protected override void InitAI()
     {
+        m_IsInAIStatus = true;
         PushAI(AIMgr.Instance.CreateAI_5V5());
 
         ResetAISkill();

@@ -110,6 +110,7 @@ public class GroupPanel : BasePanel
                     {
                         Transform tempPan = m_Panel.transform.Find("role" + i);
                         tempPan.Find("name").GetComponent<Text>().text = teamLis[i - 1].nick;
+                        tempPan.Find("name").gameObject.SetActiveExt(true);
                         tempPan.Find("home").gameObject.SetActiveExt(false);
                         tempPan.Find("add").gameObject.SetActiveExt(false);
                         RawImage tempImg = tempPan.Find("head").GetComponent<RawImage>();

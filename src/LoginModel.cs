@@ -42,7 +42,7 @@ public class LoginModel : BaseModel
     public bool isCreateLog;
     public bool firstRole;
     public int createRoleResult;
-    public int selectedProtoId = 1;
+    public int selectedProtoId = 101;
     public string roleName;
     public bool reLoginFlag;
     public int _TimeOutId;

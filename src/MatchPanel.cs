@@ -46,6 +46,7 @@ public class MatchPanel : BasePanel
 		m_Close = m_CountPanel.transform.Find("btnClose").GetComponent<Button>();
 		m_Count = m_CountPanel.transform.Find("count").GetComponent<Text>();
 		m_Time = m_CountPanel.transform.Find("time").GetComponent<Text>();
+		addClick();
 	}
 
 	

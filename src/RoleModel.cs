@@ -198,6 +198,18 @@ public class RoleModel : BaseModel {
         ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Human_view_change, OnViewChange);
         ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Role_RetRoleChangeSign, OnSignChange);
         ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Role_AttrNotice, OnAttrNotice);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Role_Update_proto_skill, OnUpdateProtoSkill);
+    }
+
+    //已开启的角色与技能
+    private void OnUpdateProtoSkill(ProtoBase protocalData) {
+        Proto_S2C_Role_Update_proto_skill proto = protocalData as Proto_S2C_Role_Update_proto_skill;
+        foreach (int id in proto.proto_list) m_myProtoDic[id] = id;
+        foreach (int id in proto.new_proto_list) m_myProtoDic[id] = id;
+        foreach (int id in proto.skill_list) m_mySkillDic[id] = id;
+        foreach (int id in proto.new_skill_list) m_mySkillDic[id] = id;
+        isFirstDay = proto.is_first_day == 1;
+        GameDispatcher.Dispatch(CSharpGameEvent.C2C_FIRSTDAY_BACK);
     }
 
     //金钱更新

@@ -56,6 +56,7 @@ public class SceneBase : ITick
             EntityMainRole.Instance.Release(false);
         EntityManager.Instance.ReleaseAll();
         IzModelCache.ms_kSig.ClearAllCache();            
+        Engine.SoundManager.Instance.Destruct();
 
         Engine.SkillObjCtrl<AOE>.Instance.ReclaimAll();
         Engine.SkillObjCtrl<Bullet>.Instance.ReclaimAll();

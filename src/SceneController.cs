@@ -42,6 +42,8 @@ public class SceneController
             if (ms_kInstance == null)
             {
                 ms_kInstance = new SceneController();
+                // The scenes' models and effects are pooled in the model cache.
+                new IzModelCache();
             }
             return ms_kInstance;
         }
@@ -169,6 +171,23 @@ public class SceneController
             UGUIHUDManager.GetInstance().InitHud(kCamera);
         }
         m_kCurScene.fbCamera = m_kFbCamera;
+        // The room's objects may come as soon as the scene listens, and they get their HUDs at once,
+        // so the scene is built when the HUD canvas asked for above is up.
+        SceneBase kScene = m_kCurScene;
+        Engine.ResourceManager.Instance.DownLoadBundle(URLConst.GetUI("UGUIHudCanvas"), delegate(object data)
+        {
+            OnSceneReady(kSceneGO, kScene);
+        }, 100);
+    }
+
+    private void OnSceneReady(GameObject kSceneGO, SceneBase kScene)
+    {
+        // Left or replaced meanwhile.
+        if (m_kCurScene != kScene)
+        {
+            Object.Destroy(kSceneGO);
+            return;
+        }
         m_kPropsProxy = kSceneGO.GetComponent<PropsProxy>();
 
         m_kCurScene.BuildSceneRes(kSceneGO, m_kSceneVo);

@@ -484,7 +484,7 @@ public class UGUIHUDManager
             while (node != null)
             {
                 // sure to reset
-                if (node.Value.imageHurt[0] != null)
+                if (node.Value.imageHurt != null && node.Value.imageHurt[0] != null)
                 {
                     Color tempcolorNor = node.Value.imageHurt[0].color;
                     tempcolorNor.a = 1;

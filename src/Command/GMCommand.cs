@@ -217,7 +217,9 @@ namespace Command
 
                 Vector3 vCamFocusPos = EntityMainRole.Instance.transform.position;
 
-                entity.UpdateDataModel(p);
+                entity.Scene = SceneController.Instance.CurrentScene;
+                entity.UpdateDataModelNew(new SprotoType.PObject { index = id, protoId = 200 + p.m_ProtoId, nickname = id.ToString(), user_skin = new List<SprotoType.PRole_skin>() });
+                entity.Speed = p.speed;
 
                 entity.transform.SetParentExt(EntityMainRole.Instance.parent, false);
 

@@ -110,7 +110,14 @@ namespace Engine
         public void LogRoleAddUpMode(string itemid) { }
         public void ShowUserCenter() { }
         public void ShowGameCenter() { }
-        public void Logout() { }
+        /// <summary>
+        /// The account signs out: the lobby session ends, so the next connect logs in anew.
+        /// </summary>
+        public void Logout()
+        {
+            NetManager.Instance.Destruct();
+        }
+
         public void SwitchUser() { }
 
         public void ShowExitDialog()

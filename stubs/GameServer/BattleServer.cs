@@ -1,10 +1,12 @@
 // Battle part of the server stand-in: sproto messages in 2-byte big-endian length frames (the game's
-// NetCore format). Matches, rooms, scenes and moves are computed from the requests and kept in memory.
+// NetCore format). Matches, rooms, scenes, moves and fights are computed from the requests and kept in
+// memory; fights are settled with the game's formula and the shipped tables (StreamingAssets/config).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Text.Json;
 using System.Threading;
 using Sproto;
 using SprotoType;
@@ -16,6 +18,9 @@ public class BattleServer
     public double ReadySeconds = 2;       // from "ready" to "play"
     public int MatchSeconds = 180;
     public long SceneProto = 6301;        // the rooms' scene (the melee fight scene of the shipped scene table)
+    public int ScoreLimit = 10;           // a match ends when one member has this many kills
+    public double? ReliveSeconds;         // time from death to relive; null: the scene table's resurTime
+    const double HitRadius = 1.0;         // a shot without a target hits an enemy this close to its line (m)
 
     readonly object gate = new object();
     readonly List<Session> waiting = new List<Session>();
@@ -33,6 +38,12 @@ public class BattleServer
         public bool bot, entered;
         public Session owner;
         public Position pos = new Position { x = 0, y = 0, z = 0 };
+        public Position spawn;
+        public long weapon, maxHp, hp, att, kills, deaths, assists;
+        public bool dead;
+        public DateTime reliveAt;
+        public HashSet<long> attackers = new HashSet<long>();         // who hit it since its last relive
+        public Dictionary<long, DateTime> buffs = new Dictionary<long, DateTime>();   // buff id → end
     }
 
     public class Room
@@ -141,6 +152,17 @@ public class BattleServer
             case Protocol.cs_player_move.Tag:
                 Move(s, (cs_player_move.request)request);
                 return null;
+            case Protocol.sc_obj_skill_use.Tag:
+                // The client sends the skill message itself; the others get it and the server settles it.
+                UseSkill(s, (sc_obj_skill_use.request)request);
+                return null;
+            case Protocol.cs_skill_move_start.Tag:
+                Run(s, ((cs_skill_move_start.request)request).userindex, null);
+                return null;
+            case Protocol.cs_skill_move_stop.Tag:
+                var stop = (cs_skill_move_stop.request)request;
+                Run(s, stop.userindex, stop.HasPos ? stop.pos : null);
+                return null;
             case Protocol.cs_announce_action.Tag:
                 var action = (cs_announce_action.request)request;
                 if (s.room != null)
@@ -169,10 +191,15 @@ public class BattleServer
                     room.status = "play";
                     room.endTime = NowMs / 1000 + MatchSeconds;
                     Status(room);
+                    Ranks(room);
                 }
                 else if (room.status == "play" && NowMs / 1000 >= room.endTime)
                 {
                     End(room);
+                }
+                else if (room.status == "play")
+                {
+                    Timers(room);
                 }
             }
         }
@@ -192,7 +219,7 @@ public class BattleServer
             // The first player's client runs the robots and enters them into the room.
             var make = new sc_make_robot.request { robots = new List<sc_make_robot.request.Robot>() };
             for (int i = 0; i < robots; i++)
-                make.robots.Add(new sc_make_robot.request.Robot { userid = "robot" + room.id + "_" + (i + 1), proto = 101, ai_degree = 1 });
+                make.robots.Add(new sc_make_robot.request.Robot { userid = "robot" + room.id + "_" + (i + 1), proto = 9001 + i % 4, ai_degree = 60 });
             room.sessions[0].Push(Protocol.sc_make_robot.Tag, make);
         }
         foreach (var s in room.sessions)
@@ -208,8 +235,12 @@ public class BattleServer
         {
             m = new Member { index = room.members.Count + 1, userid = r.userid, nickname = r.nickname, icon = r.icon ?? "", bot = r.isbot, owner = s };
             m.team = m.index % 2;   // 1 red, 0 blue (PVP3v3TeamType)
-            m.proto = r.isbot ? r.robotproto : r.weapon_proto;
-            m.pos = new Position { x = (m.index - 1) * 2000, y = 0, z = 0 };
+            m.proto = r.weapon_proto;   // the client looks the object up in the weapon table
+            m.weapon = r.weapon_proto;
+            m.pos = m.spawn = new Position { x = (m.index - 1) * 2000, y = 0, z = 0 };
+            var level = Tables.Level(m.weapon);
+            m.maxHp = m.hp = level.life;
+            m.att = level.att;
             room.members.Add(m);
         }
         return new cs_enter_room.response { code = 0, userindex = m.index, fd = m.index, battlecount = 0, team = m.team };
@@ -240,7 +271,8 @@ public class BattleServer
     {
         index = m.index, team = m.team, sex = m.sex, icon = m.icon, nickname = m.nickname ?? m.userid,
         protoId = m.proto, otype = 1, killcombo = 0, title = 0, pos = m.pos,
-        attrs = new List<Attr>(), user_skin = new List<PRole_skin>(),
+        attrs = new List<Attr> { new Attr { id = AttrMaxHp, val = m.maxHp }, new Attr { id = AttrHp, val = m.hp }, new Attr { id = AttrAtt, val = m.att }, new Attr { id = AttrSpeed, val = 5 } },
+        user_skin = new List<PRole_skin>(),
     };
 
     void Move(Session s, cs_player_move.request r)
@@ -262,13 +294,16 @@ public class BattleServer
     void End(Room room)
     {
         room.status = "finish";
-        var ranks = room.members.Select((m, i) => new sc_game_result.request.Rank { userindex = m.index, killcount = 0, score = 0, rank = i + 1 }).ToList();
+        Ranks(room);
+        var order = Ranked(room);
+        var ranks = order.Select((m, i) => new sc_game_result.request.Rank { userindex = m.index, killcount = m.kills, score = m.kills, rank = i + 1 }).ToList();
+        var best = order.Where(m => m.kills > 0).Take(1).Select(m => new PBest_info { index = m.index, best = "kill", best_value = m.kills }).ToList();
         foreach (var s in room.sessions)
         {
             var mine = room.members.FirstOrDefault(m => m.owner == s && !m.bot);
             var result = new sc_game_result.request
             {
-                win = mine != null && mine.team == 1 ? 1 : 0, best_list = new List<PBest_info>(), achieve = new List<long>(),
+                win = mine != null && order.IndexOf(mine) == 0 ? 1 : 0, best_list = best, achieve = new List<long>(),
                 add_gold = 0, add_exp = 0, newlv = 1, newexp = 0, maxexp = 100, extra_award = new List<sc_game_result.request.Extra>(),
                 extra_count = 0, mvp = ranks.Count > 0 ? ranks[0].userindex : 0, ranklist = ranks,
             };
@@ -276,6 +311,134 @@ public class BattleServer
         }
         Status(room);
         rooms.Remove(room);
+    }
+
+    // Attribute ids (RoleConst).
+    const long AttrMaxHp = 1, AttrHp = 2, AttrSpeed = 7, AttrAtt = 10;
+
+    static void PushAll(Room room, int tag, SprotoTypeBase body)
+    {
+        foreach (var s in room.sessions) s.Push(tag, body);
+    }
+
+    static double Distance(Position a, Position b) => Math.Sqrt(Math.Pow(a.x - b.x, 2) + Math.Pow(a.z - b.z, 2)) / 1000;
+
+    /// <summary>
+    /// A skill of the member r.index: sent on to everyone, then its "main" damage and buffs settle on
+    /// the target it names, or on the nearest enemy its shot line passes within range.
+    /// </summary>
+    void UseSkill(Session s, sc_obj_skill_use.request r)
+    {
+        var room = s.room;
+        var caster = room?.members.FirstOrDefault(x => x.index == r.index);
+        if (caster == null || caster.dead || room.status != "play") return;
+        PushAll(room, Protocol.sc_obj_skill_use.Tag, r);
+        var skill = Tables.Skill(r.skillId);
+        if (skill == null) return;
+        Position from = r.HasPos ? r.pos : caster.pos;
+        Member target = room.members.FirstOrDefault(x => x.index == r.targetIndex && r.targetIndex != 0);
+        if (target == null)
+        {
+            double fx = r.forwardX / 1000.0, fz = r.forwardZ / 1000.0, len = Math.Sqrt(fx * fx + fz * fz);
+            if (len == 0) return;
+            target = room.members.Where(x => x.team != caster.team && !x.dead).Select(x =>
+            {
+                double dx = (x.pos.x - from.x) / 1000.0, dz = (x.pos.z - from.z) / 1000.0, along = (dx * fx + dz * fz) / len;
+                return (x, along, off: Math.Abs(dx * fz - dz * fx) / len);
+            }).Where(h => h.along >= 0 && h.along <= skill.range && h.off <= HitRadius).OrderBy(h => h.along).Select(h => h.x).FirstOrDefault();
+        }
+        if (target == null || target.team == caster.team || target.dead || Distance(from, target.pos) > skill.range + HitRadius) return;
+
+        long damage = Tables.Damage(skill, caster.att, 0, target.maxHp);
+        target.hp = Math.Max(0, target.hp - damage);
+        target.attackers.Add(caster.index);
+        PushAll(room, Protocol.sc_object_attr_change.Tag, new sc_object_attr_change.request
+        {
+            index = new List<long> { target.index }, attrId = new List<long> { AttrHp }, attrVal = new List<long> { target.hp }, diffHP = new List<long> { -damage },
+        });
+        if (target.hp == 0)
+        {
+            Die(room, target, caster);
+            return;
+        }
+        foreach (var b in skill.buffs)
+        {
+            if (b.rate >= 1 || Random.Shared.NextDouble() < b.rate) BuffOn(room, caster, target, b.id, b.time);
+        }
+    }
+
+    void BuffOn(Room room, Member caster, Member target, long buffId, double seconds)
+    {
+        target.buffs[buffId] = seconds > 0 ? DateTime.UtcNow.AddSeconds(seconds) : DateTime.MaxValue;
+        PushAll(room, Protocol.sc_obj_buff_on.Tag, new sc_obj_buff_on.request
+        {
+            buff = new PBuff { attacker = caster.index, attacked = target.index, buffId = buffId, t = (long)Math.Ceiling(seconds), paramStr = "" },
+        });
+    }
+
+    void BuffOff(Room room, Member m, long buffId)
+    {
+        m.buffs.Remove(buffId);
+        PushAll(room, Protocol.sc_obj_buff_off.Tag, new sc_obj_buff_off.request { index = m.index, buffId = buffId });
+    }
+
+    /// <summary>
+    /// The killer scores; the victim's other attackers of the killer's team get an assist, each told its new total.
+    /// </summary>
+    void Die(Room room, Member victim, Member killer)
+    {
+        victim.dead = true;
+        victim.deaths++;
+        killer.kills++;
+        double relive = ReliveSeconds ?? Tables.ReliveSeconds(room.sceneProto);
+        victim.reliveAt = DateTime.UtcNow.AddSeconds(relive);
+        foreach (var buffId in victim.buffs.Keys.ToList()) BuffOff(room, victim, buffId);
+        PushAll(room, Protocol.sc_object_die.Tag, new sc_object_die.request { index = victim.index, pos = victim.pos, killer = killer.index, reliveTime = (long)Math.Ceiling(relive) });
+        foreach (var helper in room.members.Where(x => x != killer && x.team == killer.team && victim.attackers.Contains(x.index)))
+        {
+            helper.assists++;
+            if (!helper.bot) helper.owner.Push(Protocol.sc_update_assists.Tag, new sc_update_assists.request { total_assists = helper.assists });
+        }
+        victim.attackers.Clear();
+        Ranks(room);
+        if (killer.kills >= ScoreLimit) End(room);
+    }
+
+    /// <summary>Called each tick in play: the dead whose time has come relive at their spawn, ended buffs go off.</summary>
+    void Timers(Room room)
+    {
+        var now = DateTime.UtcNow;
+        foreach (var m in room.members)
+        {
+            foreach (var buff in m.buffs.Where(b => b.Value <= now).Select(b => b.Key).ToList()) BuffOff(room, m, buff);
+            if (!m.dead || now < m.reliveAt) continue;
+            m.dead = false;
+            m.hp = m.maxHp;
+            m.pos = m.spawn;
+            PushAll(room, Protocol.sc_obj_relive.Tag, new sc_obj_relive.request { index = m.index, pos = m.pos });
+            PushAll(room, Protocol.sc_object_attr_change.Tag, new sc_object_attr_change.request
+            {
+                index = new List<long> { m.index }, attrId = new List<long> { AttrHp }, attrVal = new List<long> { m.hp },
+            });
+        }
+    }
+
+    static List<Member> Ranked(Room room) => room.members.OrderByDescending(m => m.kills).ThenBy(m => m.deaths).ThenBy(m => m.index).ToList();
+
+    void Ranks(Room room)
+    {
+        var list = Ranked(room).Select((m, i) => new sc_rank_list.request.Rank { userindex = m.index, score = m.kills, rank = i + 1 }).ToList();
+        PushAll(room, Protocol.sc_rank_list.Tag, new sc_rank_list.request { ranklist = list });
+    }
+
+    /// <summary>A run starts (state 1) or ends where the member stands (state 3); everyone is told.</summary>
+    void Run(Session s, long index, Position stopAt)
+    {
+        var room = s.room;
+        var m = room?.members.FirstOrDefault(x => x.index == index);
+        if (m == null) return;
+        if (stopAt != null) m.pos = stopAt;
+        PushAll(room, Protocol.sc_player_run_reply.Tag, new sc_player_run_reply.request { index = index, energy = Tables.Energy(m.weapon), state = stopAt == null ? 1 : 3 });
     }
 
     void Leave(Session s)
@@ -291,5 +454,64 @@ public class BattleServer
             foreach (var other in room.sessions) other.Push(Protocol.sc_del_object.Tag, new sc_del_object.request { index = m.index, otype = 1 });
         }
         if (room.sessions.Count == 0) rooms.Remove(room);
+    }
+}
+
+/// <summary>
+/// The shipped tables the fights are settled with: weapon level attributes, skills (range, "main"
+/// damage and buffs), the damage factors and the scenes' relive time.
+/// </summary>
+static class Tables
+{
+    public class SkillRow { public double range; public int damageType; public float value, fix; public List<(long id, double rate, double time)> buffs = new List<(long, double, double)>(); }
+
+    static readonly Dictionary<long, JsonElement> levels = Read("weapon_level_attr_new.json"), skills = Read("skill_conf_new.json"),
+        scenes = Read("scene_conf_n.json"), weapons = Read("weapon.json");
+    static readonly Dictionary<int, float> factors = File.ReadAllLines(Path.Combine(UnityEngine.Application.streamingAssetsPath, "config", "roleAttrFactor_conf.txt"))
+        .Skip(1).Select(l => l.Split('\t')).Where(c => c.Length >= 2).ToDictionary(c => int.Parse(c[0]), c => float.Parse(c[1], System.Globalization.CultureInfo.InvariantCulture));
+
+    static Dictionary<long, JsonElement> Read(string file)
+    {
+        using var doc = JsonDocument.Parse(File.ReadAllText(Path.Combine(UnityEngine.Application.streamingAssetsPath, "config", file)));
+        return doc.RootElement.EnumerateObject().ToDictionary(p => long.Parse(p.Name), p => p.Value.Clone());
+    }
+
+    /// <summary>Level 1 of the weapon (row id weapon·100 + 1), else the first row.</summary>
+    public static (long life, long att) Level(long weapon)
+    {
+        var row = levels.TryGetValue(weapon * 100 + 1, out var r) ? r : levels.Values.First();
+        return (row.GetProperty("life").GetInt64(), row.GetProperty("norAtk").GetInt64());
+    }
+
+    public static long Energy(long weapon) => weapons.TryGetValue(weapon, out var w) ? w.GetProperty("energy").GetInt64() : 0;
+
+    public static double ReliveSeconds(long scene) => scenes.TryGetValue(scene, out var v) ? v.GetProperty("resurTime").GetDouble() : 5;
+
+    public static SkillRow Skill(long id)
+    {
+        if (!skills.TryGetValue(id, out var v)) return null;
+        var row = new SkillRow { range = v.GetProperty("range").GetDouble() };
+        if (v.GetProperty("lv1").TryGetProperty("main", out var main))
+        {
+            row.damageType = main[0].GetInt32();
+            row.value = main[1].GetSingle();
+            row.fix = main[2].GetSingle();
+        }
+        if (v.GetProperty("buffs").ValueKind == JsonValueKind.Object && v.GetProperty("buffs").TryGetProperty("main", out var b))
+            row.buffs.Add((b[0].GetInt64(), b[1].GetDouble(), b[2].GetDouble()));
+        return row;
+    }
+
+    static float Factor(int id) => factors.TryGetValue(id, out var f) ? f : 0;
+
+    /// <summary>
+    /// DamSettle's damage with the members' attributes (no increase, decrease, addition or crit):
+    /// basic f1·att²/(f2·att + f3·def) × value + fix, else value × the target's max hp + fix; rounded up.
+    /// </summary>
+    public static long Damage(SkillRow skill, float att, float def, float targetMaxHp)
+    {
+        float value = skill.damageType == 1 ? skill.value * (Factor(1001) * (att * att / (Factor(1002) * att + Factor(1003) * def))) + skill.fix
+            : targetMaxHp * skill.value + skill.fix;
+        return (long)Math.Ceiling(value);
     }
 }

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Net.Sockets;
 using Engine;
 
-public class LobbyServer
+public partial class LobbyServer
 {
     public class Player
     {
@@ -15,8 +15,13 @@ public class LobbyServer
         public string acc, name = "", sign = "", position = "";
         public sbyte proto = 1, lv = 1;
         public bool hasRole;
-        public int photoId = 1, gold = 1000, skillId;
+        public int photoId, gold = 1000, skillId = StartSkill;
+        public int grade = 1, star, cup;
+        public List<int> protos = new List<int>(), skills = new List<int> { StartSkill };
     }
+
+    /// <summary>The role skill a new role starts with and owns (skill_conf_n 6102).</summary>
+    public const int StartSkill = 6102;
 
     public class Session
     {
@@ -102,7 +107,12 @@ public class LobbyServer
                 break;
             case 356: s.Send(357, o => o.WriteInt(Now)); break;
             case 265: s.Send(266, o => { o.WriteInt(1); o.WriteInt(0); }); break;
-            default: Console.WriteLine("lobby: no answer for message " + id); break;
+            case 1382: Grade(s, b); break;
+            case 1387: ChangePhoto(s, b); break;
+            case 1389: if (s.player != null) s.player.position = b.ReadString(); break;
+            default:
+                if (!HandleGM(s, id, b) && !HandleSocial(s, id, b)) Console.WriteLine("lobby: no answer for message " + id);
+                break;
         }
     }
 
@@ -141,6 +151,7 @@ public class LobbyServer
         if (taken) return;
         p.hasRole = true;
         p.proto = proto;
+        p.protos.Add(proto);
         p.name = name;
         SendRoleBaseInfo(s);
     }
@@ -172,5 +183,60 @@ public class LobbyServer
             o.WriteInt(0);          // gunCur
             o.WriteShort(0);        // gunList
         });
+        SendProtoSkill(s);
+    }
+
+    /// <summary>The roles and skills the role has opened (Update_proto_skill, 1386). The stand-in keeps
+    /// no calendar, so no role is on its first day.</summary>
+    void SendProtoSkill(Session s)
+    {
+        var p = s.player;
+        s.Send(1386, o =>
+        {
+            WriteInts(o, p.protos);
+            WriteInts(o, p.skills);
+            o.WriteShort(0);
+            o.WriteShort(0);
+            o.WriteByte(0);
+        });
+    }
+
+    static void WriteInts(ByteArray o, List<int> list)
+    {
+        o.WriteShort((short)list.Count);
+        foreach (int v in list) o.WriteInt(v);
+    }
+
+    /// <summary>A role's rank card (Grade_req, 1383) for the role id asked.</summary>
+    void Grade(Session s, ByteArray b)
+    {
+        int roleId = b.ReadInt();
+        var p = players.Values.FirstOrDefault(x => x.hasRole && x.roleId == roleId);
+        if (p == null) return;
+        s.Send(1383, o =>
+        {
+            o.WriteInt(p.roleId);
+            o.WriteString(p.name);
+            o.WriteInt(p.grade);
+            o.WriteInt(p.star);
+            o.WriteInt(p.cup);
+            for (int i = 0; i < 4; i++) o.WriteInt(0);      // honorGold, max_one_life_kill, ffa_battle_count, max_ffa_score
+            o.WriteInt(p.grade);                            // max_grade
+            o.WriteInt(0); o.WriteInt(0);                   // champion_count, total_kill
+            o.WriteString(p.name);                          // nick
+            o.WriteString(p.sign);
+            o.WriteByte(0);                                 // sex
+            o.WriteInt(p.photoId);
+            o.WriteInt(p.cup);                              // max_cup
+        });
+    }
+
+    /// <summary>The portrait change (Change_photo_id, 1388): the id kept, or 0 when refused.</summary>
+    void ChangePhoto(Session s, ByteArray b)
+    {
+        int photo = b.ReadInt();
+        if (s.player == null) return;
+        if (photo > 0) s.player.photoId = photo;
+        s.Send(1388, o => o.WriteInt(photo > 0 ? photo : 0));
     }
 }

@@ -38,7 +38,6 @@ public class BattleProtocolTests
     {
         Play.Start();
         Assert.True(Play.Until(() => Engine.GameTools.hasEnterGame));
-        AppConst.ROOMID = 0;
         NetCore client = LuaHelper.GetNetManager().NetBattleClient;
         client.Connect(AppConst.SocketBattleAddress, AppConst.SocketBattlePort);
         // sc_room_match, pushed when the room fills, is handled by NetCore's own handler.
@@ -46,5 +45,7 @@ public class BattleProtocolTests
         long servertime = 0;
         NetSender.Send<Protocol.cs_ping>(new cs_ping.request(), reply => servertime = ((cs_ping.response)reply).servertime);
         Assert.True(Play.Until(() => servertime > 0));
+        // The room's scene loads and the room goes from prepare through ready to play.
+        Assert.True(Play.Until(() => AppConst.ROOMSTATE == "play"));
     }
 }

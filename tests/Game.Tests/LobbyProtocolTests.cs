@@ -35,4 +35,17 @@ public class LobbyProtocolTests
         Assert.True(Play.Until(() => DataEntry.roleModel.RoleId != 0 && GameTools.hasEnterGame));
         Assert.True(DataEntry.roleModel.RoleId >= 10001);
     }
+
+    [Fact]
+    public void ADroppedConnectionTakesTheReconnectPath()
+    {
+        _ = Servers.Args;
+        var proxy = new DropProxy(Servers.LobbyPort);
+        Play.Start("--lobby-port", proxy.Port.ToString(), "--account", "dropped");
+        Assert.True(Play.Until(() => GameTools.hasEnterGame && proxy.firstPackets.Count == 1));
+        proxy.DropAll();
+        // The client notices at its next heartbeat and resumes the session with Reconnect (265).
+        Assert.True(Play.Until(() => proxy.firstPackets.Count == 2, 20));
+        Assert.Equal(265, proxy.firstPackets[1]);
+    }
 }

@@ -9,11 +9,16 @@ using UnityEngine;
 /// </summary>
 static class Play
 {
-    public static LuaFramework.Main Start()
+    public static LuaFramework.Main Start(params string[] settings)
     {
+        // One process runs the program many times: the last run's lobby session and statics go first.
+        Engine.NetManager.Instance.Destruct();
         EngineLoop.Reset();
+        Fresh.Restore();
         Application.targetFrameRate = LuaFramework.AppConst.GameFrameRate;
-        LuaFramework.Main.args = Servers.Args;
+        var args = new System.Collections.Generic.List<string>(settings);
+        args.AddRange(Servers.Args);
+        LuaFramework.Main.args = args.ToArray();
         var main = new GameObject("Main").AddComponent<LuaFramework.Main>();
         EngineLoop.RunFrame();
         return main;

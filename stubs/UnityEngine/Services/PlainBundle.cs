@@ -245,10 +245,17 @@ internal static class PlainBundle
         lock (typeCache)
         {
             if (typeCache.TryGetValue(fullName, out Type cached)) return cached;
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            for (int pass = 0; pass < 2; pass++)
             {
-                Type t = asm.GetType(fullName, false);
-                if (t != null) { typeCache[fullName] = t; return t; }
+                foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    Type t = asm.GetType(fullName, false);
+                    if (t != null) { typeCache[fullName] = t; return t; }
+                }
+                // Not found: load the assemblies the loaded ones reference (a game's plug-ins load lazily), then look again.
+                foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+                    foreach (var name in asm.GetReferencedAssemblies())
+                        try { System.Reflection.Assembly.Load(name); } catch (Exception) { }
             }
             return null;
         }

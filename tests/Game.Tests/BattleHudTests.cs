@@ -1,0 +1,105 @@
+using System.Linq;
+using Engine;
+using LuaFramework;
+using SprotoType;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The battle panel, its buttons and the result screen in a match against the battle server stand-in.</summary>
+public class BattleHudTests : MatchTest
+{
+    static EntityMainRole Me => EntityMainRole.Instance;
+
+    static Transform Canvas => GameObject.Find("UGUIRootCanvas").transform;
+
+    static Transform Hud(string path) => Canvas.Find("UGUIBattlePanel(Clone)/" + path);
+
+    static string Text(string path) => Hud(path).GetComponent<Text>().text;
+
+    /// <summary>Sends the skill until the victim dies (the server refuses hits on the dead).</summary>
+    static void Kill(Foe by, long victim)
+    {
+        EntityBase entity = EntityManager.Instance.GetEntity((int)victim);
+        Assert.True(Play.Until(() =>
+        {
+            if (!entity.isDead) by.Skill(20201, victim);
+            return entity.isDead;
+        }));
+    }
+
+    [Fact]
+    public void TheCountersPingTimeRankAndHpBarsFollowTheServersMessages()
+    {
+        Servers.Battle.MatchSeconds = 50;
+        Match(2);
+        Foe enemy = foes[0], ally = foes[1];
+        EntityBase target = EntityManager.Instance.GetEntity((int)enemy.index);
+        Assert.True(Play.Until(() => Text("Time/Txt_Time").StartsWith("00:4")));
+        Assert.Matches("^[0-9]+ms$", Text("Count/Txt_Ping"));
+
+        // My shot takes the enemy's bar down; my ally's kill of him is my assist.
+        GameDispatcher.Dispatch<int>(CSharpGameEvent.C2C_BATTLE_SKILL_INDEX, 1);
+        Assert.True(Play.Until(() => target.GetRealFinalAttr(RoleConst.ATTR_HP) < target.GetRealFinalAttr(RoleConst.ATTR_MAXHP)));
+        Assert.Equal(target.HpRate, target.m_kHud.Value);
+        Assert.True(target.m_kHud.Value < 1);
+        Kill(ally, enemy.index);
+        Assert.True(Play.Until(() => Text("Count/Assist/Txt_Score") == "1"));
+        Assert.True(Play.Until(() => Text("Mode/Melee/Rank/ScrollView/Grid/1/Text_Name") == "ally1" && Text("Mode/Melee/Rank/ScrollView/Grid/1/Text_Score") == "1"));
+
+        // The enemy relives and kills me: a death; I relive and kill him: a kill, my score.
+        Assert.True(Play.Until(() => !target.isDead, 3));
+        Kill(enemy, Me.gid);
+        Assert.True(Play.Until(() => Text("Count/Die/Txt_Score") == "1"));
+        Assert.True(Play.Until(() => !Me.isDead && !target.isDead, 3));
+        Assert.True(Play.Until(() =>
+        {
+            if (!Me.isUsingSkill) GameDispatcher.Dispatch<int>(CSharpGameEvent.C2C_BATTLE_SKILL_INDEX, 1);
+            return target.isDead;
+        }, 15));
+        Assert.True(Play.Until(() => Text("Count/Kill/Txt_Score") == "1" && Text("Mode/Melee/Rank/Self/Text_Score") == "1"));
+        Assert.Equal("1", Text("Count/Assist/Txt_Score"));
+    }
+
+    [Fact]
+    public void TheRoomGoesFromPrepareThroughReadyToPlayOnThePanel()
+    {
+        var foe = Match(1, false)[0];
+        Assert.True(Play.Until(() => Hud("Time/Txt_Time") != null && AppConst.ROOMSTATE == "prepare"));
+        Play.Frames(5);
+        Assert.Equal("--", Text("Time/Txt_Time"));
+        foe.Enter();
+        Assert.True(Play.Until(() => AppConst.ROOMSTATE == "ready"));
+        Assert.True(Hud("Event/GameStart").gameObject.activeSelf);
+        Assert.True(Play.Until(() => AppConst.ROOMSTATE == "play" && Text("Time/Txt_Time") != "--"));
+        Assert.True(Hud("Btn_Skill_1").gameObject.activeSelf && Hud("RightFinger").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ThePauseButtonOpensSettingsAndTheCommandButtonsAnnounce()
+    {
+        var foe = Match(1)[0];
+        Hud("Func_Right/Btn_Pause").GetComponent<Button>().onClick.Invoke();
+        Assert.True(Play.Until(() => Canvas.Cast<Transform>().Any(t => t.name.StartsWith("ConfigPanel") && t.gameObject.activeSelf)));
+        Hud("Mode/Multi/Func_Command/Btn_Defend").GetComponent<Button>().onClick.Invoke();
+        Assert.True(Play.Until(() => foe.Got<sc_announce_action.request>().Any(a => a.userindex == Me.gid)));
+    }
+
+    [Fact]
+    public void TheMatchEndsOnTheResultScreenWithTheServersNumbers()
+    {
+        Servers.Battle.ScoreLimit = 1;
+        var foe = Match(1)[0];
+        Kill(foe, Me.gid);
+        Assert.True(Play.Until(() => foe.Got<sc_game_result.request>().Count == 1 && Canvas.Find("UICount/end").gameObject.activeInHierarchy));
+        var ranks = foe.Got<sc_game_result.request>().Single().ranklist;
+        Assert.Equal(new long[] { foe.index, 1, 1, Me.gid, 0, 2 }, ranks.SelectMany(r => new[] { r.userindex, r.killcount, r.rank }));
+        Assert.True(Play.Until(() => Canvas.Find("UGUIBattleResultPanel(Clone)") != null, 5));
+        Transform screen = Canvas.Find("UGUIBattleResultPanel(Clone)");
+        string Row(string row) => string.Join(" ", new[] { "Text_Rank", "Text_Name", "Text_Score" }.Select(t => screen.Find(row + "/" + t).GetComponent<Text>().text));
+        Assert.Equal("1 foe0 1", Row("Rank/1"));
+        Assert.Equal("2 " + Me.Name + " 0", Row("Rank/2"));
+        Assert.Equal("2 " + Me.Name + " 0", Row("Self"));
+        Assert.False(screen.Find("Rank/3").gameObject.activeSelf);
+    }
+}

@@ -1,0 +1,77 @@
+using System.Linq;
+using Engine;
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+public class CameraSoundTests
+{
+    /// <summary>
+    /// The start, plus what LuaFramework.Main.Start is to create for the effects and the sound (asked of
+    /// the lead): the effect caches and a SoundManager on a lasting object. Then a match from the lobby.
+    /// </summary>
+    static void EnterMatch()
+    {
+        Main main = Play.Start();
+        new IzModelCache();
+        new IzTracerCache();
+        new IzSprintManager();
+        new IzModelPhantomManager();
+        new IzReplaceDeathShowManager();
+        if (SoundManager.Instance == null) main.gameObject.AddComponent<SoundManager>();
+        Assert.True(Play.Until(() => GameTools.hasEnterGame));
+        DataEntry.loginModel.TryEnterFFA("hero");
+        // The scene's camera and the role's model are new objects of this start.
+        Assert.True(Play.Until(() => Camera.main != null && EntityMainRole.Instance != null && EntityMainRole.Instance.gameObject != null && EntityMainRole.Instance.IsLoaded, 15));
+    }
+
+    [Fact]
+    public void TheCameraFollowsTheRoleAndShakesWhenItIsHit()
+    {
+        EnterMatch();
+        Transform cam = SceneController.Instance.fbCamera.transform;
+        EntityMainRole role = EntityMainRole.Instance;
+        Play.Frames(80);
+        Vector3 offset = cam.position - role.position;
+        role.SetPosition(role.position.x + 6f, role.position.y, role.position.z - 3f);
+        Play.Frames(80);
+        Assert.True(Vector3.Distance(offset, cam.position - role.position) < 0.01f);
+        Assert.True(offset.magnitude > 1f);
+
+        Vector3 rest = cam.position;
+        role.BeHit(null);
+        float shake = 0f;
+        for (int i = 0; i < 20; i++)
+        {
+            Play.Frames(1);
+            shake = Mathf.Max(shake, Vector3.Distance(rest, cam.position));
+        }
+        Assert.True(shake > 0.1f);
+        Assert.True(Vector3.Distance(rest, cam.position) < 0.001f);
+    }
+
+    [Fact]
+    public void TheSceneRowsMusicPlaysAtTheSetVolumeUntilTheMatchIsLeft()
+    {
+        SetPanel.Instance.DestroyPanel();
+        PlayerPrefs.SetFloat("MusicVolume", 0.5f);
+        EnterMatch();
+        SoundVo row = DataEntry.soundModel.GetSoundVo(SceneController.Instance.CurrentScene.m_sceneVo.soundId);
+        AudioSource music = null;
+        Assert.True(Play.Until(() => (music = SoundManager.Instance.GetComponentsInChildren<AudioSource>().FirstOrDefault(s => s.isPlaying)) != null));
+        Assert.Equal(row.soundName, music.clip.name);
+        Assert.Equal(0.5f * row.volume, music.volume, 4);
+
+        // The settings panel of the battle: the music slider, then quitting the battle.
+        SetPanel.Instance.load();
+        Transform panel = null;
+        Assert.True(Play.Until(() => (panel = GameObject.Find("UGUIRootCanvas").transform.Find("ConfigPanel")) != null));
+        panel.Find("Content/Bgm/Slider").GetComponent<UnityEngine.UI.Slider>().value = 0.25f;
+        Assert.Equal(0.25f * row.volume, music.volume, 4);
+        panel.Find("Content/Btn_QuitBattle").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        panel.Find("Popup_Info/Btn_Confirm").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.True(Play.Until(() => SceneController.Instance.CurrentScene == null));
+        Assert.False(music.isPlaying);
+    }
+
+}

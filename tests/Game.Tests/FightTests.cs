@@ -1,0 +1,80 @@
+using System.Linq;
+using Engine;
+using SprotoType;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Skills, damage, death and buffs in a match against the battle server stand-in.</summary>
+public class FightTests : MatchTest
+{
+    static EntityMainRole Me => EntityMainRole.Instance;
+
+    static void FireSkillButton()
+    {
+        // What the battle panel's skill buttons raise (MoveController.SkillBtnUp).
+        GameDispatcher.Dispatch<int>(CSharpGameEvent.C2C_BATTLE_SKILL_INDEX, 1);
+    }
+
+    [Fact]
+    public void ASkillButtonFiresTheSkillAndTheServerSettlesTheTableDamageOnBothClients()
+    {
+        var foe = Match(1)[0];
+        EntityBase target = EntityManager.Instance.GetEntity((int)foe.index);
+        float maxHp = target.GetRealFinalAttr(RoleConst.ATTR_HP);
+        FireSkillButton();
+        Assert.True(Play.Until(() => foe.Got<sc_object_attr_change.request>().Count > 0 && target.GetRealFinalAttr(RoleConst.ATTR_HP) < maxHp));
+
+        // The others see the skill; the damage is the skill level's "main" entry through DamSettle's formula and factors.
+        Assert.Contains(foe.Got<sc_obj_skill_use.request>(), s => s.index == Me.gid && s.skillId == 20201);
+        SkillDamageData main;
+        Assert.True(DataEntry.skillModel.GetSkillDamageData(20201, 1, "main", out main));
+        int damage = Mathf.CeilToInt(DamSettle.Instance.GetBaseDamValue(Me.GetRealFinalAttr(RoleConst.ATTR_ATT), target.GetRealFinalAttr(RoleConst.ATTR_DEF), 0, 0, 0, 0, main.value, main.fix));
+        Assert.Equal(70, damage);
+        var change = foe.Got<sc_object_attr_change.request>().Single();
+        Assert.Equal((foe.index, -damage, maxHp - damage), (change.index[0], change.diffHP[0], (float)change.attrVal[0]));
+        Assert.Equal(maxHp - damage, target.GetRealFinalAttr(RoleConst.ATTR_HP));
+    }
+
+    [Fact]
+    public void ASkillStillCoolingDownIsRefused()
+    {
+        var foe = Match(1)[0];
+        Assert.True(Me.UseSkill(20201, 1, Me.camp, null, null, null, null));
+        Assert.False(Me.UseSkill(20201, 1, Me.camp, null, null, null, null));
+        Assert.False(Me.SkillCtrl.IsSkillCDCoolDown(20201));
+        Play.Until(() => false, DataEntry.skillModel.GetSkillCD(20201, 1) + 0.05);
+        Assert.True(Me.UseSkill(20201, 1, Me.camp, null, null, null, null));
+        Assert.True(Play.Until(() => foe.Got<sc_obj_skill_use.request>().Count == 2));
+        Play.Until(() => false, 0.2);
+        Assert.Equal(2, foe.Got<sc_obj_skill_use.request>().Count);
+    }
+
+    [Fact]
+    public void ZeroHpIsDeathAndTheServerRelivesTheRole()
+    {
+        var foe = Match(1)[0];
+        float maxHp = Me.GetRealFinalAttr(RoleConst.ATTR_HP);
+        Assert.True(Play.Until(() =>
+        {
+            if (!Me.isDead) foe.Skill(20201, Me.gid);
+            return Me.isDead;
+        }));
+        Assert.Equal(0, Me.GetRealFinalAttr(RoleConst.ATTR_HP));
+        Assert.True(GameObject.Find("UGUIRootCanvas").transform.Find("UGUIBattlePanel(Clone)/Dead").gameObject.activeSelf);
+        Assert.True(Play.Until(() => !Me.isDead, 3));
+        Assert.True(Play.Until(() => Me.GetRealFinalAttr(RoleConst.ATTR_HP) == maxHp));
+        Assert.Equal(foe.index, foe.Got<sc_object_die.request>().Single().killer);
+    }
+
+    [Fact]
+    public void TheSkillsBuffFromTheServerGoesOnAndOffThroughBuffMgr()
+    {
+        var foe = Match(1)[0];
+        // 20202's "main" buff: 1003 for 2 s, always.
+        foe.Skill(20202, Me.gid);
+        Assert.True(Play.Until(() => Buff.BuffMgr.Instance.HasBuff(Me, 1003)));
+        Assert.Equal(2, foe.Got<sc_obj_buff_on.request>().Single().buff.t);
+        Assert.True(Play.Until(() => !Buff.BuffMgr.Instance.HasBuff(Me, 1003), 4));
+        Assert.True(Play.Until(() => foe.Got<sc_obj_buff_off.request>().Any(b => b.index == Me.gid && b.buffId == 1003)));
+    }
+}

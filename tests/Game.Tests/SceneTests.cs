@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using LuaFramework;
+using SprotoType;
+using UnityEngine;
+using Xunit;
+
+public class SceneTests : MatchTest
+{
+    static Vector3 At(Position p) => new Vector3(p.x / 1000f, p.y / 1000f, p.z / 1000f);
+
+    static int Me => AppConst.USERINDEX;
+
+    [Fact]
+    public void EnteringAMatchBuildsTheRoomsSceneWithBothPlayersWhereTheServerPutsThem()
+    {
+        Foe other = Match(1)[0];
+        Assert.IsType<ScenePVPMelee>(SceneController.Instance.CurrentScene);   // the room's scene 6301 is a melee
+        Assert.NotNull(GameObject.Find("Scene6301/born"));
+        // The server's list, as the other client got it.
+        List<PObject> both = other.Got<sc_object_info.request>().Last().info;
+        Assert.Equal(new long[] { Me, other.index }, both.Select(o => o.index).OrderBy(i => i));
+        Assert.Equal(At(both.Single(o => o.index == Me).pos), EntityMainRole.Instance.position);
+        var its = Assert.IsType<EntityPlayer>(EntityManager.Instance.GetEntity((int)other.index));
+        Assert.Equal(At(both.Single(o => o.index == other.index).pos), its.position);
+    }
+
+    [Fact]
+    public void TheOtherPlayersMoveMovesItsEntityAndItsLeavingRemovesIt()
+    {
+        Foe other = Match(1)[0];
+        EntityBase its = EntityManager.Instance.GetEntity((int)other.index);
+        Vector3 from = its.position;
+        var move = new cs_player_move.request
+        {
+            userindex = other.index, moveDircX = 0, moveDircZ = -1000, rotation = 180000, tick = TimeManager.Instance.ServerTick,
+            pos = new Position { x = (long)(from.x * 1000), y = 0, z = (long)(from.z * 1000) },
+        };
+        typeof(Foe).GetMethod("Send", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(other, new object[] { Protocol.cs_player_move.Tag, move, null });
+        Assert.True(Play.Until(() => its.position.z < from.z - 0.3f, 3), "at " + its.position);
+        Assert.Equal(180f, its.transform.localEulerAngles.y, 1);
+        other.Dispose();
+        Assert.True(Play.Until(() => EntityManager.Instance.GetEntity((int)other.index) == null));
+    }
+
+    [Fact]
+    public void LeavingTheRoomDestroysTheSceneAndTheOtherClientDropsTheRole()
+    {
+        Foe other = Match(1)[0];
+        GameObject scene = GameObject.Find("Scene6301");
+        int me = Me;
+        LuaHelper.GetNetManager().RoomLoginOut();
+        Assert.True(Play.Until(() => SceneController.Instance.CurrentScene == null));
+        Play.Frames(1);
+        Assert.True(scene == null);
+        Assert.Null(EntityManager.Instance.GetEntity((int)other.index));
+        Assert.True(Play.Until(() => other.Got<sc_del_object.request>().Any(d => d.index == me)));
+    }
+
+    [Fact]
+    public void AnUnknownSceneIdKeepsTheSceneThePlayerIsIn()
+    {
+        Play.Start();
+        // The start does not make the sound manager yet (asked of Main); a scene's teardown stops its music.
+        if (Engine.SoundManager.Instance == null) new GameObject("SoundManager").AddComponent<Engine.SoundManager>();
+        SceneController.Instance.EnterMap(1, 6201, false, false, false);
+        Assert.True(Play.Until(() => AppConst.SCENELOADED));
+        SceneBase scene = SceneController.Instance.CurrentScene;
+        Assert.IsType<ScenePVP3V3>(scene);
+        SceneController.Instance.EnterMap(1, 4242, true, false, false);
+        Play.Frames(3);
+        Assert.Same(scene, SceneController.Instance.CurrentScene);
+        Assert.Equal((6201, 52), (SceneController.Instance.CurrSceneId, SceneController.Instance.SceneType));
+        Assert.NotNull(GameObject.Find("Scene6201/ground"));
+        SceneController.Instance.DestroyCurrentScene(true);
+    }
+
+    [Fact]
+    public void OfTwoOpposingKeysTheLaterPressedWinsAndLettingItGoTurnsBack()
+    {
+        Play.Start();
+        var stick = new List<(TouchPhase, Vector2)>();
+        KeyManager.Instance.leftTouchCallBack = (touch, go) => stick.Add((touch.phase, touch.position));
+        KeyManager.Instance.Run(true);
+        foreach (var (key, down) in new[] { (KeyCode.D, true), (KeyCode.A, true), (KeyCode.A, false), (KeyCode.D, false) })
+        {
+            Input.SetKey(key, down);
+            Play.Frames(2);
+        }
+        Vector2 c = stick[0].Item2, right = c + new Vector2(20, 0), left = c - new Vector2(20, 0);
+        Assert.Equal(new[] { (TouchPhase.Began, c), (TouchPhase.Moved, right), (TouchPhase.Moved, left), (TouchPhase.Moved, right), (TouchPhase.Ended, right) }, stick);
+    }
+}
