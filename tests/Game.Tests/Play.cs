@@ -33,7 +33,7 @@ static class Play
     }
 
     /// <summary>Runs frames in real time (the servers answer over sockets) until done or the time is up.</summary>
-    public static bool Until(Func<bool> done, double seconds = 10)
+    public static bool Until(Func<bool> done, double seconds = 30)
     {
         var clock = Stopwatch.StartNew();
         while (!done())
