@@ -147,6 +147,8 @@ namespace Command
                 {
                     int entityId = (int)listPlayer[i];
                     EntityPlayer entity = EntityManager.Instance.GetEntity(entityId) as EntityPlayer;
+                    // A player released with the scene it was added to is skipped.
+                    if (entity == null) continue;
 
                     Vector3 curPos = entity.transform.position;
                     Vector3 destPos = new Vector3(curPos.x + UnityEngine.Random.Range(-5, 5), curPos.y, curPos.z + UnityEngine.Random.Range(-5, 5));

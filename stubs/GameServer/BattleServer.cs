@@ -271,7 +271,7 @@ public class BattleServer
     {
         index = m.index, team = m.team, sex = m.sex, icon = m.icon, nickname = m.nickname ?? m.userid,
         protoId = m.proto, otype = 1, killcombo = 0, title = 0, pos = m.pos,
-        attrs = new List<Attr> { new Attr { id = AttrMaxHp, val = m.maxHp }, new Attr { id = AttrHp, val = m.hp }, new Attr { id = AttrAtt, val = m.att }, new Attr { id = AttrSpeed, val = 5 } },
+        attrs = new List<Attr> { new Attr { id = AttrMaxHp, val = m.maxHp }, new Attr { id = AttrHp, val = m.hp }, new Attr { id = AttrAtt, val = m.att }, new Attr { id = AttrSpeed, val = SpeedAttr } },
         user_skin = new List<PRole_skin>(),
     };
 
@@ -315,6 +315,8 @@ public class BattleServer
 
     // Attribute ids (RoleConst).
     const long AttrMaxHp = 1, AttrHp = 2, AttrSpeed = 7, AttrAtt = 10;
+    /// <summary>The speed attribute is ten times the move speed (EntityBase.ChangeSpeed): 5 units a second.</summary>
+    const long SpeedAttr = 50;
 
     static void PushAll(Room room, int tag, SprotoTypeBase body)
     {

@@ -12,7 +12,7 @@ using UnityEngine.UI;
 
 static class Program
 {
-    const string Help = "commands: frames N | click PATH | type PATH TEXT | key down|up KEYCODE | tree [PATH] | quit";
+    const string Help = "commands: frames N | click PATH | type PATH TEXT | key down|up KEYCODE | slide PATH VALUE | tree [PATH] | quit";
 
     static int Main(string[] args)
     {
@@ -50,6 +50,7 @@ static class Program
     {
         if (line.Length == 0 || line.StartsWith("#")) return true;
         string[] words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        GameObject go;
         try
         {
             switch (words[0])
@@ -60,6 +61,12 @@ static class Program
                 case "type": Type(Find(words[1]), words.Length > 2 ? words[2] : ""); break;
                 case "key":
                     Input.SetKey(Enum.Parse<KeyCode>(words[2], true), words[1] == "down");
+                    break;
+                case "slide":
+                    go = Find(words[1]);
+                    var bar = go.GetComponent<Slider>() ?? throw new InvalidOperationException(go.name + " has no Slider");
+                    bar.value = float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture);
+                    Console.WriteLine("slid " + go.name + " to " + bar.value);
                     break;
                 case "tree":
                     var sb = new StringBuilder();
@@ -123,6 +130,8 @@ static class Program
         if (toggle != null) sb.Append(toggle.isOn ? " [on]" : " [off]");
         var slider = t.GetComponent<Slider>();
         if (slider != null) sb.Append(" [").Append(slider.value.ToString("0.##")).Append(']');
+        // Objects of the scene (not of a canvas) show where they stand.
+        if (!(t is RectTransform) && t.GetComponentInParent<Canvas>() == null) sb.Append(" @").Append(t.position);
         sb.AppendLine();
         foreach (Transform child in t) Print(child, depth + 1, sb);
     }

@@ -98,4 +98,33 @@ public class AvatarShopTests
         Assert.False(DataEntry.roleModel.HasAvatarItem(10003));
     }
 
+    [Fact]
+    public void ABoughtAndSavedOutfitIsWornByTheRoleInAMatch()
+    {
+        Open();
+        UIShopItem[] cells = Tab("Toggle_Clothes");
+        Click(cells[1]);
+        Buttons.BuyItem(cells[1].m_ShopItem);
+        ShopSystem.Instance.OnBuyItem(0);
+        Assert.True(DataEntry.roleModel.HasAvatarItem(10002));
+        ShopSystem.Instance.OnSaveAvatar(0);
+        Buttons.OnBtnClose();
+
+        // A fresh program's setting (Play.Start leaves the last match's), and a room of the role alone (told to the lead).
+        LuaFramework.AppConst.ROLEISEXIST = false;
+        Servers.Battle.RoomSize = 1;
+        try
+        {
+            DataEntry.loginModel.TryEnterFFA("hero");
+            Assert.True(Play.Until(() => EntityMainRole.Instance.gameObject != null, 15));
+        }
+        finally
+        {
+            Servers.Battle.RoomSize = 2;
+        }
+        Avatar role = EntityMainRole.Instance.gameObject.GetComponent<Avatar>();
+        Assert.True(Play.Until(() => role.beAssembled));
+        Assert.Equal(10002, role.GetEquipedItemID(10));
+        Assert.True(Shows(role, "cloth_b"));
+    }
 }

@@ -7,17 +7,12 @@ using Xunit;
 public class CameraSoundTests
 {
     /// <summary>
-    /// The start, plus what LuaFramework.Main.Start is to create for the effects and the sound (asked of
-    /// the lead): the effect caches and a SoundManager on a lasting object. Then a match from the lobby.
+    /// The start, plus the SoundManager that LuaFramework.Main.Start is to put on its own object (asked
+    /// of the lead), then a match from the lobby.
     /// </summary>
     static void EnterMatch()
     {
         Main main = Play.Start();
-        new IzModelCache();
-        new IzTracerCache();
-        new IzSprintManager();
-        new IzModelPhantomManager();
-        new IzReplaceDeathShowManager();
         if (SoundManager.Instance == null) main.gameObject.AddComponent<SoundManager>();
         Assert.True(Play.Until(() => GameTools.hasEnterGame));
         DataEntry.loginModel.TryEnterFFA("hero");
@@ -39,6 +34,7 @@ public class CameraSoundTests
         Assert.True(offset.magnitude > 1f);
 
         Vector3 rest = cam.position;
+        // A skill's hit on the role (SkillProgress.ShowHit).
         role.BeHit(null);
         float shake = 0f;
         for (int i = 0; i < 20; i++)
@@ -74,4 +70,23 @@ public class CameraSoundTests
         Assert.False(music.isPlaying);
     }
 
+    [Fact]
+    public void ASkillEffectShowsAtItsPlaceAndGoesAfterItsTime()
+    {
+        EnterMatch();
+        var at = new Vector3(3f, 0f, 5f);
+        // As SkillProgress shows a skill's effect event: at its place, for its play time.
+        SkillEffect effect = Singleton<SkillObjCtrl<SkillEffect>>.Instance.Get();
+        float start = Time.time;
+        effect.Active(7000, at, Vector3.forward, Vector3.one, null, 0.5f, null, false);
+        while (Time.time - start < 0.45f) Play.Frames(1);
+        GameObject shown = EngineLoop.RootObjects.First(g => g.name.StartsWith("7000"));
+        ParticleSystem particles = shown.GetComponent<ParticleSystem>();
+        Assert.Equal(at, shown.transform.position);
+        Assert.True(particles.isPlaying);
+        Play.Frames(4);
+        // Given back to the model cache: stopped and put out of sight.
+        Assert.False(particles.isPlaying);
+        Assert.NotEqual(at, shown.transform.position);
+    }
 }

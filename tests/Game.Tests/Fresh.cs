@@ -16,6 +16,8 @@ static class Fresh
         public FieldInfo field;
         public object value;
         public object[] items;
+        /// <summary>The fields of a game object the static held when noted (a static initializer's work).</summary>
+        public List<Saved> members;
     }
 
     static List<Saved> saved;
@@ -24,7 +26,18 @@ static class Fresh
     [System.Runtime.CompilerServices.ModuleInitializer]
     internal static void Note()
     {
-        saved = Fields().Select(Save).Where(s => s != null).ToList();
+        saved = Fields().Select(f => Save(f, null)).Where(s => s != null).ToList();
+        // Reading a static runs its type's initializer, which may fill objects noted before it
+        // (IzCommonEffectManager registers with the TickManager): their fields are noted last.
+        Assembly game = typeof(LuaFramework.Main).Assembly;
+        const BindingFlags own = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        foreach (var s in saved.Where(s => s.value != null && s.value.GetType().Assembly == game))
+        {
+            var members = new List<Saved>();
+            for (Type t = s.value.GetType(); t != null && t.Assembly == game; t = t.BaseType)
+                members.AddRange(t.GetFields(own | BindingFlags.DeclaredOnly).Select(f => Save(f, s.value)).Where(m => m != null));
+            s.members = members;
+        }
     }
 
     public static void Restore()
@@ -35,6 +48,11 @@ static class Fresh
             {
                 if (!s.field.IsInitOnly) s.field.SetValue(null, s.value);
                 if (s.items != null) Refill(s.value, s.items);
+                foreach (var m in s.members ?? new List<Saved>())
+                {
+                    m.field.SetValue(s.value, m.value);
+                    if (m.items != null) Refill(m.value, m.items);
+                }
             }
             catch (Exception) { }
         }
@@ -66,11 +84,11 @@ static class Fresh
         return types.SelectMany(t => t.GetFields(flags)).Where(f => !f.IsLiteral);
     }
 
-    static Saved Save(FieldInfo f)
+    static Saved Save(FieldInfo f, object owner)
     {
         try
         {
-            object value = f.GetValue(null);
+            object value = f.GetValue(owner);
             object[] items = null;
             if (value is IDictionary d) items = d.Keys.Cast<object>().Select(k => (object)new DictionaryEntry(k, d[k])).ToArray();
             else if (value is IList l) items = l.Cast<object>().ToArray();

@@ -32,7 +32,7 @@ public class GMTests
     }
 
     [Fact]
-    public void AddPlayerPutsWanderingPlayersAroundTheMainRole()
+    public void AddPlayerPutsWanderingPlayersAroundTheMainRoleUntilTheSceneGoes()
     {
         StartInLobby();
         DataEntry.loginModel.TryEnterFFA("hero");
@@ -46,6 +46,19 @@ public class GMTests
         var before = players.Select(p => p.transform.position).ToList();
         Play.Frames(100);
         Assert.Contains(players, p => p.transform.position != before[players.IndexOf(p)]);
+        // A new start releases the scene's entities; the wander tick must not stop the ticks after it.
+        Play.Start();
+        var after = new Counter();
+        Singleton<TickManager>.Instance.AddTick(after);
+        Play.Frames(61);
+        Singleton<TickManager>.Instance.RemoveTick(after);
+        Assert.Equal(61, after.ticks);
+    }
+
+    class Counter : ITick
+    {
+        public int ticks;
+        public void OnTick(float dt) { ticks++; }
     }
 
     [Fact]

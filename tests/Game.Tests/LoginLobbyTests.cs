@@ -117,8 +117,6 @@ public class LoginLobbyTests
     public void TheSettingsSliderSetsTheMusicVolume()
     {
         Lobby("settings");
-        // The sound manager is not made by the start yet; made here the way the start would.
-        if (SoundManager.GetInstance() == null) new GameObject("SoundManager").AddComponent<SoundManager>();
         Click("UGUILoginPanel/goBody/zz");
         Assert.True(Play.Until(() => Find("ConfigPanel") != null));
         Find("ConfigPanel/Content/Bgm/Slider").GetComponent<Slider>().value = 0.35f;

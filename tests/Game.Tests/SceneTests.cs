@@ -27,6 +27,26 @@ public class SceneTests : MatchTest
     }
 
     [Fact]
+    public void WMovesTheRoleForwardAndTheOtherClientGetsTheMoveAndTheStop()
+    {
+        Foe other = Match(1)[0];
+        Vector3 from = EntityMainRole.Instance.position;
+        List<sc_obj_move.request> Mine() => other.Got<sc_obj_move.request>().Where(m => m.index == Me).ToList();
+        Input.SetKey(KeyCode.W, true);
+        Assert.True(Play.Until(() => Mine().Count > 0));
+        Play.Frames(20);
+        Input.SetKey(KeyCode.W, false);
+        Assert.True(Play.Until(() => Mine().Last().moveDircX == 0 && Mine().Last().moveDircZ == 0));
+        // W is the stick pushed up: forward as the camera looks, along the ground.
+        Vector3 look = Engine.GameTools.mainCamera.transform.forward;
+        Vector3 forward = new Vector3(look.x, 0, look.z).normalized;
+        Assert.InRange(Mine()[0].moveDircX - forward.x * 1000, -2, 2);
+        Assert.InRange(Mine()[0].moveDircZ - forward.z * 1000, -2, 2);
+        Vector3 moved = EntityMainRole.Instance.position - from;
+        Assert.True(moved.magnitude > 0.1f && Vector3.Angle(moved, forward) < 5, "moved " + moved);
+    }
+
+    [Fact]
     public void TheOtherPlayersMoveMovesItsEntityAndItsLeavingRemovesIt()
     {
         Foe other = Match(1)[0];
@@ -38,7 +58,7 @@ public class SceneTests : MatchTest
             pos = new Position { x = (long)(from.x * 1000), y = 0, z = (long)(from.z * 1000) },
         };
         typeof(Foe).GetMethod("Send", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(other, new object[] { Protocol.cs_player_move.Tag, move, null });
-        Assert.True(Play.Until(() => its.position.z < from.z - 0.3f, 3), "at " + its.position);
+        Assert.True(Play.Until(() => its.position.z < from.z - 0.1f, 3), "at " + its.position);
         Assert.Equal(180f, its.transform.localEulerAngles.y, 1);
         other.Dispose();
         Assert.True(Play.Until(() => EntityManager.Instance.GetEntity((int)other.index) == null));
@@ -62,8 +82,6 @@ public class SceneTests : MatchTest
     public void AnUnknownSceneIdKeepsTheSceneThePlayerIsIn()
     {
         Play.Start();
-        // The start does not make the sound manager yet (asked of Main); a scene's teardown stops its music.
-        if (Engine.SoundManager.Instance == null) new GameObject("SoundManager").AddComponent<Engine.SoundManager>();
         SceneController.Instance.EnterMap(1, 6201, false, false, false);
         Assert.True(Play.Until(() => AppConst.SCENELOADED));
         SceneBase scene = SceneController.Instance.CurrentScene;

@@ -89,7 +89,7 @@ public class SocialTests
     {
         Play.Start();
         DataEntry.roleModel.NickName = null;
-        Assert.True(Play.Until(() => DataEntry.roleModel.NickName != null), "DBG " + DataEntry.roleModel.RoleId + " " + DataEntry.danModel.Id + " " + DataEntry.danModel.NickName + " " + Engine.GameTools.RoleId + " " + Engine.GameTools.hasEnterGame);
+        Assert.True(Play.Until(() => DataEntry.roleModel.NickName != null));
     }
 
     static Transform At(string path) => GameObject.Find("UGUIRootCanvas").transform.Find(path);
@@ -99,6 +99,34 @@ public class SocialTests
     static bool Shows(string path, string text) => At(path) != null && At(path).GetComponentsInChildren<Text>().Any(t => t.text.Contains(text));
 
     static string Hex(int roleId) => (roleId ^ PanelConst.DEFAUT_INT).ToString("X");
+
+    [Fact]
+    public void AFanOpensFromTheFriendListAndIsFollowedAndLikedBack()
+    {
+        Lobby();
+        var peer = new Peer();
+        int me = DataEntry.roleModel.RoleId;
+        peer.Send(new Proto_C2S_Friend_Concern { roleId = me });
+        Click("UGUILoginPanel/info/guanxi");
+        Assert.True(Play.Until(() => At("UGUIFriendPanel") != null));
+        Click("UGUIFriendPanel/tab/2");
+        Assert.True(Play.Until(() => Shows("UGUIFriendPanel/2/list/grid", peer.Name)));
+        int row = Enumerable.Range(1, 8).First(i => Shows("UGUIFriendPanel/2/list/grid/item" + i, peer.Name));
+        Click("UGUIFriendPanel/2/list/grid/item" + row);
+        Assert.True(Play.Until(() => Shows("UGUIKongjianPanel/1/name", peer.Name)));
+        Click("UGUIKongjianPanel/1/guanzhuBtn/normal");
+        Click("UGUIKongjianPanel/1/zanBtn/normal");
+        Click("UGUIFriendPanel/tab/1");
+        Assert.True(Play.Until(() => Shows("UGUIFriendPanel/1/list/grid", peer.Name)));
+
+        var fans = new Proto_S2C_Friend_Fan_list();
+        var detail = new Proto_S2C_Friend_Detail_num();
+        peer.Send(new Proto_C2S_Friend_Fan_list { page = 1 });
+        peer.Send(new Proto_C2S_Friend_Detail_num { roleId = peer.RoleId });
+        Assert.True(Play.Until(() => peer.Got(1565, fans) && peer.Got(1556, detail)));
+        Assert.Contains(fans.fan_list, f => f.roleId == me);
+        Assert.Equal((1, 1, me), (detail.fans_num, detail.liked_num, detail.last_liked_list.Single().roleId));
+    }
 
     [Fact]
     public void AMessageOpensTheChatFromTheLobbyMailAndTheAnswerReachesThePeer()
