@@ -157,6 +157,7 @@ internal static class PlainBundle
         if (v.ValueKind == JsonValueKind.Null) return type.IsValueType ? Activator.CreateInstance(type) : null;
         type = Nullable.GetUnderlyingType(type) ?? type;
         if (type == typeof(string)) return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
+        if (type == typeof(Material) && v.ValueKind == JsonValueKind.String) return new Material(Shader.Find(v.GetString()));   // a material by its shader's name
         if (type.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(type, v.GetString(), true) : Enum.ToObject(type, v.GetInt64());
         if (type.IsPrimitive || type == typeof(decimal))
         {
