@@ -154,7 +154,10 @@ public class SceneModel : BaseModel
 	private void InitSocketListener(){
 		NetReceiver.AddHandler<sc_game_result>(S2C_Game_Result_Sproto);
 		NetReceiver.AddHandler<sc_rank_list>(S2C_Game_RankList_Sproto);
-	
+		ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Dungeon_info, On_S2C_Scene_Dungeon_info);
+		ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Judger_change, On_S2C_Scene_Judger_change);
+		ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_One_life_kill_num, OnOneLifeKillNum);
+		ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Observe, OnSceneObserve);
 	}
 
 	private void OnL2CCopyResult(System.Object obj) {

@@ -116,6 +116,9 @@ public class SocialTests
         Assert.True(Play.Until(() => Shows("UGUIKongjianPanel/1/name", peer.Name)));
         Click("UGUIKongjianPanel/1/guanzhuBtn/normal");
         Click("UGUIKongjianPanel/1/zanBtn/normal");
+        // Watching needs the player in a battle, which the lobby does not see: the answer's refusal tip.
+        Click("UGUIKongjianPanel/1/watch");
+        Assert.True(Play.Until(() => Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1044))));
         Click("UGUIFriendPanel/tab/1");
         Assert.True(Play.Until(() => Shows("UGUIFriendPanel/1/list/grid", peer.Name)));
 
