@@ -210,7 +210,10 @@ namespace Engine
             else if (e is SkillEventBullet)
             {
                 SkillEventBullet bullet = e as SkillEventBullet;
-                Singleton<SkillObjCtrl<Bullet>>.Instance.Get().Active(bullet, _camp, firePos, _dir, bullet.range, OnHit);
+                // Flies at the caster's ground height, as AOEs are placed: the hit test measures from entities' feet.
+                Vector3 pos = firePos;
+                pos.y = _caster.position.y;
+                Singleton<SkillObjCtrl<Bullet>>.Instance.Get().Active(bullet, _camp, pos, _dir, bullet.range, OnHit);
             }
             else if (e is SkillEventBlink)
             {

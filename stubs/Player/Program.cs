@@ -70,7 +70,7 @@ static class Program
                     break;
                 case "tree":
                     var sb = new StringBuilder();
-                    if (words.Length > 1) Print(Find(words[1]).transform, 0, sb);
+                    if (words.Length > 1) Print(Find(line.Substring(5).Trim()).transform, 0, sb);   // the path may hold spaces
                     else foreach (var root in EngineLoop.RootObjects.ToList()) Print(root.transform, 0, sb);
                     Console.Write(sb);
                     break;
@@ -130,6 +130,8 @@ static class Program
         if (toggle != null) sb.Append(toggle.isOn ? " [on]" : " [off]");
         var slider = t.GetComponent<Slider>();
         if (slider != null) sb.Append(" [").Append(slider.value.ToString("0.##")).Append(']');
+        foreach (var audio in t.GetComponentsInChildren<AudioSource>(true).Where(a => a.transform == t))
+            if (audio.clip != null) sb.Append(" [sound ").Append(audio.clip.name).Append(audio.isPlaying ? " playing" : " stopped").Append(" at ").Append(audio.volume.ToString("0.###")).Append(']');
         // Objects of the scene (not of a canvas) show where they stand.
         if (!(t is RectTransform) && t.GetComponentInParent<Canvas>() == null) sb.Append(" @").Append(t.position);
         sb.AppendLine();

@@ -34,16 +34,9 @@ public class CameraSoundTests
         Assert.True(offset.magnitude > 1f);
 
         Vector3 rest = cam.position;
-        // A skill's hit on the role (SkillProgress.ShowHit).
-        role.BeHit(null);
-        float shake = 0f;
-        for (int i = 0; i < 20; i++)
-        {
-            Play.Frames(1);
-            shake = Mathf.Max(shake, Vector3.Distance(rest, cam.position));
-        }
-        Assert.True(shake > 0.1f);
-        Assert.True(Vector3.Distance(rest, cam.position) < 0.001f);
+        // The match's robot shoots the role: its bullet's hit (SkillProgress.ShowHit) jolts the view, which settles.
+        Assert.True(Play.Until(() => Vector3.Distance(rest, cam.position) > 0.1f, 15));
+        Assert.True(Play.Until(() => Vector3.Distance(rest, cam.position) < 0.001f));
     }
 
     [Fact]

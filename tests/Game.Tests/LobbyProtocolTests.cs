@@ -42,10 +42,12 @@ public class LobbyProtocolTests
         _ = Servers.Args;
         var proxy = new DropProxy(Servers.LobbyPort);
         Play.Start("--lobby-port", proxy.Port.ToString(), "--account", "dropped");
-        Assert.True(Play.Until(() => GameTools.hasEnterGame && proxy.firstPackets.Count == 1));
+        // A random role name another test's player holds is refused, and the client connects again for the next one.
+        Assert.True(Play.Until(() => GameTools.hasEnterGame));
+        int connections = proxy.firstPackets.Count;
         proxy.DropAll();
         // The client notices at its next heartbeat and resumes the session with Reconnect (265).
-        Assert.True(Play.Until(() => proxy.firstPackets.Count == 2, 20));
-        Assert.Equal(265, proxy.firstPackets[1]);
+        Assert.True(Play.Until(() => proxy.firstPackets.Count == connections + 1, 20));
+        Assert.Equal(265, proxy.firstPackets[connections]);
     }
 }

@@ -186,6 +186,9 @@ public class LoginLobbyTests
     [Fact]
     public void UnderMaintenanceTheDoorSequenceConnectsInstead()
     {
+        // The account's role is made first: a random name another test's role holds would take a second connection.
+        Play.Start("--account", "door");
+        Assert.True(Play.Until(() => GameTools.hasEnterGame));
         Play.Start("--account", "door");
         // Set before the login screen's start reads them: the server state, and the server list the
         // door taps read (Game.Global.serverConfig), loaded as the start would.
