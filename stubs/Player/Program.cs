@@ -12,7 +12,7 @@ using UnityEngine.UI;
 
 static class Program
 {
-    const string Help = "commands: frames N | click PATH | type PATH TEXT | key down|up KEYCODE | slide PATH VALUE | tree [PATH] | quit";
+    const string Help = "commands: frames N | click PATH | type PATH TEXT | key down|up KEYCODE | slide PATH VALUE | add PATH TYPE | set PATH TYPE.MEMBER VALUE | tree [PATH] | quit";
 
     static int Main(string[] args)
     {
@@ -68,6 +68,24 @@ static class Program
                     bar.value = float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture);
                     Console.WriteLine("slid " + go.name + " to " + bar.value);
                     break;
+                // As the editor attaches a behaviour and fills its fields (developer tools such as TestClientExeCmd).
+                case "add":
+                    go = Find(words[1]);
+                    Console.WriteLine("added " + go.AddComponent(GameType(words[2])).GetType().Name + " to " + go.name);
+                    break;
+                case "set":
+                    go = Find(words[1]);
+                    string[] parts = words[2].Split(' ', 2);
+                    int dot = parts[0].LastIndexOf('.');
+                    var target = go.GetComponent(GameType(parts[0].Substring(0, dot))) ?? throw new InvalidOperationException(go.name + " has no " + parts[0].Substring(0, dot));
+                    string member = parts[0].Substring(dot + 1), value = parts.Length > 1 ? parts[1] : "";
+                    var field = target.GetType().GetField(member);
+                    var property = field == null ? target.GetType().GetProperty(member) : null;
+                    Type kind = field?.FieldType ?? property?.PropertyType ?? throw new InvalidOperationException("no member " + member);
+                    object converted = Convert.ChangeType(value, kind, System.Globalization.CultureInfo.InvariantCulture);
+                    if (field != null) field.SetValue(target, converted); else property.SetValue(target, converted);
+                    Console.WriteLine("set " + target.GetType().Name + "." + member + " = " + value);
+                    break;
                 case "tree":
                     var sb = new StringBuilder();
                     if (words.Length > 1) Print(Find(line.Substring(5).Trim()).transform, 0, sb);   // the path may hold spaces
@@ -83,6 +101,9 @@ static class Program
         }
         return true;
     }
+
+    static Type GameType(string name) =>
+        typeof(LuaFramework.Main).Assembly.GetType(name) ?? typeof(GameObject).Assembly.GetType(name) ?? throw new ArgumentException("no game or engine type " + name);
 
     // A path starts at a root object: "UGUIRootCanvas/UGUILoginPanel/goBody/fightBtn".
     static GameObject Find(string path)
