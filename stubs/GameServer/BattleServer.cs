@@ -342,8 +342,9 @@ public class BattleServer
         if (target == null)
         {
             double fx = r.forwardX / 1000.0, fz = r.forwardZ / 1000.0, len = Math.Sqrt(fx * fx + fz * fz);
-            if (len == 0) return;
-            target = room.members.Where(x => x.team != caster.team && !x.dead).Select(x =>
+            // No direction (the caster stands on its target, as after a dash to it): the nearest enemy this close is hit.
+            if (len == 0) target = room.members.Where(x => x.team != caster.team && !x.dead && Distance(from, x.pos) <= HitRadius).OrderBy(x => Distance(from, x.pos)).FirstOrDefault();
+            else target = room.members.Where(x => x.team != caster.team && !x.dead).Select(x =>
             {
                 double dx = (x.pos.x - from.x) / 1000.0, dz = (x.pos.z - from.z) / 1000.0, along = (dx * fx + dz * fz) / len;
                 return (x, along, off: Math.Abs(dx * fz - dz * fx) / len);
