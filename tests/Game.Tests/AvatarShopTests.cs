@@ -19,9 +19,7 @@ public class AvatarShopTests
     {
         ShopSystem.Instance.DestroyPanel();
         typeof(TipManager).GetField("m_TipManager", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        var main = Play.Start();
-        // Asked of the lead (as in CameraSoundTests): the start is to make the SoundManager the shop's music needs.
-        if (SoundManager.Instance == null) main.gameObject.AddComponent<SoundManager>();
+        Play.Start();
         Assert.True(Play.Until(() => GameTools.hasEnterGame));
         // The role's own outfit as the lobby's skin list gives it (Lua calls RoleModel.InitSkinData): the free face and clothes.
         DataEntry.roleModel.InitSkinData(4, 4001, "[{\"id\":4001,\"expire\":0}]");

@@ -6,14 +6,10 @@ using Xunit;
 
 public class CameraSoundTests
 {
-    /// <summary>
-    /// The start, plus the SoundManager that LuaFramework.Main.Start is to put on its own object (asked
-    /// of the lead), then a match from the lobby.
-    /// </summary>
+    /// <summary>The start, then a match from the lobby.</summary>
     static void EnterMatch()
     {
-        Main main = Play.Start();
-        if (SoundManager.Instance == null) main.gameObject.AddComponent<SoundManager>();
+        Play.Start();
         Assert.True(Play.Until(() => GameTools.hasEnterGame));
         DataEntry.loginModel.TryEnterFFA("hero");
         // The scene's camera and the role's model are new objects of this start.

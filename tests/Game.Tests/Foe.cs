@@ -108,11 +108,6 @@ public class MatchTest : System.IDisposable
     protected Foe[] Match(int count, bool enterScene = true)
     {
         Play.Start();
-        if (Engine.SoundManager.Instance == null)
-        {
-            // The start does not make the sound manager yet (asked of Main); the death and scene code play through it.
-            new UnityEngine.GameObject("SoundManager").AddComponent<Engine.SoundManager>();
-        }
         Xunit.Assert.True(Play.Until(() => Engine.GameTools.hasEnterGame));
         AppConst.WEAPONSKILL1 = 20201;
         AppConst.WEAPONSKILL2 = 20202;

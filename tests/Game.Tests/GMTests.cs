@@ -112,7 +112,6 @@ public class GMTests
         Assert.True(console.LoggerFlag && LuaInterface.Debugger.useLog);
         Run(console, "##!debug");
         Assert.False(console.LoggerFlag || LuaInterface.Debugger.useLog);
-        if (SoundManager.Instance == null) new GameObject("Sound").AddComponent<SoundManager>();
         bool music = SoundManager.Instance.isPlayMusic;
         Run(console, "##Music");
         Assert.Equal(!music, SoundManager.Instance.isPlayMusic);
