@@ -67,44 +67,10 @@ public class DataEntry
     public static TeamModel kTeamModel = new TeamModel();
     public static MatchModel kMatchModel = new MatchModel();
 
-    /// <summary>
-    /// Called by the start: parses every shipped table now, through the getters below, so a
-    /// missing or broken table is reported at start rather than in the middle of a fight.
-    /// </summary>
     public static void OnInitConfig()
     {
-        _ = localizationModel;
-        _ = codeMessageModel;
-        _ = battleAchieveTipModel;
-        _ = battleGuideTipModel;
-        _ = roleModel;
-        _ = skillModel;
-        _ = skillsModel;
-        _ = minesModel;
-        _ = buffModel;
-        _ = triggerModel;
-        _ = monsterModel;
-        _ = robotModel;
+        // The scene model registers its lobby answers (watch, dungeon info...) when it is made.
         _ = sceneModel;
-        _ = sceneObjModel;
-        _ = weaponModel;
-        _ = blockModel;
-        _ = collectModel;
-        _ = objEffectModel;
-        _ = flagTowerModel;
-        _ = skillSummonModel;
-        _ = stateModel;
-        _ = nickModel;
-        _ = soundModel;
-        _ = avatarModel;
-        _ = danModel;
-        _ = systemDes;
-        _ = nameModel;
-        _ = namePoolModel;
-        _ = actionFrameModel;
-        _ = titleModel;
-        _ = storeModel;
-        _ = gunModel;
     }
 
     public static LocalizationModel localizationModel

@@ -8,12 +8,12 @@ public class ModMove
 	EntityBase  m_owner = null;
 
 	/// <summary>
-	/// 0 means standing still; Reset, and so MoveStop, always returns here.
-	/// </summary>
-	/// <summary>
 	/// Move event mode in which events (skills, knocks) move the entity, not its own input.
 	/// </summary>
 	public const int MOVE_MODE_BY_EVENT = 1;
+	/// <summary>
+	/// 0 means standing still; Reset, and so MoveStop, always returns here.
+	/// </summary>
 	int m_movemode = 0;				//当前移动类型(1方向（体感）2自动寻路)
 	public Vector3 m_director_dir;			//方向移动的朝向 (体感)
 	Vector3 m_nav_targetpos;		//寻路目标位置

@@ -578,8 +578,6 @@ namespace CameraManager
                 return;
             }
             IAmHit.Hit();
-            // The view jolts up and down and settles within 0.3 s.
-            CameraCtrl.AddAttenuationSimpleHarmonicMotion(Vector3.up, 0.3f, 0.3f, 0.1f, 0f);
         }
 
         public void SetHpEffect(bool active, float rate = 1)

@@ -17,7 +17,7 @@ public class CameraSoundTests
     }
 
     [Fact]
-    public void TheCameraFollowsTheRoleAndShakesWhenItIsHit()
+    public void TheCameraFollowsTheRoleAndFlashesWhenItIsHit()
     {
         EnterMatch();
         Transform cam = SceneController.Instance.fbCamera.transform;
@@ -29,10 +29,11 @@ public class CameraSoundTests
         Assert.True(Vector3.Distance(offset, cam.position - role.position) < 0.01f);
         Assert.True(offset.magnitude > 1f);
 
-        Vector3 rest = cam.position;
-        // The match's robot shoots the role: its bullet's hit (SkillProgress.ShowHit) jolts the view, which settles.
-        Assert.True(Play.Until(() => Vector3.Distance(rest, cam.position) > 0.1f, 15));
-        Assert.True(Play.Until(() => Vector3.Distance(rest, cam.position) < 0.001f));
+        PostEffect.IAmHit flash = CameraManager.CameraMgr.Instance.IAmHit;
+        Assert.Equal(0f, flash.AlphaAdjust);
+        // The match's robot shoots the role: its bullet's hit (SkillProgress.ShowHit) flashes the overlay, which fades.
+        Assert.True(Play.Until(() => flash.AlphaAdjust == 1f, 15));
+        Assert.True(Play.Until(() => flash.AlphaAdjust < 0.5f));
     }
 
     [Fact]

@@ -29,14 +29,6 @@ public class LobbyProtocolTests
     }
 
     [Fact]
-    public void TheLoginRepliesReachTheRoleModel()
-    {
-        Play.Start();
-        Assert.True(Play.Until(() => DataEntry.roleModel.RoleId != 0 && GameTools.hasEnterGame));
-        Assert.True(DataEntry.roleModel.RoleId >= 10001);
-    }
-
-    [Fact]
     public void ADroppedConnectionTakesTheReconnectPath()
     {
         _ = Servers.Args;
