@@ -20,6 +20,7 @@ public static class LuaBinder
         ItemUtilsWrap.Register(L);
         LoginModelWrap.Register(L);
         RoleModelWrap.Register(L);
+        ShopSystemWrap.Register(L);
         SpriteManagerWrap.Register(L);
         StringFilterUtilWrap.Register(L);
         UIShopAvatarRectWrap.Register(L);
@@ -41,6 +42,7 @@ public static class LuaBinder
         L.BeginModule("Collections");
         L.BeginModule("Generic");
         System_Collections_Generic_List_UnityEngine_UI_Dropdown_OptionDataWrap.Register(L);
+        System_Collections_Generic_List_intWrap.Register(L);
         L.EndModule();
         L.EndModule();
         L.EndModule();
