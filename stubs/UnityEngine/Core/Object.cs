@@ -150,6 +150,7 @@ public class Object
             foreach (var e in (IList)v) nl.Add(Remap(e, map));
             return nl;
         }
+        if (v is Events.UnityEventBase ev) return ev.CopyPersistent(e => Remap(e, map));
         if (vt.Assembly == typeof(Object).Assembly && vt.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes) != null)
             return Activator.CreateInstance(vt, true);
         return v;

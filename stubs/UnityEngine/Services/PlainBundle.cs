@@ -155,6 +155,7 @@ internal static class PlainBundle
         if (v.ValueKind == JsonValueKind.Object && v.TryGetProperty("ref", out var r) && r.ValueKind == JsonValueKind.String)
             return Ref(r.GetString(), type, root, source);
         if (v.ValueKind == JsonValueKind.Null) return type.IsValueType ? Activator.CreateInstance(type) : null;
+        if (typeof(Events.UnityEventBase).IsAssignableFrom(type) && v.ValueKind == JsonValueKind.Array) return Listeners(v, type, root, source);
         type = Nullable.GetUnderlyingType(type) ?? type;
         if (type == typeof(string)) return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
         if (type == typeof(Material) && v.ValueKind == JsonValueKind.String) return new Material(Shader.Find(v.GetString()));   // a material by its shader's name
@@ -205,6 +206,32 @@ internal static class PlainBundle
             return o;
         }
         return JsonSerializer.Deserialize(v.GetRawText(), type, options);
+    }
+
+    // An event's persistent listeners, as a prefab holds them: [{ "target": "a/b", "method": "M", "arg": value }]. The target is
+    // the first of the object at that path and its components with a public method M taking the arg (none: no parameter, or the event's own).
+    static object Listeners(JsonElement v, Type type, GameObject root, string source)
+    {
+        var ev = (Events.UnityEventBase)Activator.CreateInstance(type, true);
+        foreach (var call in v.EnumerateArray())
+        {
+            string method = Str(call, "method");
+            bool hasArg = call.TryGetProperty("arg", out var arg);
+            if (Ref(Str(call, "target") ?? "", typeof(GameObject), root, source) is not GameObject go) continue;
+            var targets = new List<Object> { go };
+            targets.AddRange(go.components);
+            MethodInfo found = null;
+            Object target = null;
+            for (int n = hasArg ? 1 : 0; n <= 1 && found == null; n++)
+                foreach (var t in targets)
+                {
+                    found = Array.Find(t.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public), m => m.Name == method && m.GetParameters().Length == n);
+                    if (found != null) { target = t; break; }
+                }
+            if (found == null) { Debug.LogError(source + ": no public method " + method + " on \"" + Str(call, "target") + "\" for a listener"); continue; }
+            ev.AddPersistentCall(target, found, hasArg ? new[] { ToValue(arg, found.GetParameters()[0].ParameterType, root, source) } : null);
+        }
+        return ev;
     }
 
     static object Ref(string path, Type type, GameObject root, string source)
