@@ -34,6 +34,8 @@ public class UIShoppingMallWindow : MonoBehaviour {
 	}
 
 	void Start () {
+		// Opened by hand rather than by ShopSystem.startUp: the fitting avatar the window shows is set up here.
+		if (UIShopData.GetCurrentAvatar() == null) UIShopData.InitFittingAvatars(transform.Find("Content/Avatar/PlayerCamera/Model"));
 		dragPanel.updateChildrenCallback += OnResetPosition;
 		UpdateMoney();
         CheckItem();
