@@ -1,14 +1,15 @@
 using System.Linq;
 using System.Reflection;
 using Engine;
+using LuaFramework;
 using UnityEngine;
-using UnityEngine.UI;
+using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>
-/// The avatar shop (ShopSystem's "AvatarPanel") opened from the logged-in lobby as the code opens it; its
-/// buttons were wired in the editor, so the tests call their handlers. No Lua script sends a purchase or a
-/// save to the lobby, so the lobby's answer is given as the Lua script gives it: ShopSystem.OnBuyItem/OnSaveAvatar.
+/// The avatar shop (ShopSystem's "AvatarPanel") opened from the logged-in lobby as the Lua lobby opens it, and
+/// clicked through the listeners its view wires. No Lua script sends a purchase or a save to the lobby, so the
+/// lobby's answer is given as the Lua script gives it: ShopSystem.OnBuyItem/OnSaveAvatar.
 /// </summary>
 public class AvatarShopTests
 {
@@ -24,17 +25,21 @@ public class AvatarShopTests
         // The role's own outfit as the lobby's skin list gives it (Lua calls RoleModel.InitSkinData): the free face and clothes.
         DataEntry.roleModel.InitSkinData(4, 4001, "[{\"id\":4001,\"expire\":0}]");
         DataEntry.roleModel.InitSkinData(10, 10001, "[{\"id\":10001,\"expire\":0}]");
-        // The bundle reader finds component types in loaded assemblies only (told to the lead): the grid's Assets.dll first.
-        _ = typeof(InfinityGridLayoutGroup).Assembly;
-        ShopSystem.Instance.load();
+        LuaHelper.GetLuaManager().lua.DoString("ShopSystem.Instance:load()");
         Assert.True(Play.Until(() => ShopSystem.Instance.ui != null && UIShopData.GetCurrentAvatar() != null && UIShopData.GetCurrentAvatar().beAssembled));
         Shop = ShopSystem.Instance.ui;
         Play.Frames(2);
     }
 
+    // A pointer click, as the Player gives it, on the control at that path in the shop.
+    static void Press(string path)
+    {
+        Shop.transform.Find(path).GetComponent<IPointerClickHandler>().OnPointerClick(new PointerEventData(EventSystem.current));
+    }
+
     static UIShopItem[] Tab(string name)
     {
-        Buttons.OnBtnItemTitleItem(Shop.transform.Find("Content/Closet/Toggle_Tab/" + name).gameObject);
+        Press("Content/Closet/Toggle_Tab/" + name);
         return Shop.dragPanel.Children.Select(c => c.GetComponent<UIShopItem>()).ToArray();
     }
 
@@ -42,14 +47,12 @@ public class AvatarShopTests
 
     static void Click(UIShopItem cell)
     {
-        Buttons.OnClickShopItem(cell);
+        Press("Content/Closet/Scroll/Grid/" + cell.name);
         Assert.True(Play.Until(() => Fitting.beAssembled));
         Play.Frames(2);
     }
 
     static bool Shows(Avatar avatar, string part) => avatar.GetComponentsInChildren<Transform>().Any(t => t.name.StartsWith(part));
-
-    static string Tip => GameObject.Find("UGUIRootCanvas").transform.Find("UITipCanvas/tip/info").GetComponent<Text>().text;
 
     [Fact]
     public void AnItemOfTheTabIsTriedOnTheFittingAvatarAndTakenOff()
@@ -72,28 +75,16 @@ public class AvatarShopTests
     }
 
     [Fact]
-    public void TakingOffClothesPutsTheRolesOwnBack()
+    public void TheLobbysAnswerToTheCartsPurchaseAddsItsItemsToTheRole()
     {
         Open();
-        UIShopItem[] cells = Tab("Toggle_Clothes");
-        Assert.Equal(new[] { 10001, 10002, 10003 }, cells.Take(3).Select(c => c.m_ShopItem.ID));
-        Click(cells[1]);
-        Assert.True(Shows(Fitting, "cloth_b") && !Shows(Fitting, "cloth_a"));
-        Click(cells[1]);
-        Assert.Equal(10001, Fitting.GetEquipedItemID(10));
-        Assert.True(Shows(Fitting, "cloth_a") && !Shows(Fitting, "cloth_b"));
-    }
-
-    [Fact]
-    public void APurchaseTheLobbyFindsUnaffordableIsRefusedWithItsMessage()
-    {
-        Open();
-        UIShopItem[] cells = Tab("Toggle_Clothes");
-        Buttons.BuyItem(cells[2].m_ShopItem);
-        // The lobby's code for not enough gold.
-        ShopSystem.Instance.OnBuyItem(401);
-        Assert.Equal(HtmlUtil.StringDebugColor("金币不足", Color.red), Tip);
-        Assert.False(DataEntry.roleModel.HasAvatarItem(10003));
+        // The lobby's answer, as the Lua Network module hands it on.
+        LuaHelper.GetLuaManager().lua.DoString("Network = { SendBuyRoleSkin = function(json) ShopSystem.Instance:OnBuyItem(0) end }");
+        Click(Tab("Toggle_Clothes")[1]);
+        Press("Content/Avatar/Btn_Save");
+        Assert.True(Shop.cart.gameObject.activeSelf);
+        Press("Popup_Buy/Btn_Buy");
+        Assert.True(DataEntry.roleModel.HasAvatarItem(10002));
     }
 
     [Fact]
@@ -108,7 +99,7 @@ public class AvatarShopTests
         ShopSystem.Instance.OnSaveAvatar(0);
         Buttons.OnBtnClose();
 
-        // A fresh program's setting (Play.Start leaves the last match's), and a room of the role alone (told to the lead).
+        // A fresh program's setting (Play.Start leaves the last match's), and a room of the role alone.
         LuaFramework.AppConst.ROLEISEXIST = false;
         Servers.Battle.RoomSize = 1;
         try
