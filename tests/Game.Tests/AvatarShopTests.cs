@@ -72,6 +72,14 @@ public class AvatarShopTests
         Click(cells[1]);
         Assert.Equal(0, Fitting.GetEquipedItemID(9));
         Assert.False(Shows(Fitting, "wing_a"));
+
+        // Clothes taken off are not just removed: the role's own go back on (ItemUtils.RemoveItem).
+        cells = Tab("Toggle_Clothes");
+        Click(cells[1]);
+        Assert.True(Shows(Fitting, "cloth_b") && !Shows(Fitting, "cloth_a"));
+        Click(cells[1]);
+        Assert.Equal(10001, Fitting.GetEquipedItemID(10));
+        Assert.True(Shows(Fitting, "cloth_a") && !Shows(Fitting, "cloth_b"));
     }
 
     [Fact]
