@@ -75,13 +75,16 @@ public class LoginModel : BaseModel
         ConnectServerSocket();
     }
 
-    private void SignIn()
+    public void SignIn()
     {
         if (string.IsNullOrEmpty(deviceId))
         {
             PluginTool.GetInstance().GetDeviceInfo();
         }
         platformUid = platformName = string.IsNullOrEmpty(platformUserName) ? deviceId : platformUserName;
+        // The account's own row of saved settings (AccountConfig).
+        GameConfig.deviceUniqueIdentifier = platformUid;
+        AccountConfig.Instance.SetCurrentAccountID(platformUid);
     }
 
     public void LoginSwitchPlatform()
@@ -226,6 +229,11 @@ public class LoginModel : BaseModel
         {
             QuickTips.ShowRedQuickTips(msg.reason);
         }
+        // A random name another role holds: the new player, still without a role, takes another.
+        if (msg.succ == 0 && string.IsNullOrEmpty(roleName))
+        {
+            OnLogin(new Proto_S2C_Login_Login());
+        }
     }
 
     /// <summary>
@@ -233,6 +241,11 @@ public class LoginModel : BaseModel
     /// </summary>
     private void OnRoleBaseInfo(ProtoBase proto)
     {
+        // The role's server listeners (refusal tips), once: a role id is kept from the first login.
+        if (DataEntry.roleModel.RoleId == 0)
+        {
+            DataEntry.roleModel.InitRoleAttr();
+        }
         DataEntry.roleModel.InitRoleInfo(proto as Proto_S2C_Login_RoleBaseInfo);
         GameTools.hasEnterGame = true;
         FlagTime = DateTime.Now;

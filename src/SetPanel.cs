@@ -183,6 +183,7 @@ public class SetPanel : BasePanel
     //取消按钮
     private void ClickPopup_Btn_Cancel()
     {
+        m_Popup_Info.gameObject.SetActive(false);
     }
     //点击退出游戏按钮
     private void ClickBtn_QuitGame()
@@ -251,6 +252,9 @@ public class SetPanel : BasePanel
         m_curSome = new StartSome();
         m_setting = AccountConfig.Instance.GetGameSetting();
         m_curSome.arr = AccountConfig.Instance.GetGameSetting();
+        // The mute boxes show the saved flags first, so the slider handlers keep a muted channel muted.
+        m_Check1.isOn = m_setting[0].Equals("0");
+        m_Check2.isOn = m_setting[1].Equals("0");
 		// Assigning a slider a different value runs its handler, which writes the volume back and
 		// may save the setting array.
 		m_Slider1.value=SoundManager.Instance.MusicVol;

@@ -27,6 +27,8 @@ public partial class LobbyServer
     {
         public TcpClient tcp;
         public Player player;
+        /// <summary>How many of the client's packets outside module 1 this session handled (the client numbers those).</summary>
+        public int handled;
         readonly object sendLock = new object();
 
         /// <summary>Sends one packet; body writes the fields in the order the client's S2C class reads them.</summary>
@@ -50,6 +52,8 @@ public partial class LobbyServer
 
     readonly object gate = new object();
     readonly Dictionary<string, Player> players = new Dictionary<string, Player>();
+    /// <summary>Each role's last session, by the guid its role info gave the client.</summary>
+    readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
     int nextRoleId = 10001;
 
     public static int Now => (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
@@ -94,6 +98,7 @@ public partial class LobbyServer
 
     void Handle(Session s, int id, ByteArray b)
     {
+        if (id >> 8 != 1) s.handled++;
         switch (id)
         {
             case 257: Login(s, b); break;
@@ -106,7 +111,7 @@ public partial class LobbyServer
                 s.Send(269, o => { o.WriteInt(skill); o.WriteString(name); o.WriteByte(proto); });
                 break;
             case 356: s.Send(357, o => o.WriteInt(Now)); break;
-            case 265: s.Send(266, o => { o.WriteInt(1); o.WriteInt(0); }); break;
+            case 265: Resume(s, b); break;
             case 1382: Grade(s, b); break;
             case 1387: ChangePhoto(s, b); break;
             case 1389: if (s.player != null) s.player.position = b.ReadString(); break;
@@ -156,9 +161,26 @@ public partial class LobbyServer
         SendRoleBaseInfo(s);
     }
 
+    /// <summary>Reconnect (265): the new connection takes the session its guid names, with its player and
+    /// the count of its packets handled, so the client resends only the rest; with none it is refused and
+    /// the client logs in afresh.</summary>
+    void Resume(Session s, ByteArray b)
+    {
+        b.ReadInt(); b.ReadInt(); b.ReadInt();
+        bool found = sessions.TryGetValue(b.ReadString(), out var old);
+        if (found)
+        {
+            (s.player, s.handled) = (old.player, old.handled);
+            sessions[s.player.acc] = s;
+            if (social.TryGetValue(s.player.roleId, out var x)) x.session = s;
+        }
+        s.Send(266, o => { o.WriteInt(found ? 1 : 0); o.WriteInt(s.handled); });
+    }
+
     public void SendRoleBaseInfo(Session s)
     {
         var p = s.player;
+        sessions[p.acc] = s;
         s.Send(260, o =>
         {
             o.WriteInt(p.roleId);

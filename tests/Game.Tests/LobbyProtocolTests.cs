@@ -37,17 +37,30 @@ public class LobbyProtocolTests
     }
 
     [Fact]
-    public void ADroppedConnectionTakesTheReconnectPath()
+    public void ADroppedConnectionResumesThePlayerWithoutAReplay()
     {
         _ = Servers.Args;
         var proxy = new DropProxy(Servers.LobbyPort);
         Play.Start("--lobby-port", proxy.Port.ToString(), "--account", "dropped");
-        // A random role name another test's player holds is refused, and the client connects again for the next one.
-        Assert.True(Play.Until(() => GameTools.hasEnterGame));
+        Assert.True(Play.Until(() => GameTools.hasEnterGame && DataEntry.roleModel.PhotoID != 0));
+        int coins = DataEntry.roleModel.Coin;
+        var console = new UnityEngine.GameObject("GM").AddComponent<TestClientExeCmd>();
+        Play.Frames(1);
+        console.Cmd = "$$add_money 1 100";
+        console.RunNow = true;
+        Assert.True(Play.Until(() => DataEntry.roleModel.Coin == coins + 100));
         int connections = proxy.firstPackets.Count;
         proxy.DropAll();
         // The client notices at its next heartbeat and resumes the session with Reconnect (265).
         Assert.True(Play.Until(() => proxy.firstPackets.Count == connections + 1, 20));
         Assert.Equal(265, proxy.firstPackets[connections]);
+        bool resumed = false;
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Login_RetReconnect, _ => resumed = true);
+        Assert.True(Play.Until(() => resumed));
+        // The new connection answers for the player, and the money asked before the drop is not asked again.
+        int photo = DataEntry.roleModel.PhotoID == 10003 ? 10004 : 10003;
+        ProtoRequest.ReqChangePhoto(photo);
+        Assert.True(Play.Until(() => DataEntry.roleModel.PhotoID == photo));
+        Assert.Equal(coins + 100, DataEntry.roleModel.Coin);
     }
 }

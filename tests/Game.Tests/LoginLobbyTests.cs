@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using Engine;
 using LuaFramework;
 using UnityEngine;
@@ -57,6 +60,24 @@ public class LoginLobbyTests
         Click("UGUILoginPanel/goBody/random");
         Assert.NotEqual("", Name.text);
         Assert.Equal(Name.text, DataEntry.roleModel.Name);
+    }
+
+    [Fact]
+    public void ANewPlayerWhoseRandomNameIsTakenTakesAnotherOnTheSameLogin()
+    {
+        Lobby("namesake");
+        string taken = DataEntry.roleModel.Name;
+        Play.Start("--account", "newcomer");
+        // The name pool draws the taken name until the server has refused it once.
+        var pool = new[] { "m_firstNameList", "m_secondNameList", "m_threeNameList" }
+            .Select(f => (List<string>)typeof(NamePoolModel).GetField(f, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(DataEntry.namePoolModel)).ToList();
+        pool.ForEach(names => names.Clear());
+        pool[0].Add(taken);
+        int logins = 0;
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Login_Login, _ => logins++);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Login_RetCreateRole, _ => pool[0][0] = "又" + taken);
+        Assert.True(Play.Until(() => GameTools.hasEnterGame));
+        Assert.Equal(("又" + taken, 1), (DataEntry.roleModel.Name, logins));
     }
 
     [Fact]
@@ -186,9 +207,6 @@ public class LoginLobbyTests
     [Fact]
     public void UnderMaintenanceTheDoorSequenceConnectsInstead()
     {
-        // The account's role is made first: a random name another test's role holds would take a second connection.
-        Play.Start("--account", "door");
-        Assert.True(Play.Until(() => GameTools.hasEnterGame));
         Play.Start("--account", "door");
         // Set before the login screen's start reads them: the server state, and the server list the
         // door taps read (Game.Global.serverConfig), loaded as the start would.
