@@ -882,7 +882,7 @@ public class LoginPanel : BasePanel
     {
         SpriteManager.Instance.SetCachedImage(m_Role, ("head_" + DataEntry.roleModel.ProtoId));
         SpriteManager.Instance.SetCachedImage(m_Skill1, AppConst.WEAPONSKILL1.ToString());
-        SpriteManager.Instance.SetCachedImage(m_Skill2, AppConst.WEAPONSKILL2.ToString());
+        SpriteManager.Instance.SetCachedImage(m_Skill2, DataEntry.roleModel.GetIconById(DataEntry.roleModel.SkillID).ToString());
     }
 
     void addGuide()

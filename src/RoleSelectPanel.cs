@@ -152,6 +152,7 @@ public class RoleSelectPanel : BasePanel
         m_SkillItem = m_SkillGrid.transform.Find("item").gameObject;
         m_SkillSelect.transform.Find("mask").GetComponent<Button>().onClick.AddListener(() =>
         {
+            skillClose();
         });
         m_SkillSelect.SetActiveExt(false);
         //添加点击事件
@@ -372,6 +373,34 @@ public class RoleSelectPanel : BasePanel
     /// </summary>
     void skillShow()
     {
+        // One item per skill of the shown role, reused by its skill id as name; the template and
+        // the items of other roles stay hidden.
+        for (int i = 0; i < m_SkillGrid.transform.childCount; i++)
+        {
+            m_SkillGrid.transform.GetChild(i).gameObject.SetActiveExt(false);
+        }
+        foreach (int skillId in DataEntry.skillRoleModel.GetRoleSkillIdList(m_proto))
+        {
+            Transform item = m_SkillGrid.transform.Find(skillId.ToString());
+            if (item == null)
+            {
+                int id = skillId;
+                item = ((GameObject)GameObjectExt.Instantiate(m_SkillItem, false)).transform;
+                item.SetParent(m_SkillGrid.transform, false);
+                item.name = id.ToString();
+                SpriteManager.Instance.SetCachedImage(item.GetComponent<Image>(), DataEntry.roleModel.GetIconById(id).ToString(), false);
+                item.Find("Text").GetComponent<Text>().text = DataEntry.skillModel.GetSkillConfig(id, 1).name;
+                // The pick shows on the right at once; the list closes only on an open skill.
+                item.GetComponent<Button>().onClick.AddListener(() =>
+                {
+                    skill2 = id;
+                    showSkillChange();
+                    skillClose();
+                });
+            }
+            item.gameObject.SetActiveExt(true);
+        }
+        m_SkillSelect.SetActiveExt(true);
     }
 
     /// <summary>
@@ -615,6 +644,6 @@ public class RoleSelectPanel : BasePanel
                 DoTweenForLua.DOScale(m_RoleGrid.transform.GetChild(i + 1).transform.Find("icon").GetComponent<RectTransform>(), new Vector3(0.6f, 0.6f, 1), 0.3f);
             }
         }
-        PlaySelectSound(id);
+        PlaySelectSound(arr[id]);
     }
 }

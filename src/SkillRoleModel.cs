@@ -52,6 +52,11 @@ public class SkillRoleModel : BaseModel
     private int _curWeaponID;
 
     /// <summary>
+    /// 主角技能配置表: 角色-->可选技能(origiequip 为初始佩戴)
+    /// </summary>
+    private List<SkillRoleVo> m_skillRoleList;
+
+    /// <summary>
     /// Every collection is created here, before AddListeners runs. The getters therefore return
     /// empty collections, not null, until data arrives.
     /// </summary>
@@ -63,6 +68,7 @@ public class SkillRoleModel : BaseModel
         SkillOnDic=new Dictionary<int, int>();
         m_skillInfoOnList = new List<Proto_skillInfo>();
         m_curSkillDic=new Dictionary<int, int>();
+        m_skillRoleList = new List<SkillRoleVo>();
         AddListeners();
     }
 
@@ -73,6 +79,25 @@ public class SkillRoleModel : BaseModel
     /// <param name="errorTips"></param>
     public void ParseConfig(string tableName, string errorTips)
     {
+        m_skillRoleList = TextReader.ReadConfigList<SkillRoleVo>(tableName, errorTips);
+    }
+
+    /// <summary>
+    /// 获取角色可选的技能ID列表(按表中顺序)
+    /// </summary>
+    /// <param name="roleProto"></param>
+    /// <returns></returns>
+    public List<int> GetRoleSkillIdList(int roleProto)
+    {
+        List<int> list = new List<int>();
+        for (int i = 0; i < m_skillRoleList.Count; i++)
+        {
+            if (m_skillRoleList[i].roleProto == roleProto)
+            {
+                list.Add(m_skillRoleList[i].skillId);
+            }
+        }
+        return list;
     }
 
 
@@ -524,6 +549,14 @@ public class SkillRoleModel : BaseModel
     /// </summary>
     /// <returns></returns>
     public int GetInitSkillID() {
+        // The current role's row marked origiequip; 0 when the role has none.
+        for (int i = 0; i < m_skillRoleList.Count; i++)
+        {
+            if (m_skillRoleList[i].roleProto == DataEntry.roleModel.ProtoId && m_skillRoleList[i].origiequip == 1)
+            {
+                return m_skillRoleList[i].skillId;
+            }
+        }
         return 0;
     }
 

@@ -17,10 +17,11 @@ public partial class LobbyServer
         public bool hasRole;
         public int photoId, gold = 1000, skillId = StartSkill;
         public int grade = 1, star, cup;
-        public List<int> protos = new List<int>(), skills = new List<int> { StartSkill };
+        public List<int> protos = new List<int>(), skills = new List<int> { StartSkill, 6103 };
     }
 
-    /// <summary>The role skill a new role starts with and owns (skill_conf_n 6102).</summary>
+    /// <summary>The role skill a new role starts with (skill_conf_n 6102); it owns 6103 too, so the role
+    /// select has a second skill to pick.</summary>
     public const int StartSkill = 6102;
 
     public class Session

@@ -99,6 +99,21 @@ public class LoginLobbyTests
     }
 
     [Fact]
+    public void ASkillPickedFromTheRolesListReachesTheRoleModelAndTheLobby()
+    {
+        Lobby("skills");
+        Click("UGUILoginPanel/goBody/btn");
+        Assert.True(Play.Until(() => Find("UGUIRoleSelectPanel") != null));
+        Click("UGUIRoleSelectPanel/skillChange/btnSkill");
+        Click("UGUIRoleSelectPanel/skillSelect/list/grid/6103");
+        Assert.Equal(DataEntry.skillModel.GetSkillConfig(6103, 1).name, Find("UGUIRoleSelectPanel/skillChange/Text").GetComponent<Text>().text);
+        Assert.False(Find("UGUIRoleSelectPanel/skillSelect").activeSelf);
+        Click("UGUIRoleSelectPanel/btnOk");
+        Assert.Equal(6103, DataEntry.roleModel.SkillID);
+        Assert.Equal("6103", SpriteManager.Instance.GetImageSpriteName(Find("UGUILoginPanel/goBody/skill2/icon").GetComponent<Image>()));
+    }
+
+    [Fact]
     public void TheHeadScreenChangesThePortraitThroughTheServer()
     {
         Lobby("heads");
