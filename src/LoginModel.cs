@@ -239,6 +239,9 @@ public class LoginModel : BaseModel
         reLoginFlag = false;
         if (LoginPanel.Instance.m_exist)
         {
+            // The panel was shown before the login: its refresh (name, skill, first-day guide
+            // mark) runs again now that the role is known.
+            LoginPanel.Instance.OnShow();
             LoginPanel.Instance.ShowLogined();
         }
     }

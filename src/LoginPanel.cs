@@ -530,8 +530,9 @@ public class LoginPanel : BasePanel
 
         DataEntry.roleModel.Name = txtInput.text;
 
-        // Every branch enters the match. Only the first click with m_IsFirst set also starts the
-        // newbie guide, and m_IsFirst is cleared so it fires once.
+        // Every branch enters the match. Only the first click with m_IsFirst set opens the
+        // newbie guide instead, which enters it when skipped or after its ten seconds, and
+        // m_IsFirst is cleared so it fires once.
         if (hasClickFightAll)
         {
             DataEntry.loginModel.TryEnterFFA(txtInput.text);
@@ -543,7 +544,7 @@ public class LoginPanel : BasePanel
             {
                 m_IsFirst = false;
                 GuidePanel.is_first = true; //开始新手引导
-                DataEntry.loginModel.TryEnterFFA(txtInput.text);
+                GuidePanel.Instance.load();
 
             }
             else

@@ -15,6 +15,7 @@ public partial class LobbyServer
         public string acc, name = "", sign = "", position = "";
         public sbyte proto = 1, lv = 1;
         public bool hasRole;
+        public int created = Now;
         public int photoId, gold = 1000, skillId = StartSkill;
         public int grade = 1, star, cup;
         public List<int> protos = new List<int>(), skills = new List<int> { StartSkill, 6103 };
@@ -160,6 +161,7 @@ public partial class LobbyServer
     public void SendRoleBaseInfo(Session s)
     {
         var p = s.player;
+        SendProtoSkill(s);
         s.Send(260, o =>
         {
             o.WriteInt(p.roleId);
@@ -184,11 +186,10 @@ public partial class LobbyServer
             o.WriteInt(0);          // gunCur
             o.WriteShort(0);        // gunList
         });
-        SendProtoSkill(s);
     }
 
-    /// <summary>The roles and skills the role has opened (Update_proto_skill, 1386). The stand-in keeps
-    /// no calendar, so no role is on its first day.</summary>
+    /// <summary>The roles and skills the role has opened (Update_proto_skill, 1386), sent before the role
+    /// info that opens the lobby, which reads the first day: the 24 hours after the account was made.</summary>
     void SendProtoSkill(Session s)
     {
         var p = s.player;
@@ -198,7 +199,7 @@ public partial class LobbyServer
             WriteInts(o, p.skills);
             o.WriteShort(0);
             o.WriteShort(0);
-            o.WriteByte(0);
+            o.WriteByte((sbyte)(Now - p.created < 86400 ? 1 : 0));
         });
     }
 

@@ -169,7 +169,7 @@ public class LoginLobbyTests
     }
 
     [Fact]
-    public void TheGuideEntersTheFirstFightWhenSkippedAndOnlyClosesAfterTenSeconds()
+    public void ANewAccountsFirstFightOpensTheGuideWhichEntersItWhenSkippedAndOnlyClosesAfterTenSeconds()
     {
         Lobby("guide");
         AppConst.USERNAME = "";
@@ -178,8 +178,8 @@ public class LoginLobbyTests
         Assert.True(Play.Until(() => Find("UGUIGuidePanel") != null));
         Play.Frames(AppConst.GameFrameRate * 10 + 2);
         Assert.False(Find("UGUIGuidePanel").activeSelf);
-        GuidePanel.is_first = true;
-        GuidePanel.Instance.load();
+        Click("UGUILoginPanel/goBody/fightBtn");
+        Assert.True(Find("UGUIGuidePanel").activeSelf);
         Click("UGUIGuidePanel/btnJump");
         Assert.False(Find("UGUIGuidePanel").activeSelf);
         Assert.True(Play.Until(() => AppConst.USERNAME == DataEntry.roleModel.Name));
