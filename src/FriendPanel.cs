@@ -525,16 +525,7 @@ public class FriendPanel : BasePanel
 			btnTalk.onClick.RemoveAllListeners();
 			btnTalk.onClick.AddListener(() =>
 			                            {
-				string name = string.Empty;
-				if (string.IsNullOrEmpty(imfoList[index].nick))
-				{
-					name = (imfoList[index].roleId ^ PanelConst.DEFAUT_INT).ToString("X");
-				}
-				else
-				{
-					name = imfoList[index].nick;
-				}
-				UIChatpanel.Instance.load(imfoList[index].roleId + "," + name + "," + imfoList[index].photo_id);
+				Talk(imfoList[index].roleId, imfoList[index].nick, imfoList[index].photo_id);
 			});
 			#endregion
 
@@ -700,16 +691,7 @@ public class FriendPanel : BasePanel
 			btnTalk.onClick.RemoveAllListeners();
 			btnTalk.onClick.AddListener(() =>
 			                            {
-				string name = string.Empty;
-				if (string.IsNullOrEmpty(imfoList[index].nick))
-				{
-					name = (imfoList[index].roleId ^ PanelConst.DEFAUT_INT).ToString("X");
-				}
-				else
-				{
-					name = imfoList[index].nick;
-				}
-				UIChatpanel.Instance.load(imfoList[index].roleId + "," + name + "," + imfoList[index].photo_id);
+				Talk(imfoList[index].roleId, imfoList[index].nick, imfoList[index].photo_id);
 			});
 
 			#endregion
@@ -867,6 +849,24 @@ public class FriendPanel : BasePanel
 				initData();
 			}, null, id);
 		});
+	}
+
+	/// <summary>
+	/// 与该玩家聊天: the chat opens on that player, named by the nick or, without one, by the
+	/// encoded id.
+	/// </summary>
+	public static void Talk(int roleId, string nick, int photoId)
+	{
+		string name = string.Empty;
+		if (string.IsNullOrEmpty(nick))
+		{
+			name = (roleId ^ PanelConst.DEFAUT_INT).ToString("X");
+		}
+		else
+		{
+			name = nick;
+		}
+		UIChatpanel.Instance.load(roleId + "," + name + "," + photoId);
 	}
 	#endregion
 }

@@ -640,6 +640,11 @@ public class KongjianPanel : BasePanel
 				ProtoRequest.ObserverPlayer(m_CurId);
 			});
 
+		m_TalkBtn.onClick.AddListener(() =>
+			{
+				FriendPanel.Talk(m_CurId, DataEntry.danModel.NickName, DataEntry.danModel.Photo);
+			});
+
 		m_Play.onClick.AddListener(() =>
 			{
 

@@ -17,7 +17,6 @@ public partial class LobbyServer
         public bool hasRole;
         public int created = Now;
         public int photoId, gold = 1000, skillId = StartSkill;
-        public int grade = 1, star, cup;
         public List<int> protos = new List<int>(), skills = new List<int> { StartSkill, 6103 };
     }
 
@@ -109,7 +108,6 @@ public partial class LobbyServer
                 break;
             case 356: s.Send(357, o => o.WriteInt(Now)); break;
             case 265: s.Send(266, o => { o.WriteInt(1); o.WriteInt(0); }); break;
-            case 1382: Grade(s, b); break;
             case 1387: ChangePhoto(s, b); break;
             case 1389: if (s.player != null) s.player.position = b.ReadString(); break;
             default:
@@ -207,30 +205,6 @@ public partial class LobbyServer
     {
         o.WriteShort((short)list.Count);
         foreach (int v in list) o.WriteInt(v);
-    }
-
-    /// <summary>A role's rank card (Grade_req, 1383) for the role id asked.</summary>
-    void Grade(Session s, ByteArray b)
-    {
-        int roleId = b.ReadInt();
-        var p = players.Values.FirstOrDefault(x => x.hasRole && x.roleId == roleId);
-        if (p == null) return;
-        s.Send(1383, o =>
-        {
-            o.WriteInt(p.roleId);
-            o.WriteString(p.name);
-            o.WriteInt(p.grade);
-            o.WriteInt(p.star);
-            o.WriteInt(p.cup);
-            for (int i = 0; i < 4; i++) o.WriteInt(0);      // honorGold, max_one_life_kill, ffa_battle_count, max_ffa_score
-            o.WriteInt(p.grade);                            // max_grade
-            o.WriteInt(0); o.WriteInt(0);                   // champion_count, total_kill
-            o.WriteString(p.name);                          // nick
-            o.WriteString(p.sign);
-            o.WriteByte(0);                                 // sex
-            o.WriteInt(p.photoId);
-            o.WriteInt(p.cup);                              // max_cup
-        });
     }
 
     /// <summary>The portrait change (Change_photo_id, 1388): the id kept, or 0 when refused.</summary>
