@@ -15,12 +15,13 @@ public partial class LobbyServer
         public string acc, name = "", sign = "", position = "";
         public sbyte proto = 1, lv = 1;
         public bool hasRole;
+        public int created = Now;
         public int photoId, gold = 1000, skillId = StartSkill;
-        public int grade = 1, star, cup;
-        public List<int> protos = new List<int>(), skills = new List<int> { StartSkill };
+        public List<int> protos = new List<int>(), skills = new List<int> { StartSkill, 6103 };
     }
 
-    /// <summary>The role skill a new role starts with and owns (skill_conf_n 6102).</summary>
+    /// <summary>The role skill a new role starts with (skill_conf_n 6102); it owns 6103 too, so the role
+    /// select has a second skill to pick.</summary>
     public const int StartSkill = 6102;
 
     public class Session
@@ -112,7 +113,6 @@ public partial class LobbyServer
                 break;
             case 356: s.Send(357, o => o.WriteInt(Now)); break;
             case 265: Resume(s, b); break;
-            case 1382: Grade(s, b); break;
             case 1387: ChangePhoto(s, b); break;
             case 1389: if (s.player != null) s.player.position = b.ReadString(); break;
             default:
@@ -181,6 +181,7 @@ public partial class LobbyServer
     {
         var p = s.player;
         sessions[p.acc] = s;
+        SendProtoSkill(s);
         s.Send(260, o =>
         {
             o.WriteInt(p.roleId);
@@ -205,11 +206,10 @@ public partial class LobbyServer
             o.WriteInt(0);          // gunCur
             o.WriteShort(0);        // gunList
         });
-        SendProtoSkill(s);
     }
 
-    /// <summary>The roles and skills the role has opened (Update_proto_skill, 1386). The stand-in keeps
-    /// no calendar, so no role is on its first day.</summary>
+    /// <summary>The roles and skills the role has opened (Update_proto_skill, 1386), sent before the role
+    /// info that opens the lobby, which reads the first day: the 24 hours after the account was made.</summary>
     void SendProtoSkill(Session s)
     {
         var p = s.player;
@@ -219,7 +219,7 @@ public partial class LobbyServer
             WriteInts(o, p.skills);
             o.WriteShort(0);
             o.WriteShort(0);
-            o.WriteByte(0);
+            o.WriteByte((sbyte)(Now - p.created < 86400 ? 1 : 0));
         });
     }
 
@@ -227,30 +227,6 @@ public partial class LobbyServer
     {
         o.WriteShort((short)list.Count);
         foreach (int v in list) o.WriteInt(v);
-    }
-
-    /// <summary>A role's rank card (Grade_req, 1383) for the role id asked.</summary>
-    void Grade(Session s, ByteArray b)
-    {
-        int roleId = b.ReadInt();
-        var p = players.Values.FirstOrDefault(x => x.hasRole && x.roleId == roleId);
-        if (p == null) return;
-        s.Send(1383, o =>
-        {
-            o.WriteInt(p.roleId);
-            o.WriteString(p.name);
-            o.WriteInt(p.grade);
-            o.WriteInt(p.star);
-            o.WriteInt(p.cup);
-            for (int i = 0; i < 4; i++) o.WriteInt(0);      // honorGold, max_one_life_kill, ffa_battle_count, max_ffa_score
-            o.WriteInt(p.grade);                            // max_grade
-            o.WriteInt(0); o.WriteInt(0);                   // champion_count, total_kill
-            o.WriteString(p.name);                          // nick
-            o.WriteString(p.sign);
-            o.WriteByte(0);                                 // sex
-            o.WriteInt(p.photoId);
-            o.WriteInt(p.cup);                              // max_cup
-        });
     }
 
     /// <summary>The portrait change (Change_photo_id, 1388): the id kept, or 0 when refused.</summary>

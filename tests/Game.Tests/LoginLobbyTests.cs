@@ -120,6 +120,21 @@ public class LoginLobbyTests
     }
 
     [Fact]
+    public void ASkillPickedFromTheRolesListReachesTheRoleModelAndTheLobby()
+    {
+        Lobby("skills");
+        Click("UGUILoginPanel/goBody/btn");
+        Assert.True(Play.Until(() => Find("UGUIRoleSelectPanel") != null));
+        Click("UGUIRoleSelectPanel/skillChange/btnSkill");
+        Click("UGUIRoleSelectPanel/skillSelect/list/grid/6103");
+        Assert.Equal(DataEntry.skillModel.GetSkillConfig(6103, 1).name, Find("UGUIRoleSelectPanel/skillChange/Text").GetComponent<Text>().text);
+        Assert.False(Find("UGUIRoleSelectPanel/skillSelect").activeSelf);
+        Click("UGUIRoleSelectPanel/btnOk");
+        Assert.Equal(6103, DataEntry.roleModel.SkillID);
+        Assert.Equal("6103", SpriteManager.Instance.GetImageSpriteName(Find("UGUILoginPanel/goBody/skill2/icon").GetComponent<Image>()));
+    }
+
+    [Fact]
     public void TheHeadScreenChangesThePortraitThroughTheServer()
     {
         Lobby("heads");
@@ -175,7 +190,7 @@ public class LoginLobbyTests
     }
 
     [Fact]
-    public void TheGuideEntersTheFirstFightWhenSkippedAndOnlyClosesAfterTenSeconds()
+    public void ANewAccountsFirstFightOpensTheGuideWhichEntersItWhenSkippedAndOnlyClosesAfterTenSeconds()
     {
         Lobby("guide");
         AppConst.USERNAME = "";
@@ -184,8 +199,8 @@ public class LoginLobbyTests
         Assert.True(Play.Until(() => Find("UGUIGuidePanel") != null));
         Play.Frames(AppConst.GameFrameRate * 10 + 2);
         Assert.False(Find("UGUIGuidePanel").activeSelf);
-        GuidePanel.is_first = true;
-        GuidePanel.Instance.load();
+        Click("UGUILoginPanel/goBody/fightBtn");
+        Assert.True(Find("UGUIGuidePanel").activeSelf);
         Click("UGUIGuidePanel/btnJump");
         Assert.False(Find("UGUIGuidePanel").activeSelf);
         Assert.True(Play.Until(() => AppConst.USERNAME == DataEntry.roleModel.Name));
