@@ -501,6 +501,9 @@ public class BattlePanelView : Singleton<BattlePanelView> {
         m_broadcastTactic = m_BattlePanelObj.transform.Find("Broadcast/Tactic").transform;
         m_Icon_Ping		 = m_BattlePanelObj.transform.Find("Count/Icon_Ping").GetComponent<Image>();
         m_Txt_Ping		 = m_BattlePanelObj.transform.Find("Count/Txt_Ping").GetComponent<Text>();
+        m_Gun            = m_BattlePanelObj.transform.Find("Gun").gameObject;
+        m_GunIcon        = m_BattlePanelObj.transform.Find("Gun/Img_Icon").GetComponent<Image>();
+        m_GunBack        = m_BattlePanelObj.transform.Find("Gun/Img_Back").GetComponent<Image>();
         
         // Removing before adding keeps one subscription if Init runs more than once.
         LuaHelper.GetNetManager().NetBattleClient.OnPingChange -= handleOnPingChange;

@@ -131,7 +131,8 @@ public class EntityCollect : EntityBase, IzCollider
         m_ScaleSize = temp < 50 ? 0.8f : temp > 100 ? 1.1f : 1.5f;
         m_kMyTransform.localScale = Vector3.one * m_ScaleSize;
 
-
+        // Ticked from now on, as the base load does: OnUpdate arms the pickup.
+        AddUpdate();
     }
 
 	/// <summary>

@@ -49,6 +49,21 @@ public class EntityRobotPlayer5V5 : EntityPlayer
     {
     }
 
+    /// <summary>
+    /// A robot fires its weapon's normal shot (the weapon table's skill of its proto) as its default attack.
+    /// </summary>
+    public override void GetDefaultSkillInfo(out int skillId, out int skillLv, out float range)
+    {
+        base.GetDefaultSkillInfo(out skillId, out skillLv, out range);
+        WeaponVo weapon = DataEntry.weaponModel.GetWeaponConfig(ProtoId);
+        SkillVo skill = weapon == null ? null : DataEntry.skillModel.GetSkillConfig(weapon.skillId, skillLv);
+        if (skill != null)
+        {
+            skillId = weapon.skillId;
+            range = skill.range;
+        }
+    }
+
     protected override void InitAI()
     {
         m_IsInAIStatus = true;

@@ -58,7 +58,7 @@ public struct EntityType
 
 public struct ENTITY_TYPE
 {
-    public const int TYPE_AVATAR = EntityType.EntityType_Player;
+    public const int TYPE_AVATAR = EntityType.EntityType_MainPlayer;   // the local role: the one whose pickups this client asks for
     public const int TYPE_COLLECT = EntityType.EntityType_Collection;
     public const int TYPE_MONSTER = EntityType.EntityType_Monster;
     public const int TYPE_FLAGTOWER = EntityType.EntityType_Flag;

@@ -12,7 +12,12 @@ public class SceneClientCtrl : SceneFight
         base.InitObjectInScene();
 
         // 添加主角
-        AddRole(DataEntry.roleModel.RoleId, DataEntry.roleModel.Force);
+        // The role's object is the one the role model holds (its weapon as the room was entered with).
+        AddRole(DataEntry.roleModel.RoleId, DataEntry.roleModel.Force, null, null, new SprotoType.PObject
+        {
+            index = DataEntry.roleModel.RoleId, team = DataEntry.roleModel.Force, protoId = LuaFramework.AppConst.WEAPONTYPE,
+            nickname = DataEntry.roleModel.Name, sex = DataEntry.roleModel.Sex, icon = "", user_skin = new System.Collections.Generic.List<SprotoType.PRole_skin>(),
+        });
 
 
         // Trigger

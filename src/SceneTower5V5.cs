@@ -58,7 +58,8 @@ public class SceneTower5V5 : SceneServerCtrl {
         AddObj(53,0,AppConst.USERTEAM == 0 ? new Vector3(13.61f,0f,13.61f) : new Vector3(-13.61f,0f,-13.61f),AppConst.USERTEAM == 0 ? 1 : 0,-RESMINEBASEID,0,0,AppConst.USERTEAM == 0 ? 45 : 225,-RESMINEBASEID,string.Empty,0,true);
         RESMINEBASEID++;
         this.AddObj(53,0,AppConst.USERTEAM == 0 ? new Vector3(-13.61f,0f,-13.61f) : new Vector3(13.61f,0f,13.61f),AppConst.USERTEAM == 0 ? 0 : 1,-RESMINEBASEID,0,0,AppConst.USERTEAM == 0 ? 225 : 45,-RESMINEBASEID,string.Empty,0,true);
-        
+        // The arena's robots, two a side, run by this client.
+        TestAI();
     }
 
     /// <summary>
@@ -76,6 +77,7 @@ public class SceneTower5V5 : SceneServerCtrl {
             SprotoType.PObject pObject = new SprotoType.PObject();
             pObject.protoId = i % 3 + 201;
             pObject.nickname = "机器人" + i + "号";
+            pObject.icon = string.Empty;   // no head icon; the object list logs and hands it on
             pObject.sex = 1;
             pObject.index = guid;
             pObject.team = i % 2;

@@ -55,6 +55,7 @@ public class BattleServer
         public DateTime playAt;
         public List<Session> sessions = new List<Session>();
         public List<Member> members = new List<Member>();
+        public List<PObject> objects = new List<PObject>();   // the scene's monsters and collectables, from its scene-object rows
     }
 
     public class Session
@@ -169,6 +170,8 @@ public class BattleServer
                     foreach (var other in s.room.sessions)
                         other.Push(Protocol.sc_announce_action.Tag, new sc_announce_action.request { userindex = action.userindex, actionid = action.actionid });
                 return null;
+            case Protocol.cs_collect.Tag:
+                return Collect(s, (cs_collect.request)request);
             case Protocol.cs_logout.Tag:
                 Leave(s);
                 return new cs_logout.response { code = 0 };
@@ -212,6 +215,7 @@ public class BattleServer
         room.sessions.AddRange(waiting.Take(RoomSize));
         waiting.RemoveRange(0, room.sessions.Count);
         rooms.Add(room);
+        room.objects.AddRange(Tables.SceneObjects(room.sceneProto));
         int robots = RoomSize - room.sessions.Count;
         foreach (var s in room.sessions) s.room = room;
         if (robots > 0)
@@ -253,7 +257,7 @@ public class BattleServer
         var me = room.members.FirstOrDefault(x => x.index == r.userindex);
         if (me != null) me.entered = true;
         // Every client gets the whole list; entities already known are skipped by the client.
-        var info = new sc_object_info.request { info = room.members.Select(Object).ToList() };
+        var info = new sc_object_info.request { info = room.members.Select(Object).Concat(room.objects).ToList() };
         foreach (var other in room.sessions) other.Push(Protocol.sc_object_info.Tag, info);
         if (room.status == "prepare" && room.members.Where(x => !x.bot).All(x => x.entered)
             && room.members.Count(x => !x.bot) == room.sessions.Count)
@@ -274,6 +278,16 @@ public class BattleServer
         attrs = new List<Attr> { new Attr { id = AttrMaxHp, val = m.maxHp }, new Attr { id = AttrHp, val = m.hp }, new Attr { id = AttrAtt, val = m.att }, new Attr { id = AttrSpeed, val = SpeedAttr } },
         user_skin = new List<PRole_skin>(),
     };
+
+    /// <summary>A collectable goes to the first who asks: everyone is told who took it, the taker gets its proto (0: gone).</summary>
+    cs_collect.response Collect(Session s, cs_collect.request r)
+    {
+        var obj = s.room?.objects.FirstOrDefault(o => o.index == r.objindex && o.otype == 3);
+        if (obj == null) return new cs_collect.response { protoId = 0 };
+        s.room.objects.Remove(obj);
+        PushAll(s.room, Protocol.sc_del_object.Tag, new sc_del_object.request { index = obj.index, otype = obj.otype, castIndex = r.userindex });
+        return new cs_collect.response { protoId = obj.protoId };
+    }
 
     void Move(Session s, cs_player_move.request r)
     {
@@ -469,7 +483,7 @@ static class Tables
     public class SkillRow { public double range; public int damageType; public float value, fix; public List<(long id, double rate, double time)> buffs = new List<(long, double, double)>(); }
 
     static readonly Dictionary<long, JsonElement> levels = Read("weapon_level_attr_new.json"), skills = Read("skill_conf_new.json"),
-        scenes = Read("scene_conf_n.json"), weapons = Read("weapon.json");
+        scenes = Read("scene_conf_n.json"), weapons = Read("weapon.json"), sceneObjects = Read("scene_object_conf_c.json");
     static readonly Dictionary<int, float> factors = File.ReadAllLines(Path.Combine(UnityEngine.Application.streamingAssetsPath, "config", "roleAttrFactor_conf.txt"))
         .Skip(1).Select(l => l.Split('\t')).Where(c => c.Length >= 2).ToDictionary(c => int.Parse(c[0]), c => float.Parse(c[1], System.Globalization.CultureInfo.InvariantCulture));
 
@@ -487,6 +501,15 @@ static class Tables
     }
 
     public static long Energy(long weapon) => weapons.TryGetValue(weapon, out var w) ? w.GetProperty("energy").GetInt64() : 0;
+
+    /// <summary>The scene's object rows as plain objects of their types (indexes from 1001), each in its row's force.</summary>
+    public static IEnumerable<PObject> SceneObjects(long scene) => !sceneObjects.TryGetValue(scene, out var v) ? Enumerable.Empty<PObject>()
+        : v.GetProperty("objs").EnumerateArray().Select((o, i) => new PObject
+        {
+            index = 1001 + i, otype = o.GetProperty("otype").GetInt64(), protoId = o.GetProperty("protoid").GetInt64(), team = o.GetProperty("force").GetInt64(),
+            pos = new Position { x = (long)(o.GetProperty("pos").GetProperty("x").GetDouble() * 1000), y = (long)(o.GetProperty("pos").GetProperty("y").GetDouble() * 1000), z = (long)(o.GetProperty("pos").GetProperty("z").GetDouble() * 1000) },
+            sex = 0, icon = "", nickname = "", killcombo = 0, title = 0, attrs = new List<Attr>(), user_skin = new List<PRole_skin>(),
+        });
 
     public static double ReliveSeconds(long scene) => scenes.TryGetValue(scene, out var v) ? v.GetProperty("resurTime").GetDouble() : 5;
 

@@ -11,15 +11,14 @@ public class AITests : MatchTest
     static float Apart(EntityBase a, EntityBase b) => Vector3.Distance(a.position, b.position);
 
     [Fact]
-    public void AMonsterOfTheSceneTableWatchesThenChasesAndShootsTheRoleThatHitIt()
+    public void AMonsterTheServerSendsWatchesThenChasesAndShootsTheRoleThatHitIt()
     {
         Match(0);
         EntityMainRole role = EntityMainRole.Instance;
         Assert.True(Play.Until(() => role.IsLoaded));
-        // The scene's object table puts monster 3001 (the code-built test tree: view 12, skill 7101 of range 10) 11 away.
-        SceneController.Instance.CurrentScene.AddObjByIndex(0);
-        var monster = (EntityMonster)EntityManager.Instance.GetEntityListByType(EntityType.Monster).Single();
-        Assert.True(Play.Until(() => monster.IsLoaded));
+        // The server sends the scene's object rows: monster 3001 (the code-built test tree: view 12, skill 7101 of range 10) 11 away.
+        EntityMonster monster = null;
+        Assert.True(Play.Until(() => (monster = EntityManager.Instance.GetEntityListByType(EntityType.Monster).OfType<EntityMonster>().FirstOrDefault()) != null && monster.IsLoaded));
         Play.Frames(40);
         AIMemory mem = monster.GetAIMemory();
         // It sees the role, but a monster goes for the one that hurt it most: nobody yet, so it stays and holds fire.
@@ -32,6 +31,20 @@ public class AITests : MatchTest
         Assert.True(Play.Until(() => mem.skillTimeDic.ContainsKey(7101), 10));
         Assert.Same(role, mem.curTrg);
         Assert.True(Apart(monster, role) < start);
+    }
+
+    [Fact]
+    public void TheArenasRobotsTakeTheNearestEnemyAndShootIt()
+    {
+        Servers.Battle.SceneProto = 6307;
+        Match(0);
+        // The 5v5 scene adds two robots a side, run by this client's code-built tree.
+        Assert.True(Play.Until(() => EntityManager.Instance.GetEntityListByType(EntityType.EntityType_Robot).Count == 4));
+        var robot = EntityManager.Instance.GetEntityListByType(EntityType.EntityType_Robot).First(r => r.camp != EntityMainRole.Instance.camp);
+        AIMemory mem = robot.GetAIMemory();
+        Assert.True(Play.Until(() => mem.skillTimeDic.Count > 0, 10));
+        Assert.NotEqual(robot.camp, mem.curTrg.camp);
+        Assert.Contains(DataEntry.weaponModel.GetWeaponConfig(robot.ProtoId).skillId, mem.skillTimeDic.Keys);   // its weapon's shot
     }
 
     /// <summary>

@@ -127,6 +127,7 @@ public class MatchTest : System.IDisposable
         Servers.Battle.ReliveSeconds = null;
         Servers.Battle.MatchSeconds = 3;
         Servers.Battle.ScoreLimit = 10;
+        Servers.Battle.SceneProto = 6301;
         foreach (var foe in foes) foe.Dispose();
         // The program leaves the battle as its quit button does, so no scene of this match ticks on into the next start.
         if (SceneController.Instance.CurrentScene != null)

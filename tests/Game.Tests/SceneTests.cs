@@ -19,7 +19,7 @@ public class SceneTests : MatchTest
         Assert.IsType<ScenePVPMelee>(SceneController.Instance.CurrentScene);   // the room's scene 6301 is a melee
         Assert.NotNull(GameObject.Find("Scene6301/born"));
         // The server's list, as the other client got it.
-        List<PObject> both = other.Got<sc_object_info.request>().Last().info;
+        List<PObject> both = other.Got<sc_object_info.request>().Last().info.Where(o => o.otype == 1).ToList();
         Assert.Equal(new long[] { Me, other.index }, both.Select(o => o.index).OrderBy(i => i));
         Assert.Equal(At(both.Single(o => o.index == Me).pos), EntityMainRole.Instance.position);
         var its = Assert.IsType<EntityPlayer>(EntityManager.Instance.GetEntity((int)other.index));

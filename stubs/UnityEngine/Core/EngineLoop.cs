@@ -36,7 +36,7 @@ public static class EngineLoop
         }
     }
 
-    /// <summary>One frame: time, Start, Update (+EngineUpdate), Invoke, coroutines, LateUpdate, OnGUI, end of frame, Destroy.</summary>
+    /// <summary>One frame: time, Start, Update (+EngineUpdate), trigger contacts, Invoke, coroutines, LateUpdate, OnGUI, end of frame, Destroy.</summary>
     public static void RunFrame()
     {
         int fps = Application.targetFrameRate;
@@ -61,6 +61,7 @@ public static class EngineLoop
                 catch (Exception ex) { Debug.LogException(ex); }
             }
         }
+        Triggers(comps);
         RunInvokes();
         foreach (var co in coroutines.ToArray())
         {
@@ -90,6 +91,34 @@ public static class EngineLoop
             foreach (var p in due) DestroyNow(p.obj);
         }
         Input.EndFrame();
+    }
+
+    static HashSet<(Collider, Collider)> contacts = new();
+
+    /// <summary>Trigger contacts: when the boxes of two enabled colliders, one a trigger, start to overlap, OnTriggerEnter(the other) goes to the behaviours of both objects.</summary>
+    static void Triggers(List<Component> comps)
+    {
+        var cols = comps.OfType<Collider>().Where(c => c.enabled && Live(c)).ToArray();
+        var now = new HashSet<(Collider, Collider)>();
+        for (int i = 0; i < cols.Length; i++)
+            for (int j = i + 1; j < cols.Length; j++)
+                if ((cols[i].isTrigger || cols[j].isTrigger) && cols[i].go != cols[j].go && cols[i].bounds.Intersects(cols[j].bounds)) now.Add((cols[i], cols[j]));
+        foreach (var (a, b) in now.Where(p => !contacts.Contains(p)).ToArray())
+        {
+            TriggerEnter(a, b);
+            TriggerEnter(b, a);
+        }
+        contacts = now;
+    }
+
+    static void TriggerEnter(Collider self, Collider other)
+    {
+        foreach (var mb in self.go.components.OfType<MonoBehaviour>().Where(m => m.enabledState && Live(m)).ToArray())
+            if (mb.GetType().GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(Collider) }, null) is MethodInfo mi)
+            {
+                try { mi.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, new object[] { other }, null); }
+                catch (Exception ex) { Debug.LogException(ex); }
+            }
     }
 
     static bool Live(Component c) => !c.destroyed && c.go != null && !c.go.destroyed && c.go.activeInHierarchy;
@@ -190,6 +219,7 @@ public static class EngineLoop
         pendingDestroy.Clear();
         coroutines.Clear();
         invokes.Clear();
+        contacts.Clear();
         suppressLifecycle = 0;
         Time.Reset();
     }

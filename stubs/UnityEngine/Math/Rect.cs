@@ -48,6 +48,7 @@ public struct Bounds
     /// <summary>Grows the box to include the point (a new Bounds() is a point box at the origin, which stays inside).</summary>
     public void Encapsulate(Vector3 point) => SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
     public void Encapsulate(Bounds b) { Encapsulate(b.min); Encapsulate(b.max); }
+    public bool Intersects(Bounds b) => min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
 
     public override string ToString() => "Center: " + center + ", Extents: " + extents;
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's physics parts (UnityEngine): colliders with bounds, kept body settings, queries that hit nothing.
+// Stand-in for Unity's physics parts (UnityEngine): colliders with bounds (their trigger contacts are found in EngineLoop), kept body settings, queries that hit nothing.
 using System;
 
 namespace UnityEngine;
