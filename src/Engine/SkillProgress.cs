@@ -237,6 +237,13 @@ namespace Engine
                     ShowHit(_target);
                 }
             }
+            else if (e is SkillEventCamera)
+            {
+                // Only the own role's camera moves: its focus shakes along the event's direction (A, T, PSI) for its duration.
+                SkillEventCamera cam = e as SkillEventCamera;
+                if (_caster == EntityMainRole.Instance && _caster.Scene != null && _caster.Scene.fbCamera != null)
+                    _caster.Scene.fbCamera.AddAttenuationSimpleHarmonicMotion(cam.targetDir, cam.duration, cam.A, cam.T, cam.PSI);
+            }
             else if (e is SkillEventSummon)
             {
                 // Summons are made where results are owned; the server sends them to the others.
