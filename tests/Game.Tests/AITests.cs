@@ -18,7 +18,7 @@ public class AITests : MatchTest
         Assert.True(Play.Until(() => role.IsLoaded));
         // The server sends the scene's object rows: monster 3001 (the code-built test tree: view 12, skill 7101 of range 10) 11 away.
         EntityMonster monster = null;
-        Assert.True(Play.Until(() => (monster = EntityManager.Instance.GetEntityListByType(EntityType.Monster).OfType<EntityMonster>().FirstOrDefault()) != null && monster.IsLoaded));
+        Assert.True(Play.Until(() => (monster = EntityManager.Instance.GetEntityListByType(EntityType.Monster).OfType<EntityMonster>().FirstOrDefault(m => m.ProtoId == 3001)) != null && monster.IsLoaded));
         Play.Frames(40);
         AIMemory mem = monster.GetAIMemory();
         // It sees the role, but a monster goes for the one that hurt it most: nobody yet, so it stays and holds fire.
@@ -42,7 +42,7 @@ public class AITests : MatchTest
         Assert.True(Play.Until(() => EntityManager.Instance.GetEntityListByType(EntityType.EntityType_Robot).Count == 4));
         var robot = EntityManager.Instance.GetEntityListByType(EntityType.EntityType_Robot).First(r => r.camp != EntityMainRole.Instance.camp);
         AIMemory mem = robot.GetAIMemory();
-        Assert.True(Play.Until(() => mem.skillTimeDic.Count > 0, 10));
+        Assert.True(Play.Until(() => mem.skillTimeDic.Count > 0 && mem.curTrg != null, 10));
         Assert.NotEqual(robot.camp, mem.curTrg.camp);
         Assert.Contains(DataEntry.weaponModel.GetWeaponConfig(robot.ProtoId).skillId, mem.skillTimeDic.Keys);   // its weapon's shot
     }
