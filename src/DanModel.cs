@@ -38,8 +38,14 @@ public class DanModel : BaseModel
     {
         Proto_S2C_Role_Grade_req p = protocalData as Proto_S2C_Role_Grade_req;
         RoleModel r = DataEntry.roleModel;
-        if (p.roleId == r.RoleId)
+        // The own role by its lobby id (AppConst.USERID): in and after a battle RoleId holds its index there.
+        if (p.roleId.ToString() == LuaFramework.AppConst.USERID)
         {
+            // A result that raised the cups of a tier already known shows the rank-up.
+            if (r.Dan > 0 && p.cup > r.Cup)
+            {
+                ShowCupUp(p, r);
+            }
             r.NickName = p.nick; r.QianMing = p.sign; r.Sex = p.sex; r.Dan = p.grade; r.Star = p.star; r.Cup = p.cup; r.MaxCup = p.max_cup;
             r.Rongyu = p.honorGold; r.Label1 = p.max_one_life_kill; r.Label2 = p.ffa_battle_count; r.Label3 = p.max_ffa_score;
             r.Label7 = p.max_grade; r.Label8 = p.champion_count; r.Label9 = p.total_kill;
@@ -51,6 +57,26 @@ public class DanModel : BaseModel
             Rongyu = p.honorGold; Label1 = p.max_one_life_kill; Label2 = p.ffa_battle_count; Label3 = p.max_ffa_score; Label8 = p.champion_count; Label9 = p.total_kill;
         }
         GameDispatcher.Dispatch<int>(CSharpGameEvent.C2C_DAN_INFO, p.roleId);
+    }
+
+    /// <summary>
+    /// The rank-up screen for the cups risen from the role's last ones: with the tier's stars (isUp)
+    /// when steps were reached, up being how many (two at most are animated).
+    /// </summary>
+    private void ShowCupUp(Proto_S2C_Role_Grade_req p, RoleModel r)
+    {
+        int up = 0;
+        foreach (DanVo vo in m_dicDan.Values)
+        {
+            foreach (int score in vo.score)
+            {
+                if (score > r.Cup && score <= p.cup)
+                {
+                    up++;
+                }
+            }
+        }
+        DanUpManager.GetInstance().showCupUp(p.grade, p.star, p.cup, p.cup - r.Cup, up > 0 ? 1 : 0, r.Cup, up > 0, System.Math.Min(up, 2), r.Dan, r.Star);
     }
 
     /// <summary>

@@ -234,6 +234,8 @@ public class LoginModel : BaseModel
     private void OnRoleBaseInfo(ProtoBase proto)
     {
         DataEntry.roleModel.InitRoleInfo(proto as Proto_S2C_Login_RoleBaseInfo);
+        // The role's lobby id, kept as the user id of its battles (a battle puts its index in RoleId).
+        AppConst.USERID = DataEntry.roleModel.RoleId.ToString();
         GameTools.hasEnterGame = true;
         FlagTime = DateTime.Now;
         reLoginFlag = false;
@@ -249,7 +251,6 @@ public class LoginModel : BaseModel
     private void OnEnterFFA(ProtoBase proto)
     {
         Proto_S2C_Login_Enter_game_ffa msg = proto as Proto_S2C_Login_Enter_game_ffa;
-        AppConst.USERID = DataEntry.roleModel.RoleId.ToString();
         AppConst.USERNAME = msg.name;
         LuaHelper.GetNetManager().NetBattleClient.Connect(AppConst.SocketBattleAddress, AppConst.SocketBattlePort);
     }

@@ -1047,7 +1047,8 @@ public class SceneBase : ITick
         
         ObserverPanel.Instance.load();
 
-        EntityMainRole.Instance.Scene.focusTarget = EntityManager.Instance.GetEntity(observerID);
+        // The focus of this scene: a watcher has no main role here, whose Scene would be another one or none.
+        focusTarget = EntityManager.Instance.GetEntity(observerID);
 
         Engine.SoundManager.Instance.PlayMusic(kSoundVo, CameraManager.CameraMgr.Instance.MainCamera.gameObject, true, true);
     }

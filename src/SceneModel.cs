@@ -158,6 +158,20 @@ public class SceneModel : BaseModel
 		ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Judger_change, On_S2C_Scene_Judger_change);
 		ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_One_life_kill_num, OnOneLifeKillNum);
 		ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Observe, OnSceneObserve);
+		ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Enter_scene, OnEnterScene);
+	}
+
+	/// <summary>
+	/// The lobby puts the role into a scene (a GM scene, a watched or followed battle, back from
+	/// watching): the role's scene data, then the scene entered as a failed reconnect enters it.
+	/// </summary>
+	private void OnEnterScene(ProtoBase protocalData)
+	{
+		DataEntry.roleModel.EnterSceneInfo(protocalData as Proto_S2C_Scene_Enter_scene);
+		AppConst.ROOMEXIST = true;
+		SceneController.Instance.EnterMap(1, DataEntry.roleModel.SceneId, DataEntry.roleModel.SceneId > 1, false, false);
+		AppConst.SCENELOADED = false;
+		AppConst.ROLEISEXIST = false;
 	}
 
 	private void OnL2CCopyResult(System.Object obj) {

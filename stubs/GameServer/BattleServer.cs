@@ -20,6 +20,8 @@ public class BattleServer
     public long SceneProto = 6301;        // the rooms' scene (the melee fight scene of the shipped scene table)
     public int ScoreLimit = 10;           // a match ends when one member has this many kills
     public double? ReliveSeconds;         // time from death to relive; null: the scene table's resurTime
+    public Action<List<(string userid, bool win)>> Ended;   // each player's result when a match ends
+    const long ResPerSecond = 100;        // resources an owned area gives its team each second
     const double HitRadius = 1.0;         // a shot without a target hits an enemy this close to its line (m)
 
     readonly object gate = new object();
@@ -39,7 +41,7 @@ public class BattleServer
         public Session owner;
         public Position pos = new Position { x = 0, y = 0, z = 0 };
         public Position spawn;
-        public long weapon, maxHp, hp, att, kills, deaths, assists;
+        public long weapon, maxHp, hp, att, kills, deaths, assists, combo;   // combo: kills since the last death
         public bool dead;
         public DateTime reliveAt;
         public HashSet<long> attackers = new HashSet<long>();         // who hit it since its last relive
@@ -55,6 +57,18 @@ public class BattleServer
         public DateTime playAt;
         public List<Session> sessions = new List<Session>();
         public List<Member> members = new List<Member>();
+        public long[] score = new long[2];     // by team: bounty points (scene type 52) or resources (54)
+        public List<Area> areas;               // resource areas (54): the flag towers of flagtower_conf
+        public DateTime nextRes;
+    }
+
+    /// <summary>A resource area: its owner (-1 none), each team's seize and members in range.</summary>
+    public class Area
+    {
+        public long id, owner = -1, max, perTick;
+        public Position pos;
+        public double range;
+        public long[] seize = new long[2], count = new long[2];
     }
 
     public class Session
@@ -178,6 +192,12 @@ public class BattleServer
         }
     }
 
+    /// <summary>The room's scene and the member index of the user in a room not ended; null when it plays in none.</summary>
+    public (long scene, long index)? Playing(string userid)
+    {
+        lock (gate) return rooms.SelectMany(r => r.members.Where(m => m.userid == userid).Select(m => ((long, long)?)(r.sceneProto, m.index))).FirstOrDefault();
+    }
+
     /// <summary>Called every 100 ms: robots fill a waiting match, rooms go from ready to play and end.</summary>
     public void Tick()
     {
@@ -270,7 +290,7 @@ public class BattleServer
     static PObject Object(Member m) => new PObject
     {
         index = m.index, team = m.team, sex = m.sex, icon = m.icon, nickname = m.nickname ?? m.userid,
-        protoId = m.proto, otype = 1, killcombo = 0, title = 0, pos = m.pos,
+        protoId = m.proto, otype = 1, killcombo = m.combo, title = 0, pos = m.pos,
         attrs = new List<Attr> { new Attr { id = AttrMaxHp, val = m.maxHp }, new Attr { id = AttrHp, val = m.hp }, new Attr { id = AttrAtt, val = m.att }, new Attr { id = AttrSpeed, val = SpeedAttr } },
         user_skin = new List<PRole_skin>(),
     };
@@ -311,6 +331,8 @@ public class BattleServer
         }
         Status(room);
         rooms.Remove(room);
+        var results = room.members.Where(m => !m.bot).Select(m => (m.userid, order.IndexOf(m) == 0)).ToList();
+        ThreadPool.QueueUserWorkItem(_ => Ended?.Invoke(results));
     }
 
     // Attribute ids (RoleConst).
@@ -393,6 +415,9 @@ public class BattleServer
         victim.dead = true;
         victim.deaths++;
         killer.kills++;
+        killer.combo++;
+        long bounty = victim.combo + 1;
+        victim.combo = 0;
         double relive = ReliveSeconds ?? Tables.ReliveSeconds(room.sceneProto);
         victim.reliveAt = DateTime.UtcNow.AddSeconds(relive);
         foreach (var buffId in victim.buffs.Keys.ToList()) BuffOff(room, victim, buffId);
@@ -404,6 +429,15 @@ public class BattleServer
         }
         victim.attackers.Clear();
         Ranks(room);
+        if (Tables.SceneType(room.sceneProto) == 52)
+        {
+            // Bounty: the killer's team takes the victim's bounty (its kill combo plus one).
+            room.score[killer.team] += bounty;
+            PushAll(room, Protocol.sc_bounty_data.Tag, new sc_bounty_data.request
+            {
+                scores = room.score.ToList(), stars = room.members.Select(m => new sc_bounty_data.request.UserStar { userindex = m.index, star = m.combo }).ToList(),
+            });
+        }
         if (killer.kills >= ScoreLimit) End(room);
     }
 
@@ -411,6 +445,7 @@ public class BattleServer
     void Timers(Room room)
     {
         var now = DateTime.UtcNow;
+        if (Tables.SceneType(room.sceneProto) == 54) Areas(room);
         foreach (var m in room.members)
         {
             foreach (var buff in m.buffs.Where(b => b.Value <= now).Select(b => b.Key).ToList()) BuffOff(room, m, buff);
@@ -424,6 +459,39 @@ public class BattleServer
                 index = new List<long> { m.index }, attrId = new List<long> { AttrHp }, attrVal = new List<long> { m.hp },
             });
         }
+    }
+
+    /// <summary>
+    /// Resource areas, each tick: a team alone in an area's range seizes it (maxSeize in readtime seconds)
+    /// while the other's seize falls, and owns it at maxSeize; each second an owned area adds resources
+    /// to its team. Every change is pushed.
+    /// </summary>
+    void Areas(Room room)
+    {
+        room.areas ??= Tables.Areas();
+        foreach (var a in room.areas)
+        {
+            var inside = room.members.Where(m => !m.dead && Distance(m.pos, a.pos) <= a.range).ToList();
+            long[] count = { inside.Count(m => m.team == 0), inside.Count(m => m.team == 1) }, seize = (long[])a.seize.Clone();
+            if ((count[0] > 0) != (count[1] > 0))
+            {
+                int t = count[0] > 0 ? 0 : 1;
+                a.seize[t] = Math.Min(a.max, a.seize[t] + a.perTick);
+                a.seize[1 - t] = Math.Max(0, a.seize[1 - t] - a.perTick);
+                if (a.seize[t] == a.max && a.owner != t)
+                {
+                    a.owner = t;
+                    PushAll(room, Protocol.sc_seize_res_area.Tag, new sc_seize_res_area.request { area_id = a.id, userindexs = inside.Where(m => m.team == t).Select(m => m.index).ToList() });
+                }
+            }
+            if (count.SequenceEqual(a.count) && seize.SequenceEqual(a.seize)) continue;
+            a.count = count;
+            PushAll(room, Protocol.sc_sync_res_area.Tag, new sc_sync_res_area.request { area_id = a.id, cur_team = a.owner, team_seize = a.seize.ToList(), team_mem_count = count.ToList() });
+        }
+        if (DateTime.UtcNow < room.nextRes || !room.areas.Any(a => a.owner >= 0)) return;
+        room.nextRes = DateTime.UtcNow.AddSeconds(1);
+        foreach (var a in room.areas.Where(a => a.owner >= 0)) room.score[a.owner] += ResPerSecond;
+        PushAll(room, Protocol.sc_sync_team_res.Tag, new sc_sync_team_res.request { res = room.score.ToList() });
     }
 
     static List<Member> Ranked(Room room) => room.members.OrderByDescending(m => m.kills).ThenBy(m => m.deaths).ThenBy(m => m.index).ToList();
@@ -487,6 +555,16 @@ static class Tables
     }
 
     public static long Energy(long weapon) => weapons.TryGetValue(weapon, out var w) ? w.GetProperty("energy").GetInt64() : 0;
+
+    public static long SceneType(long scene) => scenes.TryGetValue(scene, out var v) ? v.GetProperty("stype").GetInt64() : 0;
+
+    /// <summary>The resource areas of flagtower_conf: position, range, maxSeize reached in readtime seconds of 100 ms ticks.</summary>
+    public static List<BattleServer.Area> Areas() => Read("flagtower_conf.json").Select(t => new BattleServer.Area
+    {
+        id = t.Key, range = t.Value.GetProperty("range").GetDouble(), max = t.Value.GetProperty("maxSeize").GetInt64(),
+        perTick = t.Value.GetProperty("maxSeize").GetInt64() / (t.Value.GetProperty("readtime").GetInt64() * 10),
+        pos = new Position { x = (long)(t.Value.GetProperty("pos").GetProperty("x").GetDouble() * 1000), y = 0, z = (long)(t.Value.GetProperty("pos").GetProperty("z").GetDouble() * 1000) },
+    }).ToList();
 
     public static double ReliveSeconds(long scene) => scenes.TryGetValue(scene, out var v) ? v.GetProperty("resurTime").GetDouble() : 5;
 

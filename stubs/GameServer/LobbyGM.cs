@@ -62,7 +62,7 @@ public partial class LobbyServer
                 break;
             default:
                 st.sceneId = n[1];
-                s.Send(521, o => { o.WriteShort((short)n[1]); o.WriteFloat(0); o.WriteFloat(0); o.WriteFloat(0); o.WriteByte(0); o.WriteByte(0); o.WriteByte(0); o.WriteInt(0); });
+                SendScene(s, n[1], 0);
                 break;
         }
         return true;

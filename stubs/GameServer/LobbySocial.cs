@@ -27,6 +27,9 @@ public partial class LobbyServer
     }
 
     public const double TeamMatchSeconds = 1;   // a team's match is filled with robots after this
+    public const int CupsPerWin = 10;           // cups a won match adds
+    public const int LobbyScene = 1;            // the scene a watcher goes back to (scene_conf_n 1, the login scene)
+    public BattleServer Battle;                 // the battle part of this process, whose rooms watch and follow look in
 
     readonly Dictionary<int, Social> social = new Dictionary<int, Social>();
     readonly Dictionary<int, Team> teams = new Dictionary<int, Team>();
@@ -62,13 +65,51 @@ public partial class LobbyServer
             case 3598: JoinTeam(me, b.ReadInt(), b.ReadByte()); break;
             case 3593: LeaveTeam(me); break;
             case 3595: MatchTeam(me, b.ReadInt()); break;
-            // The lobby stand-in sees no battle, so the player followed or watched is not in one (result 1).
-            case 641: int target = b.ReadInt(); s.Send(642, o => { o.WriteInt(target); o.WriteInt(1); }); break;
-            case 645: int watched = b.ReadInt(); s.Send(646, o => { o.WriteInt(watched); o.WriteInt(1); }); break;
-            case 647: break;
+            case 641: Enter(s, b.ReadInt(), 642, false); break;
+            case 645: Enter(s, b.ReadInt(), 646, true); break;
+            case 647: SendScene(s, LobbyScene, 0); break;
             default: return false;
         }
         return true;
+    }
+
+    /// <summary>
+    /// Follow-enter (642) or watch (646) of the player roleId: result 0 and the scene entry of the battle room
+    /// it plays in (for a watch with its member index as the one observed), or 1 when it plays in none.
+    /// </summary>
+    void Enter(Session s, int roleId, int reply, bool watch)
+    {
+        var at = Battle?.Playing(roleId.ToString());
+        s.Send(reply, o => { o.WriteInt(roleId); o.WriteInt(at == null ? 1 : 0); });
+        if (at != null) SendScene(s, (int)at.Value.scene, watch ? (int)at.Value.index : 0);
+    }
+
+    /// <summary>The scene entry (Enter_scene, 521) at the scene's origin, no force, judge or sync.</summary>
+    static void SendScene(Session s, int scene, int observed)
+    {
+        s.Send(521, o => { o.WriteShort((short)scene); o.WriteFloat(0); o.WriteFloat(0); o.WriteFloat(0); o.WriteByte(0); o.WriteByte(0); o.WriteByte(0); o.WriteInt(observed); });
+    }
+
+    /// <summary>
+    /// A match's results (BattleServer.Ended, by user id, the role id): a win adds cups and a champion, and
+    /// the winner, when online, gets its new grade (1383).
+    /// </summary>
+    public void Result(List<(string userid, bool win)> results)
+    {
+        lock (gate)
+            foreach (var (userid, win) in results)
+            {
+                var p = players.Values.FirstOrDefault(x => x.hasRole && x.roleId.ToString() == userid);
+                if (p == null || !win) continue;
+                var x = Of(p);
+                x.cup += CupsPerWin;
+                x.maxCup = Math.Max(x.maxCup, x.cup);
+                x.champions++;
+                p.cup = x.cup;
+                (p.grade, p.star) = Grade(x.cup);
+                var online = Online(p.roleId);
+                if (online != null) SendGrade(online, p);
+            }
     }
 
     Social Of(Player p)

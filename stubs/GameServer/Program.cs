@@ -32,6 +32,9 @@ public static class GameServer
     /// <summary>Runs both servers until stop is cancelled.</summary>
     public static Task Start(LobbyServer lobby, int lobbyPort, BattleServer battle, int battlePort, CancellationToken stop)
     {
+        // The lobby answers watch and follow from the battle's rooms; the battle's results change the lobby's cups.
+        lobby.Battle = battle;
+        battle.Ended = lobby.Result;
         var ticks = Task.Run(async () =>
         {
             while (!stop.IsCancellationRequested)

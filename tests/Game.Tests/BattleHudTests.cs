@@ -3,6 +3,7 @@ using Engine;
 using LuaFramework;
 using SprotoType;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -101,5 +102,26 @@ public class BattleHudTests : MatchTest
         Assert.Equal("2 " + Me.Name + " 0", Row("Rank/2"));
         Assert.Equal("2 " + Me.Name + " 0", Row("Self"));
         Assert.False(screen.Find("Rank/3").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AWonMatchRaisesTheWinnersCupsOnTheRankBoardAndShowsTheRankUp()
+    {
+        Play.Start();
+        Assert.True(Play.Until(() => DataEntry.roleModel.Dan > 0));   // the tier the lobby answered
+        int me = DataEntry.roleModel.RoleId, cups = DataEntry.roleModel.Cup;
+        Servers.Battle.MatchSeconds = 2;
+        Canvas.Find("UGUILoginPanel/goBody/InputField").GetComponent<InputField>().text = "winner";
+        Canvas.Find("UGUILoginPanel/goBody/fightBtn").GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+        foes = new[] { new Foe("foe") };
+        Assert.True(Play.Until(() => AppConst.USERINDEX != 0 && foes[0].Got<sc_room_match.request>().Count > 0));
+        foes[0].Enter();   // after the program, and no kill: the program, first in the room, wins when the time is up
+        Assert.True(Play.Until(() => DataEntry.roleModel.Cup == cups + LobbyServer.CupsPerWin));
+        Transform rankUp = Canvas.Find("UIDanUp");
+        Assert.True(rankUp.gameObject.activeSelf);
+        string shown = DataEntry.roleModel.Cup + "/" + DataEntry.danModel.GetNextScore(DataEntry.roleModel.Dan, DataEntry.roleModel.Star);
+        Assert.True(Play.Until(() => rankUp.Find("some/Slider/Text").GetComponent<Text>().text == shown, 5));   // the bar fills up to the new cups
+        Canvas.Find("UGUILoginPanel/info/kongjian").GetComponent<Button>().onClick.Invoke();
+        Assert.True(Play.Until(() => DataEntry.rankModel.m_list1 != null && DataEntry.rankModel.m_list1.Any(r => r.roleID == me && r.cup == cups + LobbyServer.CupsPerWin)));
     }
 }

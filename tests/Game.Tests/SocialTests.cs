@@ -116,9 +116,6 @@ public class SocialTests
         Assert.True(Play.Until(() => Shows("UGUIKongjianPanel/1/name", peer.Name)));
         Click("UGUIKongjianPanel/1/guanzhuBtn/normal");
         Click("UGUIKongjianPanel/1/zanBtn/normal");
-        // Watching needs the player in a battle, which the lobby does not see: the answer's refusal tip.
-        Click("UGUIKongjianPanel/1/watch");
-        Assert.True(Play.Until(() => Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1044))));
         Click("UGUIFriendPanel/tab/1");
         Assert.True(Play.Until(() => Shows("UGUIFriendPanel/1/list/grid", peer.Name)));
 
@@ -129,6 +126,42 @@ public class SocialTests
         Assert.True(Play.Until(() => peer.Got(1565, fans) && peer.Got(1556, detail)));
         Assert.Contains(fans.fan_list, f => f.roleId == me);
         Assert.Equal((1, 1, me), (detail.fans_num, detail.liked_num, detail.last_liked_list.Single().roleId));
+    }
+
+    [Fact]
+    public void WatchingAPlayerInABattleEntersItsRoomsSceneAsObserverOfIt()
+    {
+        Lobby();
+        var peer = new Peer();
+        peer.Send(new Proto_C2S_Friend_Concern { roleId = DataEntry.roleModel.RoleId });
+        Click("UGUILoginPanel/info/guanxi");
+        Assert.True(Play.Until(() => At("UGUIFriendPanel") != null));
+        Click("UGUIFriendPanel/tab/2");
+        Assert.True(Play.Until(() => Shows("UGUIFriendPanel/2/list/grid", peer.Name)));
+        Click("UGUIFriendPanel/2/list/grid/item" + Enumerable.Range(1, 8).First(i => Shows("UGUIFriendPanel/2/list/grid/item" + i, peer.Name)));
+        Assert.True(Play.Until(() => Shows("UGUIKongjianPanel/1/name", peer.Name)));
+        Click("UGUIKongjianPanel/1/watch");
+        Assert.True(Play.Until(() => Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1044))));   // in no battle yet
+        Servers.Battle.RoomSize = 1;
+        Servers.Battle.MatchSeconds = 60;
+        try
+        {
+            // The peer plays in a room of the battle server (its user id is its role id).
+            using var foe = new Foe(peer.RoleId.ToString());
+            Assert.True(Play.Until(() => foe.Got<SprotoType.sc_room_match.request>().Count > 0));
+            foe.Enter();
+            Click("UGUIKongjianPanel/1/watch");
+            Assert.True(Play.Until(() => At("UGUIWatchPanel") != null && At("UGUIWatchPanel").gameObject.activeSelf));
+            Assert.True(Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1043)));
+            Assert.Equal(((int)Servers.Battle.SceneProto, (int)foe.index), (SceneController.Instance.CurrSceneId, EntityMainRole.Instance.observerID));
+            Assert.IsType<ScenePVPMelee>(SceneController.Instance.CurrentScene);
+        }
+        finally
+        {
+            Servers.Battle.RoomSize = 2;
+            Servers.Battle.MatchSeconds = 3;
+            SceneController.Instance.DestroyCurrentScene(true);
+        }
     }
 
     [Fact]
