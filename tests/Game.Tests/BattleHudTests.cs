@@ -107,7 +107,7 @@ public class BattleHudTests : MatchTest
     [Fact]
     public void AWonMatchRaisesTheWinnersCupsOnTheRankBoardAndShowsTheRankUp()
     {
-        Play.Start();
+        Play.Start("--account", "winner");   // its own cups: the other tests' account stays at the first tier
         Assert.True(Play.Until(() => DataEntry.roleModel.Dan > 0));   // the tier the lobby answered
         int me = DataEntry.roleModel.RoleId, cups = DataEntry.roleModel.Cup;
         Servers.Battle.MatchSeconds = 2;
