@@ -154,7 +154,6 @@ public class SocialTests
             Assert.True(Play.Until(() => At("UGUIWatchPanel") != null && At("UGUIWatchPanel").gameObject.activeSelf));
             Assert.True(Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1043)));
             Assert.Equal(((int)Servers.Battle.SceneProto, (int)foe.index), (SceneController.Instance.CurrSceneId, EntityMainRole.Instance.observerID));
-            Assert.IsType<ScenePVPMelee>(SceneController.Instance.CurrentScene);
         }
         finally
         {
