@@ -170,7 +170,7 @@ public class SceneFight : SceneBase
             return;
         }
         // Steps at or below zero are advanced before the timing checks. This covers the field's
-        // initial -1 and the 0 set by StartRecordTime.
+        // initial 0 and the 0 set by StartRecordTime.
         if (battleGuideTipStep <= 0)
         {
             UpBattleGuideTip();
@@ -192,7 +192,7 @@ public class SceneFight : SceneBase
         }
     }
 
-    int battleGuideTipStep = -1;
+    int battleGuideTipStep = 0;
     BattleGuideTipVo mBGT;
     /// <summary>
     /// Advances to the next tip. Steps up to and including GetTipsNum are loaded. Past that, mBGT
