@@ -80,6 +80,8 @@ public class SceneServerCtrl : SceneFight
                     (kEntity as EntityMainRole).InitMagazine();
 
                     Util.CallMethod("Network", "LoadResourceClose");
+                    DataEntry.roleModel.ShowLoadingMask(false);
+                    PanelManager.Instance.CloseAllPanels();
                     Debug.LogError("obj.icon=============================::" + kPlace.icon);
 
                     Engine.GameDispatcher.Dispatch<int, int, int, string>(CSharpGameEvent.C2C_ADD_BATTLE_PLAYER, (int)kPlace.index, (int)kPlace.team, (int)kPlace.sex, kPlace.icon);
