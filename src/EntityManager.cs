@@ -512,8 +512,10 @@ public class EntityManager : ITick
             var kv = e.Current;
             kv.Value.Release(false);
         }
-        // Entities are released with Release(false) and dropped, not pooled. The pending delete
-        // list and add map are left as they are.
+        // Entities are released with Release(false) and dropped, not pooled. The pending deletes
+        // go too: their entities are pooled and may come back under another gid. The add map is
+        // left as it is.
+        m_delEntityList.Clear();
         m_dicEntityAll.Clear();
         m_dicEntityUpdate.Clear();
         m_dicEntityGO.Clear();
