@@ -133,6 +133,8 @@ public class LoginModel : BaseModel
         msg.skill_id = DataEntry.roleModel.SkillID;
         msg.name = playerName;
         msg.role_proto = (sbyte)DataEntry.roleModel.ProtoId;
+        AppConst.ROOMMODE = "melee";
+        AppConst.ROOMTYPE = "1v1";
         NetManager.Instance.SendMessage(msg);
     }
 
