@@ -207,6 +207,7 @@ namespace Engine
                 if (IsAttrValid(attrId))
                 {
                     ReviseFixAttr(attrId, value);
+                    CalculateFinalAttr(attrId, _RealAttrFix[attrId], _RealAttrPer[attrId]);
                 }
             }
             else
@@ -217,9 +218,9 @@ namespace Engine
                 if (IsAttrValid(attrId))
                 {
                     RevisePerAttr(attrId, value);
+                    CalculateFinalAttr(attrId, _RealAttrFix[attrId], _RealAttrPer[attrId]);
                 }
             }
-            CalculateFinalAttr(attrId, _RealAttrFix[attrId], _RealAttrPer[attrId]);
         }
 
         /// <summary>
@@ -237,6 +238,7 @@ namespace Engine
                 if (IsAttrValid(attrId))
                 {
                     ReviseFixAttr(attrId, _RealAttrFix[attrId] + delta);
+                    CalculateFinalAttr(attrId, _RealAttrFix[attrId], _RealAttrPer[attrId]);
                 }
             }
             else
@@ -245,9 +247,9 @@ namespace Engine
                 if (IsAttrValid(attrId))
                 {
                     RevisePerAttr(attrId, _RealAttrPer[attrId] + delta);
+                    CalculateFinalAttr(attrId, _RealAttrFix[attrId], _RealAttrPer[attrId]);
                 }
             }
-            CalculateFinalAttr(attrId, _RealAttrFix[attrId], _RealAttrPer[attrId]);
         }
 
         /// <summary>

@@ -77,4 +77,15 @@ public class FightTests : MatchTest
         Assert.True(Play.Until(() => !Buff.BuffMgr.Instance.HasBuff(Me, 1003), 4));
         Assert.True(Play.Until(() => foe.Got<sc_obj_buff_off.request>().Any(b => b.index == Me.gid && b.buffId == 1003)));
     }
+
+    [Fact]
+    public void TheRunReplyPutsTheRunBuffOnAndTheStopTakesItOff()
+    {
+        Match(1);
+        // What a blink or a robot's rush sends; the server answers everyone with sc_player_run_reply.
+        ProtoRequest.ReqPlayerRunStart(Me.gid);
+        Assert.True(Play.Until(() => Buff.BuffMgr.Instance.HasBuff(Me, 17)));
+        ProtoRequest.ReqPlayerRunStop(Me.gid);
+        Assert.True(Play.Until(() => !Buff.BuffMgr.Instance.HasBuff(Me, 17)));
+    }
 }
