@@ -1,6 +1,7 @@
 /// <summary>
 /// An entity's behaviour status (stunned, knocked back, dead ...). Several can be set at once and
-/// the highest id is the one in force. 58 is floating (EntityBase uses the number).
+/// the highest id is the one in force. 58 is floating (EntityBase uses the number), 60 sight
+/// (Buff_ETBStatus_SIGHT uses the number).
 /// </summary>
 public struct ETBStatus
 {
@@ -11,8 +12,8 @@ public struct ETBStatus
     public const int ETBS_STRAIGHT_BY_BACK = 53;
     public const int ETBS_HIT_DOWN = 54;
     public const int ETBS_HIT_FLY = 55;
-    public const int ETBS_SIGHT = 59;
-    public const int ETBS_DEAD = 60;
+    public const int ETBS_SIGHT = 60;
+    public const int ETBS_DEAD = 61;
 }
 
 public struct ETBEntityStatus

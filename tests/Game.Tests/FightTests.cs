@@ -67,14 +67,17 @@ public class FightTests : MatchTest
     }
 
     [Fact]
-    public void TheSkillsBuffFromTheServerGoesOnAndOffThroughBuffMgr()
+    public void TheSkillsBuffFromTheServerRunsItsTreeOnTheRoleUntilItGoesOff()
     {
         var foe = Match(1)[0];
-        // 20202's "main" buff: 1003 for 2 s, always.
+        // 20202's "main" buff: 1003 for 2 s, always; a sight buff, whose tree sets the sight status.
         foe.Skill(20202, Me.gid);
         Assert.True(Play.Until(() => Buff.BuffMgr.Instance.HasBuff(Me, 1003)));
         Assert.Equal(2, foe.Got<sc_obj_buff_on.request>().Single().buff.t);
+        Assert.Equal(ETBStatus.ETBS_SIGHT, Me.GetETBStatus());
+        Assert.True(Play.Until(() => Me.transform.Find("1403(Clone)") != null));
         Assert.True(Play.Until(() => !Buff.BuffMgr.Instance.HasBuff(Me, 1003), 4));
+        Assert.Equal(ETBStatus.ETBS_NULL, Me.GetETBStatus());
         Assert.True(Play.Until(() => foe.Got<sc_obj_buff_off.request>().Any(b => b.index == Me.gid && b.buffId == 1003)));
     }
 
