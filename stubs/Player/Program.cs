@@ -2,6 +2,7 @@
 // game's frame rate and reads typed lines on standard input as the player's input and screen.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;
@@ -12,7 +13,15 @@ using UnityEngine.UI;
 
 static class Program
 {
-    const string Help = "commands: frames N | click PATH | type PATH TEXT | key down|up KEYCODE | slide PATH VALUE | add PATH TYPE | set PATH TYPE.MEMBER VALUE | tree [PATH] | quit";
+    const string Help = "commands: frames N | click PATH [X Y] | mouse X Y | mouse down [PATH] | mouse up | gui LABEL | type PATH TEXT | key down|up KEYCODE | slide PATH VALUE | add PATH TYPE | set PATH TYPE.MEMBER VALUE | tree [PATH] | quit (a PATH with spaces in quotes)";
+    static readonly System.Globalization.CultureInfo Invariant = System.Globalization.CultureInfo.InvariantCulture;
+
+    // The mouse: on the screen in pixels from the bottom left, its button held on the scene, or pressed on a control
+    // (the EventSystem's press, which nothing raycasts here, so the control is named), with that press's event data.
+    static Vector2 mouse;
+    static bool mouseHeld, dragging;
+    static GameObject pressed;
+    static PointerEventData pointer;
 
     static int Main(string[] args)
     {
@@ -49,7 +58,7 @@ static class Program
     static bool Run(string line, ref int wait)
     {
         if (line.Length == 0 || line.StartsWith("#")) return true;
-        string[] words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        string[] words = Words(line, line.Split(' ')[0] switch { "click" or "set" => 4, "tree" or "gui" => 2, _ => 3 });
         GameObject go;
         try
         {
@@ -57,7 +66,28 @@ static class Program
             {
                 case "quit": return false;
                 case "frames": wait = int.Parse(words[1]); break;
-                case "click": Click(Find(words[1])); break;
+                case "click":
+                    if (words.Length > 3) Move(words[2], words[3]);
+                    go = Press(Find(words[1]));
+                    Release();
+                    Console.WriteLine("clicked " + go.name + " at " + mouse);
+                    break;
+                case "mouse":
+                    if (words[1] == "down" && words.Length > 2) Press(Find(words[2]));
+                    else if (words[1] == "up" && pressed != null) Release();
+                    else if (words[1] == "down" || words[1] == "up")
+                    {
+                        if (words[1] == "down") Deselect(null);
+                        Input.SetMouse(mouse, mouseHeld = words[1] == "down");
+                    }
+                    else Move(words[1], words[2]);
+                    Console.WriteLine("mouse at " + mouse + (pressed != null ? " on " + pressed.name : mouseHeld ? " held" : ""));
+                    wait = 1;   // one frame reads each step
+                    break;
+                case "gui":
+                    GUI.Press(words[1]);
+                    Console.WriteLine("pressed the OnGUI button " + words[1]);
+                    break;
                 case "type": Type(Find(words[1]), words.Length > 2 ? words[2] : ""); break;
                 case "key":
                     Input.SetKey(Enum.Parse<KeyCode>(words[2], true), words[1] == "down");
@@ -65,7 +95,7 @@ static class Program
                 case "slide":
                     go = Find(words[1]);
                     var bar = go.GetComponent<Slider>() ?? throw new InvalidOperationException(go.name + " has no Slider");
-                    bar.value = float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture);
+                    bar.value = float.Parse(words[2], Invariant);
                     Console.WriteLine("slid " + go.name + " to " + bar.value);
                     break;
                 // As the editor attaches a behaviour and fills its fields (developer tools such as TestClientExeCmd).
@@ -75,20 +105,19 @@ static class Program
                     break;
                 case "set":
                     go = Find(words[1]);
-                    string[] parts = words[2].Split(' ', 2);
-                    int dot = parts[0].LastIndexOf('.');
-                    var target = go.GetComponent(GameType(parts[0].Substring(0, dot))) ?? throw new InvalidOperationException(go.name + " has no " + parts[0].Substring(0, dot));
-                    string member = parts[0].Substring(dot + 1), value = parts.Length > 1 ? parts[1] : "";
+                    int dot = words[2].LastIndexOf('.');
+                    var target = go.GetComponent(GameType(words[2].Substring(0, dot))) ?? throw new InvalidOperationException(go.name + " has no " + words[2].Substring(0, dot));
+                    string member = words[2].Substring(dot + 1), value = words.Length > 3 ? words[3] : "";
                     var field = target.GetType().GetField(member);
                     var property = field == null ? target.GetType().GetProperty(member) : null;
                     Type kind = field?.FieldType ?? property?.PropertyType ?? throw new InvalidOperationException("no member " + member);
-                    object converted = Convert.ChangeType(value, kind, System.Globalization.CultureInfo.InvariantCulture);
+                    object converted = Convert.ChangeType(value, kind, Invariant);
                     if (field != null) field.SetValue(target, converted); else property.SetValue(target, converted);
                     Console.WriteLine("set " + target.GetType().Name + "." + member + " = " + value);
                     break;
                 case "tree":
                     var sb = new StringBuilder();
-                    if (words.Length > 1) Print(Find(line.Substring(5).Trim()).transform, 0, sb);   // the path may hold spaces
+                    if (words.Length > 1) Print(Find(words[1]).transform, 0, sb);
                     else foreach (var root in EngineLoop.RootObjects.ToList()) Print(root.transform, 0, sb);
                     Console.Write(sb);
                     break;
@@ -118,17 +147,66 @@ static class Program
         throw new ArgumentException("no object at " + path);
     }
 
-    static void Click(GameObject go)
+    // The line's first n-1 words (one in quotes may hold spaces: "Scene6301/Main Camera"), then the rest of it.
+    static string[] Words(string line, int n)
+    {
+        var words = new List<string>();
+        for (line = line.Trim(); line.Length > 0; line = line.TrimStart())
+        {
+            bool quoted = line[0] == '"';
+            int end = quoted ? line.IndexOf('"', 1) : line.IndexOf(' ');
+            if (words.Count == n - 1 && !(quoted && end == line.Length - 1)) { words.Add(line); break; }
+            if (end < 0) end = line.Length;
+            words.Add(quoted ? line.Substring(1, end - 1) : line.Substring(0, end));
+            line = line.Substring(Math.Min(end + 1, line.Length));
+        }
+        return words.ToArray();
+    }
+
+    // A press on the control go, as the EventSystem gives it to the control under the mouse.
+    static GameObject Press(GameObject go)
     {
         if (!go.activeInHierarchy) throw new InvalidOperationException(go.name + " is not active");
-        var data = new PointerEventData(EventSystem.current);
-        foreach (var c in go.GetComponentsInChildren<Component>(true).Where(c => c.gameObject == go).ToList())
-        {
-            if (c is IPointerDownHandler down) down.OnPointerDown(data);
-            if (c is IPointerUpHandler up) up.OnPointerUp(data);
-            if (c is IPointerClickHandler click) click.OnPointerClick(data);
-        }
-        Console.WriteLine("clicked " + go.name);
+        Deselect(go);
+        pressed = go;
+        dragging = false;
+        pointer = new PointerEventData(EventSystem.current) { position = mouse };
+        Send<IPointerDownHandler>(h => h.OnPointerDown(pointer));
+        return go;
+    }
+
+    // As Unity's input module: a press on anything but the selected object clears the selection.
+    static void Deselect(GameObject go)
+    {
+        var events = EventSystem.current;
+        if (events != null && events.currentSelectedGameObject != go) events.SetSelectedGameObject(null);
+    }
+
+    static void Release()
+    {
+        Send<IPointerUpHandler>(h => h.OnPointerUp(pointer));
+        if (dragging) Send<IEndDragHandler>(h => h.OnEndDrag(pointer));
+        else Send<IPointerClickHandler>(h => h.OnPointerClick(pointer));
+        pressed = null;
+    }
+
+    // The mouse moves: a move while it is held on the scene is OnGUI's MouseDrag; one while pressed on a control drags it.
+    static void Move(string x, string y)
+    {
+        mouse = new Vector2(float.Parse(x, Invariant), float.Parse(y, Invariant));
+        Input.SetMouse(mouse, mouseHeld);
+        if (pressed == null) return;
+        pointer.delta = mouse - pointer.position;
+        pointer.position = mouse;
+        if (!dragging) Send<IBeginDragHandler>(h => h.OnBeginDrag(pointer));
+        dragging = true;
+        Send<IDragHandler>(h => h.OnDrag(pointer));
+    }
+
+    static void Send<T>(Action<T> call) where T : class
+    {
+        foreach (var c in pressed.GetComponentsInChildren<Component>(true).Where(c => c.gameObject == pressed).ToList())
+            if (c is T handler) call(handler);
     }
 
     static void Type(GameObject go, string text)
@@ -145,6 +223,8 @@ static class Program
         sb.Append(' ', depth * 2).Append(t.name);
         var text = t.GetComponent<Text>();
         if (text != null) sb.Append(" \"").Append(text.text).Append('"');
+        var image = t.GetComponent<Image>();
+        if (image != null && image.sprite != null) sb.Append(" [image ").Append(image.sprite.name).Append(']');
         var input = t.GetComponent<InputField>();
         if (input != null) sb.Append(" [input \"").Append(input.text).Append("\"]");
         var toggle = t.GetComponent<Toggle>();

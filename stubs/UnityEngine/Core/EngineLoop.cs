@@ -76,9 +76,14 @@ public static class EngineLoop
         }
         foreach (var c in comps)
             if (c is MonoBehaviour mb && mb.started && mb.enabledState && Live(mb)) mb.Send(MonoBehaviour.Msg.LateUpdate);
-        // OnGUI once a frame, with Event.current the frame's input event (or a repaint).
-        foreach (var c in comps)
-            if (c is MonoBehaviour mb && mb.started && mb.enabledState && Live(mb)) mb.Send(MonoBehaviour.Msg.OnGUI);
+        // OnGUI for the frame's input event, if one is pending, then for the repaint (Event.current), as Unity sends each.
+        for (bool input = Event.Pending; ; input = false)
+        {
+            foreach (var c in comps)
+                if (c is MonoBehaviour mb && mb.started && mb.enabledState && Live(mb)) mb.Send(MonoBehaviour.Msg.OnGUI);
+            if (!input) break;
+            Event.Consume();
+        }
         foreach (var co in coroutines.ToArray())
             if (!co.done && co.wait is WaitForEndOfFrame) Step(co);
         coroutines.RemoveAll(co => co.done);

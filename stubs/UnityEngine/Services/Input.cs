@@ -1,4 +1,4 @@
-// Stand-in for Unity's Input (UnityEngine): key state set by the host (SetKey), one-frame Down/Up edges, no mouse or touches.
+// Stand-in for Unity's Input (UnityEngine): key state and the mouse set by the host (SetKey, SetMouse), one-frame Down/Up edges, no touches.
 using System;
 using System.Collections.Generic;
 
@@ -33,7 +33,9 @@ public static class Input
     public static bool GetKeyDown(KeyCode key) => down.Contains(key);
     public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 
-    public static Vector3 mousePosition => Vector3.zero;
+    // In screen pixels from the bottom left, as Unity gives it.
+    public static Vector3 mousePosition { get; private set; }
+    static bool mouseHeld;
     public static Touch[] touches => Array.Empty<Touch>();
     public static int touchCount => 0;
 
@@ -45,18 +47,30 @@ public static class Input
         Event.Post(new Event { type = isDown ? EventType.KeyDown : EventType.KeyUp, keyCode = key });
     }
 
-    // Called by EngineLoop at the end of each frame: Down/Up edges last one frame; the frame's IMGUI event is consumed.
+    // Stand-in only: the host moves the mouse and holds or releases its button; this posts the IMGUI MouseDown or
+    // MouseUp event, or MouseDrag for a move while it is held.
+    public static void SetMouse(Vector2 position, bool pressed)
+    {
+        EventType? type = pressed != mouseHeld ? (pressed ? EventType.MouseDown : EventType.MouseUp) : pressed && position != (Vector2)mousePosition ? EventType.MouseDrag : null;
+        mousePosition = position;
+        mouseHeld = pressed;
+        if (type != null) Event.Post(new Event { type = type.Value, clickCount = 1 });
+    }
+
+    // Called by EngineLoop at the end of each frame: Down/Up edges and an OnGUI button's press last one frame.
     internal static void EndFrame()
     {
         down.Clear();
         up.Clear();
-        Event.EndFrame();
+        GUI.pressed = null;
     }
 
-    // Clears all key state (for a fresh run).
+    // Clears all key and mouse state (for a fresh run).
     internal static void Reset()
     {
         held.Clear();
+        mousePosition = Vector3.zero;
+        mouseHeld = false;
         EndFrame();
         Event.Clear();
     }

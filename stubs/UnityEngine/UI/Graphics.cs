@@ -1,4 +1,4 @@
-// Stand-in for Unity's uGUI graphics and canvas (Graphic, Text, Image, RawImage, Canvas, CanvasRenderer, CanvasScaler, layout groups, RectTransformUtility): values kept, nothing drawn.
+// Stand-in for Unity's uGUI graphics and canvas (Graphic, Text, Image, RawImage, Canvas, CanvasRenderer, CanvasScaler, layout groups, RectTransformUtility): values kept, nothing drawn; a root canvas covers the screen.
 using System;
 using UnityEngine.EventSystems;
 
@@ -12,6 +12,14 @@ namespace UnityEngine
         private float m_ScaleFactor = 1f;
         public Camera worldCamera { get => m_WorldCamera; set => m_WorldCamera = value; }
         public float scaleFactor { get => m_ScaleFactor; set => m_ScaleFactor = value; }
+
+        // A root canvas covers the screen, in screen pixels, as Unity lays out a screen-space canvas.
+        internal override void EngineUpdate(float deltaTime)
+        {
+            if (transform.parent != null || transform is not RectTransform rt) return;
+            rt.sizeDelta = new Vector2(Screen.width, Screen.height);
+            rt.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        }
     }
 
     // Holds the alpha that Graphic.CrossFadeAlpha sets.
@@ -104,7 +112,9 @@ namespace UnityEngine.UI
 
         private Type m_Type = Type.Simple;
         private float m_FillAmount = 1f;
+        private Sprite m_Sprite;
 
+        public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
         public Type type { get => m_Type; set => m_Type = value; }
         public float fillAmount { get => m_FillAmount; set => m_FillAmount = Math.Clamp(value, 0f, 1f); }
     }
