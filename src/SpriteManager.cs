@@ -4,14 +4,13 @@ using UnityEngine.UI;
 using MMT;
 
 /// <summary>
-/// Puts named art on UI images. The art is a blank placeholder: an Image remembers the name of
-/// the sprite set on it, a RawImage gets a blank texture of that name, made once and cached.
+/// Puts named art on UI images. The art is a blank placeholder: an Image gets a blank sprite of the
+/// name set on it, a RawImage a blank texture of that name, made once and cached.
 /// </summary>
 public class SpriteManager
 {
     private static SpriteManager m_kInstance;
 
-    private Dictionary<Image, string> m_kImageSprites = new Dictionary<Image, string>();
     private Dictionary<string, Texture> m_kTextures = new Dictionary<string, Texture>();
 
     public static SpriteManager Instance
@@ -39,21 +38,11 @@ public class SpriteManager
         {
             return;
         }
-        m_kImageSprites[img] = spriteName;
+        img.sprite = GetSprite(spriteName);
         if (nativeSize)
         {
             img.SetNativeSize();
         }
-    }
-
-    /// <summary>
-    /// The sprite name last set on img, or null.
-    /// </summary>
-    internal string GetImageSpriteName(Image img)
-    {
-        string spriteName;
-        m_kImageSprites.TryGetValue(img, out spriteName);
-        return spriteName;
     }
 
     /// <summary>
@@ -65,11 +54,13 @@ public class SpriteManager
     }
 
     /// <summary>
-    /// No sprite atlas ships with the placeholder art, so there is no sprite to give.
+    /// No sprite atlas ships with the placeholder art: each name gives a blank sprite of that name.
     /// </summary>
     public Sprite GetSprite(string spriteName)
     {
-        return null;
+        Sprite sprite = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
+        sprite.name = spriteName;
+        return sprite;
     }
 
     public Sprite GetSpriteWithSize(string spriteName, int size)
@@ -150,6 +141,5 @@ public class SpriteManager
     public void Destory()
     {
         m_kTextures.Clear();
-        m_kImageSprites.Clear();
     }
 }

@@ -95,6 +95,7 @@ public class LoginLobbyTests
         GameDispatcher.RemoveEventListener(CSharpGameEvent.C2C_SELECT, onSelect);
         Assert.Equal(1, selected);
         Assert.Equal((101, LobbyServer.StartSkill), (DataEntry.roleModel.ProtoId, DataEntry.roleModel.SkillID));
+        Assert.Equal("head_101", Find("UGUILoginPanel/goBody/role").GetComponent<Image>().sprite.name);
         Assert.False(Find("UGUIRoleSelectPanel").activeSelf);
     }
 

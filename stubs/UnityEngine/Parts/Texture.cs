@@ -18,6 +18,7 @@ public class Texture : Object
 public sealed class Texture2D : Texture
 {
     internal Texture2D() { }   // the empty asset a bundle gives (sizes through "fields": width, height)
+    public Texture2D(int width, int height) { this.width = width; this.height = height; }
 }
 
 public struct RenderBuffer
@@ -53,4 +54,6 @@ public sealed class Sprite : Object
     internal Sprite() { }   // the empty asset a bundle gives
     public Texture2D texture { get; internal set; }
     public Rect rect { get; internal set; }
+
+    public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect };
 }
