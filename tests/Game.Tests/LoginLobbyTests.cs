@@ -132,7 +132,7 @@ public class LoginLobbyTests
         Assert.False(Find("UGUIRoleSelectPanel/skillSelect").activeSelf);
         Click("UGUIRoleSelectPanel/btnOk");
         Assert.Equal(6103, DataEntry.roleModel.SkillID);
-        Assert.Equal("6103", SpriteManager.Instance.GetImageSpriteName(Find("UGUILoginPanel/goBody/skill2/icon").GetComponent<Image>()));
+        Assert.Equal("6103", Find("UGUILoginPanel/goBody/skill2/icon").GetComponent<Image>().sprite.name);
     }
 
     [Fact]
