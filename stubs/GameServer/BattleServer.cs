@@ -575,9 +575,16 @@ static class Tables
         : v.GetProperty("objs").EnumerateArray().Select((o, i) => new PObject
         {
             index = 1001 + i, otype = o.GetProperty("otype").GetInt64(), protoId = o.GetProperty("protoid").GetInt64(), team = o.GetProperty("force").GetInt64(),
-            pos = new Position { x = (long)(o.GetProperty("pos").GetProperty("x").GetDouble() * 1000), y = (long)(o.GetProperty("pos").GetProperty("y").GetDouble() * 1000), z = (long)(o.GetProperty("pos").GetProperty("z").GetDouble() * 1000) },
+            pos = Pos(o),
             sex = 0, icon = "", nickname = "", killcombo = 0, title = 0, attrs = new List<Attr>(), user_skin = new List<PRole_skin>(),
         });
+
+    /// <summary>A row's "pos" (units) as the wire's position (thousandths).</summary>
+    static Position Pos(JsonElement row)
+    {
+        JsonElement p = row.GetProperty("pos");
+        return new Position { x = (long)(p.GetProperty("x").GetDouble() * 1000), y = (long)(p.GetProperty("y").GetDouble() * 1000), z = (long)(p.GetProperty("z").GetDouble() * 1000) };
+    }
 
     public static long SceneType(long scene) => scenes.TryGetValue(scene, out var v) ? v.GetProperty("stype").GetInt64() : 0;
 
@@ -586,7 +593,7 @@ static class Tables
     {
         id = t.Key, range = t.Value.GetProperty("range").GetDouble(), max = t.Value.GetProperty("maxSeize").GetInt64(),
         perTick = t.Value.GetProperty("maxSeize").GetInt64() / (t.Value.GetProperty("readtime").GetInt64() * 10),
-        pos = new Position { x = (long)(t.Value.GetProperty("pos").GetProperty("x").GetDouble() * 1000), y = 0, z = (long)(t.Value.GetProperty("pos").GetProperty("z").GetDouble() * 1000) },
+        pos = Pos(t.Value),
     }).ToList();
 
     public static double ReliveSeconds(long scene) => scenes.TryGetValue(scene, out var v) ? v.GetProperty("resurTime").GetDouble() : 5;
