@@ -116,7 +116,9 @@ public class MatchTest : System.IDisposable
         foes = Enumerable.Range(0, count).Select(i => new Foe(new[] { "foe", "ally" }[i % 2] + i)).ToArray();
         Xunit.Assert.True(Play.Until(() => AppConst.USERINDEX != 0 && foes.All(f => f.Got<sc_room_match.request>().Count > 0)));
         foreach (var foe in foes) foe.Enter(enterScene);
-        if (enterScene) Xunit.Assert.True(Play.Until(() => AppConst.ROOMSTATE == "play" && foes.All(f => EntityManager.Instance.GetEntity((int)f.index) != null), 15));
+        // The battle panel loads after the role is added: the tests use its controls.
+        if (enterScene) Xunit.Assert.True(Play.Until(() => AppConst.ROOMSTATE == "play" && foes.All(f => EntityManager.Instance.GetEntity((int)f.index) != null)
+            && UnityEngine.GameObject.Find("UGUIRootCanvas/UGUIBattlePanel(Clone)") != null, 15));
         return foes;
     }
 
