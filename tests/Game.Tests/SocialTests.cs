@@ -123,7 +123,7 @@ public class SocialTests
         var detail = new Proto_S2C_Friend_Detail_num();
         peer.Send(new Proto_C2S_Friend_Fan_list { page = 1 });
         peer.Send(new Proto_C2S_Friend_Detail_num { roleId = peer.RoleId });
-        Assert.True(Play.Until(() => peer.Got(1565, fans) && peer.Got(1556, detail)));
+        Assert.True(Play.Until(() => peer.Got(1565, fans)) && Play.Until(() => peer.Got(1556, detail)));
         Assert.Contains(fans.fan_list, f => f.roleId == me);
         Assert.Equal((1, 1, me), (detail.fans_num, detail.liked_num, detail.last_liked_list.Single().roleId));
     }
