@@ -394,14 +394,22 @@ public class NetCore
                 // On failure the client falls back to the main panel in the scene stored in
                 // roleModel instead of re-entering the battle.
                 AppConst.isReConnectSuccess = true;//重连失败的时候，先修改回isReconnectSuccess，再重连进入房间
-                //sceneid更换，重接进来，需要重置ROOMEXIST
-                AppConst.ROOMEXIST = true;
-                SceneController.Instance.EnterMap(1, DataEntry.roleModel.SceneId, DataEntry.roleModel.SceneId > 1, false, false);
-                AppConst.SCENELOADED = false;
-                AppConst.ROLEISEXIST = false;
+                EnterRoleScene();
                 Util.CallMethod("Network", "OnOpenMainPanel");
             }
         });
+    }
+
+    /// <summary>
+    /// Enters the scene stored in roleModel (also the lobby's scene entry).
+    /// </summary>
+    public static void EnterRoleScene()
+    {
+        //sceneid更换，重接进来，需要重置ROOMEXIST
+        AppConst.ROOMEXIST = true;
+        SceneController.Instance.EnterMap(1, DataEntry.roleModel.SceneId, DataEntry.roleModel.SceneId > 1, false, false);
+        AppConst.SCENELOADED = false;
+        AppConst.ROLEISEXIST = false;
     }
 
     /// <summary>

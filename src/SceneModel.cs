@@ -168,10 +168,7 @@ public class SceneModel : BaseModel
 	private void OnEnterScene(ProtoBase protocalData)
 	{
 		DataEntry.roleModel.EnterSceneInfo(protocalData as Proto_S2C_Scene_Enter_scene);
-		AppConst.ROOMEXIST = true;
-		SceneController.Instance.EnterMap(1, DataEntry.roleModel.SceneId, DataEntry.roleModel.SceneId > 1, false, false);
-		AppConst.SCENELOADED = false;
-		AppConst.ROLEISEXIST = false;
+		NetCore.EnterRoleScene();
 	}
 
 	private void OnL2CCopyResult(System.Object obj) {
