@@ -78,10 +78,10 @@ static class Fresh
         {
             for (Type b = t.BaseType; b != null && b.Assembly == game; b = b.BaseType) types.Add(b);
         }
-        // The lobby socket stays: its threads hold it, and Destruct (the code's own) resets it.
-        types.RemoveWhere(t => t.FullName.StartsWith("Engine.NetSocket"));
+        // The lobby socket stays: its threads hold it, and Destruct (the code's own) resets it. Its
+        // other statics (the heartbeat count) start afresh.
         const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-        return types.SelectMany(t => t.GetFields(flags)).Where(f => !f.IsLiteral);
+        return types.SelectMany(t => t.GetFields(flags)).Where(f => !f.IsLiteral && !f.FieldType.FullName.StartsWith("Engine.NetSocket"));
     }
 
     static Saved Save(FieldInfo f, object owner)

@@ -13,8 +13,6 @@ static class Play
     {
         // One process runs the program many times: the last run's lobby session and statics go first.
         Engine.NetManager.Instance.Destruct();
-        // Fresh keeps the lobby socket, and a start counts no heartbeat yet (the count reaching 2 before the login ends it).
-        Engine.NetSocketManager.HeartBeatCount = 0;
         EngineLoop.Reset();
         Fresh.Restore();
         Application.targetFrameRate = LuaFramework.AppConst.GameFrameRate;
