@@ -1763,7 +1763,7 @@ public class RoleModel : BaseModel {
         // The main role's camp follows the force sent with the scene.
         EntityMainRole.Instance.camp = m_force;
         EntityMainRole.Instance.observerID = proto.observeredId;
-        EntityMainRole.Instance.IsJudge = false;
+        EntityMainRole.Instance.IsJudge = proto.judger != 0;
     }
 
     private void CreateDefaultWeapon(int pos)

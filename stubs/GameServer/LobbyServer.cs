@@ -115,6 +115,7 @@ public partial class LobbyServer
             case 265: Resume(s, b); break;
             case 1387: ChangePhoto(s, b); break;
             case 1389: if (s.player != null) s.player.position = b.ReadString(); break;
+            case 567: case 571: case 588: break;    // the judge's reports (attribute change, object added, removed): no answer
             default:
                 if (!HandleGM(s, id, b) && !HandleSocial(s, id, b)) Console.WriteLine("lobby: no answer for message " + id);
                 break;

@@ -84,10 +84,15 @@ public partial class LobbyServer
         if (at != null) SendScene(s, (int)at.Value.scene, watch ? (int)at.Value.index : 0);
     }
 
-    /// <summary>The scene entry (Enter_scene, 521) at the scene's origin, no force, judge or sync.</summary>
+    /// <summary>
+    /// The scene entry (Enter_scene, 521) at the scene's origin, no force or sync. In a scene the client runs
+    /// (PVE, type 11 to 50) the player is alone, so it is the judge.
+    /// </summary>
     static void SendScene(Session s, int scene, int observed)
     {
-        s.Send(521, o => { o.WriteShort((short)scene); o.WriteFloat(0); o.WriteFloat(0); o.WriteFloat(0); o.WriteByte(0); o.WriteByte(0); o.WriteByte(0); o.WriteInt(observed); });
+        long type = Tables.SceneType(scene);
+        sbyte judge = (sbyte)(type >= 11 && type <= 50 ? 1 : 0);
+        s.Send(521, o => { o.WriteShort((short)scene); o.WriteFloat(0); o.WriteFloat(0); o.WriteFloat(0); o.WriteByte(0); o.WriteByte(judge); o.WriteByte(0); o.WriteInt(observed); });
     }
 
     /// <summary>

@@ -11,12 +11,13 @@ public class AITests : MatchTest
     static float Apart(EntityBase a, EntityBase b) => Vector3.Distance(a.position, b.position);
 
     [Fact]
-    public void AMonsterTheServerSendsWatchesThenChasesAndShootsTheRoleThatHitIt()
+    public void AMonsterOfTheTrainingGroundWatchesThenChasesAndShootsTheRoleThatHitIt()
     {
+        Servers.Battle.SceneProto = 6101;
         Match(0);
         EntityMainRole role = EntityMainRole.Instance;
         Assert.True(Play.Until(() => role.IsLoaded));
-        // The server sends the scene's object rows: monster 3001 (the code-built test tree: view 12, skill 7101 of range 10) 11 away.
+        // The scene's timed trigger adds monster 3001 (the code-built test tree: view 12, skill 7101 of range 10) 11 away.
         EntityMonster monster = null;
         Assert.True(Play.Until(() => (monster = EntityManager.Instance.GetEntityListByType(EntityType.Monster).OfType<EntityMonster>().FirstOrDefault(m => m.ProtoId == 3001)) != null && monster.IsLoaded));
         Play.Frames(40);

@@ -78,6 +78,18 @@ public class GMTests
     }
 
     [Fact]
+    public void TheSceneCommandPutsTheRoleAloneIntoTheTrainingGroundAsTheJudgeThatAddsItsRows()
+    {
+        StartInLobby();
+        Run(NewConsole(), "$$scene 6101");
+        Assert.True(Play.Until(() => SceneController.Instance.CurrentScene is SceneClientCtrl && EntityMainRole.Instance.IsLoaded, 15));
+        Assert.True(EntityMainRole.Instance.IsJudge);
+        // Only the judge adds a client-run scene's rows: the six monsters, the timer's one coming later.
+        var monsters = EntityManager.Instance.GetEntityListByType(EntityType.Monster).Select(m => m.ProtoId).OrderBy(p => p);
+        Assert.Equal(new[] { 3001, 3001, 3001, 3002, 3003, 3004 }, monsters);
+    }
+
+    [Fact]
     public void AddItemPutsTheItemInTheOwnedList()
     {
         StartInLobby();
