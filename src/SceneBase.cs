@@ -1047,8 +1047,9 @@ public class SceneBase : ITick
         
         ObserverPanel.Instance.load();
 
-        // The focus of this scene: a watcher has no main role here, whose Scene would be another one or none.
-        focusTarget = EntityManager.Instance.GetEntity(observerID);
+        // A watcher's main role has no object here, but the watching code reaches this scene through it.
+        EntityMainRole.Instance.Scene = this;
+        EntityMainRole.Instance.Scene.focusTarget = EntityManager.Instance.GetEntity(observerID);
 
         Engine.SoundManager.Instance.PlayMusic(kSoundVo, CameraManager.CameraMgr.Instance.MainCamera.gameObject, true, true);
     }

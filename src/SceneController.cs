@@ -201,11 +201,6 @@ public class SceneController
         {
             LuaHelper.GetNetManager().NetBattleClient.C2S_Enter_Scene(AppConst.USERINDEX);
         }
-        // A watcher's scene (the lobby's scene entry named the one observed) shows the watching panel and HUD.
-        if (EntityMainRole.Instance.IsObserverMode())
-        {
-            m_kCurScene.AddObserver(EntityMainRole.Instance.observerID);
-        }
     }
 
     /// <summary>

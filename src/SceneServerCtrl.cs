@@ -122,6 +122,11 @@ public class SceneServerCtrl : SceneFight
                                kPlace.protoId.ToString() + "，gid=" + kPlace.index.ToString() + "，iconid=" + kPlace.icon.ToString() + "，force=" +
                                kPlace.team.ToString() + "，pos=" + kPlace.pos.ToString()+",name="+kPlace.nickname, Color.blue));
                         Engine.GameDispatcher.Dispatch<int, int, int, string>(CSharpGameEvent.C2C_ADD_BATTLE_PLAYER, (int)kPlace.index, (int)kPlace.team, (int)kPlace.sex, kPlace.icon);
+                        // A watcher watches once the room has sent the one the lobby's scene entry named.
+                        if (EntityMainRole.Instance.IsObserverMode() && EntityMainRole.Instance.observerID == kPlace.index)
+                        {
+                            AddObserver(EntityMainRole.Instance.observerID);
+                        }
                     }
                     // A null AddObj result skips the entry: no attributes and no allUnit entry.
                     // Otype 3 is skipped without a log line.

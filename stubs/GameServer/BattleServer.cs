@@ -27,6 +27,7 @@ public class BattleServer
     readonly object gate = new object();
     readonly List<Session> waiting = new List<Session>();
     readonly List<Room> rooms = new List<Room>();
+    readonly Dictionary<string, (Room room, bool watch)> joining = new Dictionary<string, (Room, bool)>();   // by user id: the room the lobby sent it into
     int nextRoomId = 1;
     DateTime firstWaiting;
     static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
@@ -77,6 +78,7 @@ public class BattleServer
         public TcpClient tcp;
         public string userid;
         public Room room;
+        public bool watching;      // in its room without a member of its own: it gets the pushes, its moves and skills are not taken
         readonly object sendLock = new object();
 
         public void Send(package head, SprotoTypeBase body)
@@ -141,12 +143,15 @@ public class BattleServer
 
     SprotoTypeBase Handle(Session s, int tag, SprotoTypeBase request)
     {
+        if (s.watching && (tag == Protocol.cs_player_move.Tag || tag == Protocol.sc_obj_skill_use.Tag || tag == Protocol.cs_skill_move_start.Tag
+            || tag == Protocol.cs_skill_move_stop.Tag || tag == Protocol.cs_collect.Tag)) return null;
         switch (tag)
         {
             case Protocol.cs_login.Tag:
                 s.userid = ((cs_login.request)request).userid;
                 return new cs_login.response { code = 0 };
             case Protocol.cs_match.Tag:
+                if (joining.Remove(s.userid ?? "", out var join) && rooms.Contains(join.room)) return Seat(s, join.room, join.watch);
                 if (!waiting.Contains(s)) waiting.Add(s);
                 if (waiting.Count == 1) firstWaiting = DateTime.UtcNow;
                 foreach (var w in waiting) w.Push(Protocol.sc_match_progress.Tag, new sc_match_progress.request { count = waiting.Count, max = RoomSize });
@@ -195,10 +200,37 @@ public class BattleServer
         }
     }
 
+    /// <summary>
+    /// The lobby sends userid into the room not ended that friend plays in, to play in it or to watch it; its
+    /// next match request is answered with that room. The follow-enter result: 0 it goes, 1 the friend plays
+    /// in none, 3 the room has no place left (the scene's person_num).
+    /// </summary>
+    public int Join(string userid, string friend, bool watch)
+    {
+        lock (gate)
+        {
+            var room = rooms.FirstOrDefault(r => r.members.Any(m => m.userid == friend));
+            if (room == null) return 1;
+            if (!watch && room.members.Count >= Tables.Places(room.sceneProto)) return 3;
+            joining[userid] = (room, watch);
+            return 0;
+        }
+    }
+
     /// <summary>The room's scene and the member index of the user in a room not ended; null when it plays in none.</summary>
     public (long scene, long index)? Playing(string userid)
     {
         lock (gate) return rooms.SelectMany(r => r.members.Where(m => m.userid == userid).Select(m => ((long, long)?)(r.sceneProto, m.index))).FirstOrDefault();
+    }
+
+    /// <summary>A joining player or watcher is matched to the room at once; a player enters it as a member.</summary>
+    cs_match.response Seat(Session s, Room room, bool watch)
+    {
+        s.room = room;
+        s.watching = watch;
+        room.sessions.Add(s);
+        ThreadPool.QueueUserWorkItem(_ => { lock (gate) s.Push(Protocol.sc_room_match.Tag, new sc_room_match.request { roomid = room.id, sceneProto = room.sceneProto }); });
+        return new cs_match.response { code = 0, count = room.members.Count, max = Tables.Places(room.sceneProto) };
     }
 
     /// <summary>Called every 100 ms: robots fill a waiting match, rooms go from ready to play and end.</summary>
@@ -254,6 +286,7 @@ public class BattleServer
     {
         var room = s.room;
         if (room == null) return new cs_enter_room.response { code = 1 };
+        if (s.watching) return new cs_enter_room.response { code = 0, userindex = 0, fd = 0, battlecount = 0, team = 0 };
         var m = room.members.FirstOrDefault(x => x.userid == r.userid);
         if (m == null)
         {
@@ -280,12 +313,14 @@ public class BattleServer
         var info = new sc_object_info.request { info = room.members.Select(Object).Concat(room.objects).ToList() };
         foreach (var other in room.sessions) other.Push(Protocol.sc_object_info.Tag, info);
         if (room.status == "prepare" && room.members.Where(x => !x.bot).All(x => x.entered)
-            && room.members.Count(x => !x.bot) == room.sessions.Count)
+            && room.members.Count(x => !x.bot) == room.sessions.Count(x => !x.watching))
         {
             room.status = "ready";
             room.playAt = DateTime.UtcNow.AddSeconds(ReadySeconds);
             Status(room);
         }
+        // A watcher comes into a match as it stands: the ranks so far.
+        if (s.watching && room.status == "play") Ranks(room);
         var reply = new cs_enter_scene.response { room_status = room.status };
         if (room.status == "play") reply.end_time = room.endTime;
         return reply;
@@ -526,6 +561,13 @@ public class BattleServer
         PushAll(room, Protocol.sc_player_run_reply.Tag, new sc_player_run_reply.request { index = index, energy = Tables.Energy(m.weapon), state = stopAt == null ? 1 : 3 });
     }
 
+    /// <summary>A watcher who stops watching (the lobby's leave-watch) is out of its room.</summary>
+    public void StopWatching(string userid)
+    {
+        lock (gate)
+            foreach (var s in rooms.SelectMany(r => r.sessions).Where(x => x.watching && x.userid == userid).ToList()) Leave(s);
+    }
+
     void Leave(Session s)
     {
         waiting.Remove(s);
@@ -595,6 +637,8 @@ static class Tables
         perTick = t.Value.GetProperty("maxSeize").GetInt64() / (t.Value.GetProperty("readtime").GetInt64() * 10),
         pos = Pos(t.Value),
     }).ToList();
+
+    public static int Places(long scene) => scenes.TryGetValue(scene, out var v) ? v.GetProperty("person_num").GetInt32() : 0;
 
     public static double ReliveSeconds(long scene) => scenes.TryGetValue(scene, out var v) ? v.GetProperty("resurTime").GetDouble() : 5;
 

@@ -65,23 +65,40 @@ public partial class LobbyServer
             case 3598: JoinTeam(me, b.ReadInt(), b.ReadByte()); break;
             case 3593: LeaveTeam(me); break;
             case 3595: MatchTeam(me, b.ReadInt()); break;
-            case 641: Enter(s, b.ReadInt(), 642, false); break;
-            case 645: Enter(s, b.ReadInt(), 646, true); break;
-            case 647: SendScene(s, LobbyScene, 0); break;
+            case 641: Enter(s, b, 642, false); break;
+            case 645: Enter(s, b, 646, true); break;
+            case 647:
+                Battle?.StopWatching(me.roleId.ToString());
+                SendScene(s, LobbyScene, 0);
+                break;
             default: return false;
         }
         return true;
     }
 
     /// <summary>
-    /// Follow-enter (642) or watch (646) of the player roleId: result 0 and the scene entry of the battle room
-    /// it plays in (for a watch with its member index as the one observed), or 1 when it plays in none.
+    /// Follow-enter (642) or watch (646) of the player roleId in the battle room it plays in: the result
+    /// (BattleServer.Join), then, when it goes, for a watch the scene entry naming that player's member index
+    /// as the one observed, and the enter answer (269) on which the client connects to the battle server,
+    /// which seats it in that room.
     /// </summary>
-    void Enter(Session s, int roleId, int reply, bool watch)
+    void Enter(Session s, ByteArray b, int reply, bool watch)
     {
-        var at = Battle?.Playing(roleId.ToString());
-        s.Send(reply, o => { o.WriteInt(roleId); o.WriteInt(at == null ? 1 : 0); });
-        if (at != null) SendScene(s, (int)at.Value.scene, watch ? (int)at.Value.index : 0);
+        int roleId = b.ReadInt(), skill = s.player.skillId;
+        string name = s.player.name;
+        sbyte proto = s.player.proto;
+        if (!watch)
+        {
+            skill = b.ReadInt();
+            name = b.ReadString();
+            proto = b.ReadByte();
+        }
+        int result = Battle?.Join(s.player.roleId.ToString(), roleId.ToString(), watch) ?? 1;
+        s.Send(reply, o => { o.WriteInt(roleId); o.WriteInt(result); });
+        if (result != 0) return;
+        var at = Battle.Playing(roleId.ToString()).Value;
+        if (watch) SendScene(s, (int)at.scene, (int)at.index);
+        s.Send(269, o => { o.WriteInt(skill); o.WriteString(name); o.WriteByte(proto); });
     }
 
     /// <summary>

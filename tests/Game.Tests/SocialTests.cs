@@ -128,32 +128,66 @@ public class SocialTests
         Assert.Equal((1, 1, me), (detail.fans_num, detail.liked_num, detail.last_liked_list.Single().roleId));
     }
 
+    /// <summary>A peer the player follows (tab 1) or that follows the player (tab 2), and the path of its row in that list of the friend screen.</summary>
+    static string FriendRow(int tab, out Peer peer)
+    {
+        Lobby();
+        var friend = peer = new Peer();
+        if (tab == 1) ProtoRequest.ReqGuanzhu(friend.RoleId);
+        else friend.Send(new Proto_C2S_Friend_Concern { roleId = DataEntry.roleModel.RoleId });
+        Click("UGUILoginPanel/info/guanxi");
+        Assert.True(Play.Until(() => At("UGUIFriendPanel") != null));
+        Click("UGUIFriendPanel/tab/" + tab);
+        string grid = "UGUIFriendPanel/" + tab + "/list/grid";
+        Assert.True(Play.Until(() => Shows(grid, friend.Name)));
+        return grid + "/item" + Enumerable.Range(1, 8).First(i => Shows(grid + "/item" + i, friend.Name));
+    }
+
     [Fact]
     public void WatchingAPlayerInABattleEntersItsRoomsSceneAsObserverOfIt()
     {
-        Lobby();
-        var peer = new Peer();
-        peer.Send(new Proto_C2S_Friend_Concern { roleId = DataEntry.roleModel.RoleId });
-        Click("UGUILoginPanel/info/guanxi");
-        Assert.True(Play.Until(() => At("UGUIFriendPanel") != null));
-        Click("UGUIFriendPanel/tab/2");
-        Assert.True(Play.Until(() => Shows("UGUIFriendPanel/2/list/grid", peer.Name)));
-        Click("UGUIFriendPanel/2/list/grid/item" + Enumerable.Range(1, 8).First(i => Shows("UGUIFriendPanel/2/list/grid/item" + i, peer.Name)));
+        Click(FriendRow(2, out Peer peer));
         Assert.True(Play.Until(() => Shows("UGUIKongjianPanel/1/name", peer.Name)));
         Click("UGUIKongjianPanel/1/watch");
         Assert.True(Play.Until(() => Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1044))));   // in no battle yet
-        Servers.Battle.RoomSize = 1;
-        Servers.Battle.MatchSeconds = 60;
-        try
+        InABattle(peer, foe =>
         {
-            // The peer plays in a room of the battle server (its user id is its role id).
-            using var foe = new Foe(peer.RoleId.ToString());
-            Assert.True(Play.Until(() => foe.Got<SprotoType.sc_room_match.request>().Count > 0));
-            foe.Enter();
             Click("UGUIKongjianPanel/1/watch");
             Assert.True(Play.Until(() => At("UGUIWatchPanel") != null && At("UGUIWatchPanel").gameObject.activeSelf));
             Assert.True(Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1043)));
             Assert.Equal(((int)Servers.Battle.SceneProto, (int)foe.index), (SceneController.Instance.CurrSceneId, EntityMainRole.Instance.observerID));
+            // Over its own battle connection it sees the match as it stands, the one it watches in focus.
+            EntityBase fighter = null;
+            Assert.True(Play.Until(() => (fighter = EntityManager.Instance.GetEntity((int)foe.index)) != null && LuaFramework.AppConst.ROOMSTATE == "play", 10));
+            Assert.Same(fighter, SceneController.Instance.CurrentScene.focusTarget);
+        });
+    }
+
+    [Fact]
+    public void FollowingAFriendIntoItsBattleSeatsTheFollowerInItsRoom()
+    {
+        string row = FriendRow(1, out Peer peer);
+        InABattle(peer, foe =>
+        {
+            Click(row + "/info/play");
+            // The enter answer connects it to the battle server, which seats it in the friend's room: each sees the other.
+            Assert.True(Play.Until(() => EntityMainRole.Instance.IsLoaded && EntityManager.Instance.GetEntity((int)foe.index) != null, 15));
+            Assert.True(Play.Until(() => foe.Got<SprotoType.sc_object_info.request>().Any(m => m.info.Any(o => o.index == LuaFramework.AppConst.USERINDEX))));
+            Assert.Equal(Servers.Battle.Playing(foe.name), Servers.Battle.Playing(LuaFramework.AppConst.USERID).Value with { index = foe.index });
+        });
+    }
+
+    /// <summary>The peer plays alone in a room of the battle server (its user id is its role id) while the player acts.</summary>
+    static void InABattle(Peer peer, Action<Foe> act)
+    {
+        Servers.Battle.RoomSize = 1;
+        Servers.Battle.MatchSeconds = 60;
+        try
+        {
+            using var foe = new Foe(peer.RoleId.ToString());
+            Assert.True(Play.Until(() => foe.Got<SprotoType.sc_room_match.request>().Count > 0));
+            foe.Enter();
+            act(foe);
         }
         finally
         {
