@@ -98,10 +98,22 @@ static class Program
                     bar.value = float.Parse(words[2], Invariant);
                     Console.WriteLine("slid " + go.name + " to " + bar.value);
                     break;
-                // As the editor attaches a behaviour and fills its fields (developer tools such as TestClientExeCmd).
+                // As the editor attaches a behaviour and fills its fields (developer tools such as TestClientExeCmd):
+                // its public string fields hold "" before it wakes.
                 case "add":
                     go = Find(words[1]);
-                    Console.WriteLine("added " + go.AddComponent(GameType(words[2])).GetType().Name + " to " + go.name);
+                    Component added;
+                    EngineLoop.suppressLifecycle++;
+                    try
+                    {
+                        added = go.AddComponent(GameType(words[2]));
+                        foreach (var f in added.GetType().GetFields().Where(f => f.FieldType == typeof(string) && !f.IsStatic && f.GetValue(added) == null))
+                            f.SetValue(added, "");
+                    }
+                    finally { EngineLoop.suppressLifecycle--; }
+                    added.EngineOnAdd();
+                    added.RefreshState();
+                    Console.WriteLine("added " + added.GetType().Name + " to " + go.name);
                     break;
                 case "set":
                     go = Find(words[1]);
