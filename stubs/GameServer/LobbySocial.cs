@@ -96,8 +96,7 @@ public partial class LobbyServer
         int result = Battle?.Join(s.player.roleId.ToString(), roleId.ToString(), watch) ?? 1;
         s.Send(reply, o => { o.WriteInt(roleId); o.WriteInt(result); });
         if (result != 0) return;
-        var at = Battle.Playing(roleId.ToString()).Value;
-        if (watch) SendScene(s, (int)at.scene, (int)at.index);
+        if (watch && Battle.Playing(roleId.ToString()) is { } at) SendScene(s, (int)at.scene, (int)at.index);
         s.Send(269, o => { o.WriteInt(skill); o.WriteString(name); o.WriteByte(proto); });
     }
 
