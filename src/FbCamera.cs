@@ -46,10 +46,10 @@ public class FbCamera : MonoBehaviour
 
     private float m_fMagnitude = 7.5f;
     private float m_fVerticalAngle = 55f;
-    private float m_fHorizontalAngle = 180f;
+    private float m_fHorizontalAngle = 270f;
     private float m_fDefaultMagnitude = 7.5f;
     private float m_fDefaultVerticalAngle = 55f;
-    private float m_fDefaultHorizontalAngle = 180f;
+    private float m_fDefaultHorizontalAngle = 270f;
     private Vector3 m_vec3DefaultFocusOffset = new Vector3(0f, 2f, 0f);
     private float m_fDefaultFOV;
     private Vector3 m_vec3FocusPoint;

@@ -206,7 +206,7 @@ public class UIShopItem : MonoBehaviour {
 		string name = string.Empty;
         string spriteName = string.Empty;
         string studioName = string.Empty;
-        name = dbItem.Name;
+        name = StringFilterUtil.GetMsgByMessageID(int.Parse(dbItem.Name));
         studioName = dbItem.AssetName;
         spriteName = get_item_icon_file_name(dbItem);
 

@@ -561,11 +561,15 @@ public class BattleServer
         PushAll(room, Protocol.sc_player_run_reply.Tag, new sc_player_run_reply.request { index = index, energy = Tables.Energy(m.weapon), state = stopAt == null ? 1 : 3 });
     }
 
-    /// <summary>A watcher who stops watching (the lobby's leave-watch) is out of its room.</summary>
+    /// <summary>A watcher who stops watching (the lobby's leave-watch) is out of its room, and its session ends: the client's next watch or follow connects again.</summary>
     public void StopWatching(string userid)
     {
         lock (gate)
-            foreach (var s in rooms.SelectMany(r => r.sessions).Where(x => x.watching && x.userid == userid).ToList()) Leave(s);
+            foreach (var s in rooms.SelectMany(r => r.sessions).Where(x => x.watching && x.userid == userid).ToList())
+            {
+                Leave(s);
+                s.tcp.Close();
+            }
     }
 
     void Leave(Session s)

@@ -60,7 +60,7 @@ public class AvatarShopTests
         Open();
         UIShopItem[] cells = Tab("Toggle_Wing");
         Assert.True(cells[0].removeGo.activeSelf);
-        Assert.Equal((9001, "800"), (cells[1].m_ShopItem.ID, cells[1].m_ItemPrice.text));
+        Assert.Equal((9001, "800", "翅膀"), (cells[1].m_ShopItem.ID, cells[1].m_ItemPrice.text, cells[1].m_ItemName.text));
         Assert.False(cells[2].gameObject.activeSelf);
         Assert.Equal(Shop.transform.Find("Content/Avatar/PlayerCamera/Model"), Fitting.transform.parent);
 

@@ -47,6 +47,22 @@ public class SceneTests : MatchTest
     }
 
     [Fact]
+    public void ADragUpOnTheRightStickShootsUpTheScreen()
+    {
+        Foe other = Match(1)[0];
+        foreach (var (y, held) in new[] { (200, true), (300, true), (300, false) })
+        {
+            Input.SetMouse(new Vector2(1000, y), held);
+            Play.Frames(1);
+        }
+        Assert.True(Play.Until(() => other.Got<sc_obj_skill_use.request>().Any(s => s.index == Me)));
+        sc_obj_skill_use.request shot = other.Got<sc_obj_skill_use.request>().First(s => s.index == Me);
+        Vector3 look = Engine.GameTools.mainCamera.transform.forward;
+        Vector3 forward = new Vector3(look.x, 0, look.z).normalized;
+        Assert.True(Vector3.Angle(new Vector3(shot.forwardX, 0, shot.forwardZ), forward) < 1, "shot " + shot.forwardX + ", " + shot.forwardZ);
+    }
+
+    [Fact]
     public void TheOtherPlayersMoveMovesItsEntityAndItsLeavingRemovesIt()
     {
         Foe other = Match(1)[0];

@@ -135,6 +135,11 @@ public class SocialTests
         var friend = peer = new Peer();
         if (tab == 1) ProtoRequest.ReqGuanzhu(friend.RoleId);
         else friend.Send(new Proto_C2S_Friend_Concern { roleId = DataEntry.roleModel.RoleId });
+        return FriendRow(tab, friend);
+    }
+
+    static string FriendRow(int tab, Peer friend)
+    {
         Click("UGUILoginPanel/info/guanxi");
         Assert.True(Play.Until(() => At("UGUIFriendPanel") != null));
         Click("UGUIFriendPanel/tab/" + tab);
@@ -152,14 +157,31 @@ public class SocialTests
         Assert.True(Play.Until(() => Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1044))));   // in no battle yet
         InABattle(peer, foe =>
         {
-            Click("UGUIKongjianPanel/1/watch");
-            Assert.True(Play.Until(() => At("UGUIWatchPanel") != null && At("UGUIWatchPanel").gameObject.activeSelf));
-            Assert.True(Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1043)));
-            Assert.Equal(((int)Servers.Battle.SceneProto, (int)foe.index), (SceneController.Instance.CurrSceneId, EntityMainRole.Instance.observerID));
-            // Over its own battle connection it sees the match as it stands, the one it watches in focus.
-            EntityBase fighter = null;
-            Assert.True(Play.Until(() => (fighter = EntityManager.Instance.GetEntity((int)foe.index)) != null && LuaFramework.AppConst.ROOMSTATE == "play", 10));
-            Assert.Same(fighter, SceneController.Instance.CurrentScene.focusTarget);
+            for (int watch = 1; watch <= 2; watch++)
+            {
+                Click("UGUIKongjianPanel/1/watch");
+                // The scene loads on the lobby's scene entry and again on the room's entry. Once that is loaded, over its
+                // own battle connection, it sees the match as it stands, the one it watches in focus.
+                var loads = new HashSet<SceneBase>();
+                EntityBase fighter = null;
+                Assert.True(Play.Until(() =>
+                {
+                    loads.Add(SceneController.Instance.CurrentScene);
+                    return loads.Count(s => s is ScenePVPMelee) == 2 && LuaFramework.AppConst.SCENELOADED && At("UGUIWatchPanel")?.gameObject.activeSelf == true
+                        && (fighter = EntityManager.Instance.GetEntity((int)foe.index)) != null && LuaFramework.AppConst.ROOMSTATE == "play";
+                }, 10), "watch " + watch);
+                Assert.True(Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1043)));
+                Assert.Equal(((int)Servers.Battle.SceneProto, (int)foe.index), (SceneController.Instance.CurrSceneId, EntityMainRole.Instance.observerID));
+                Assert.Same(fighter, SceneController.Instance.CurrentScene.focusTarget);
+                if (watch == 2) break;
+                // Leaving ends that connection: the next watch, from the friend's space again, connects anew.
+                Click("UGUIWatchPanel/btnExist");
+                Assert.True(Play.Until(() => At("UGUIAlert") != null && At("UGUIAlert").gameObject.activeSelf));
+                Click("UGUIAlert/btnOk");
+                Assert.True(Play.Until(() => SceneController.Instance.CurrSceneId != Servers.Battle.SceneProto));
+                Click(FriendRow(2, peer));
+                Assert.True(Play.Until(() => Shows("UGUIKongjianPanel/1/name", peer.Name)));
+            }
         });
     }
 
