@@ -12,6 +12,16 @@ public class SceneTests : MatchTest
 
     static int Me => AppConst.USERINDEX;
 
+    /// <summary>Up the screen: forward as the main camera looks, along the ground.</summary>
+    static Vector3 ScreenUp
+    {
+        get
+        {
+            Vector3 look = Engine.GameTools.mainCamera.transform.forward;
+            return new Vector3(look.x, 0, look.z).normalized;
+        }
+    }
+
     [Fact]
     public void EnteringAMatchBuildsTheRoomsSceneWithBothPlayersWhereTheServerPutsThem()
     {
@@ -37,9 +47,8 @@ public class SceneTests : MatchTest
         Play.Frames(20);
         Input.SetKey(KeyCode.W, false);
         Assert.True(Play.Until(() => Mine().Last().moveDircX == 0 && Mine().Last().moveDircZ == 0));
-        // W is the stick pushed up: forward as the camera looks, along the ground.
-        Vector3 look = Engine.GameTools.mainCamera.transform.forward;
-        Vector3 forward = new Vector3(look.x, 0, look.z).normalized;
+        // W is the stick pushed up: up the screen.
+        Vector3 forward = ScreenUp;
         Assert.InRange(Mine()[0].moveDircX - forward.x * 1000, -2, 2);
         Assert.InRange(Mine()[0].moveDircZ - forward.z * 1000, -2, 2);
         Vector3 moved = EntityMainRole.Instance.position - from;
@@ -57,9 +66,7 @@ public class SceneTests : MatchTest
         }
         Assert.True(Play.Until(() => other.Got<sc_obj_skill_use.request>().Any(s => s.index == Me)));
         sc_obj_skill_use.request shot = other.Got<sc_obj_skill_use.request>().First(s => s.index == Me);
-        Vector3 look = Engine.GameTools.mainCamera.transform.forward;
-        Vector3 forward = new Vector3(look.x, 0, look.z).normalized;
-        Assert.True(Vector3.Angle(new Vector3(shot.forwardX, 0, shot.forwardZ), forward) < 1, "shot " + shot.forwardX + ", " + shot.forwardZ);
+        Assert.True(Vector3.Angle(new Vector3(shot.forwardX, 0, shot.forwardZ), ScreenUp) < 1, "shot " + shot.forwardX + ", " + shot.forwardZ);
     }
 
     [Fact]
