@@ -26,11 +26,21 @@ public class InfinityGridLayoutGroup : MonoBehaviour
         }
     }
 
+    private int m_SetAtFrame = -1;
+
     /// <summary>
-    /// Each cell i shows item i; cells past the amount are still handed to the callback, which hides them.
+    /// As the asset does, the cells are filled one frame after the amount is set (Update): each cell i shows
+    /// item i; cells past the amount are still handed to the callback, which hides them.
     /// </summary>
     public void SetAmount(int count)
     {
+        m_SetAtFrame = Time.frameCount;
+    }
+
+    void Update()
+    {
+        if (m_SetAtFrame < 0 || m_SetAtFrame == Time.frameCount) return;
+        m_SetAtFrame = -1;
         for (int i = 0; i < Children.Count; i++)
         {
             if (updateChildrenCallback != null)

@@ -42,6 +42,7 @@ public class BattleServer
         public Session owner;
         public Position pos = new Position { x = 0, y = 0, z = 0 };
         public Position spawn;
+        public sc_obj_move.request move;   // its last move while it walks (direction not zero), for those who enter later
         public long weapon, maxHp, hp, att, kills, deaths, assists, combo;   // combo: kills since the last death
         public bool dead;
         public DateTime reliveAt;
@@ -312,6 +313,8 @@ public class BattleServer
         // Every client gets the whole list; entities already known are skipped by the client.
         var info = new sc_object_info.request { info = room.members.Select(Object).Concat(room.objects).ToList() };
         foreach (var other in room.sessions) other.Push(Protocol.sc_object_info.Tag, info);
+        // Who walks now walks on the entering screen too: its last move, with that move's own tick.
+        foreach (var m in room.members) if (m.move != null && m.owner != s) s.Push(Protocol.sc_obj_move.Tag, m.move);
         if (room.status == "prepare" && room.members.Where(x => !x.bot).All(x => x.entered)
             && room.members.Count(x => !x.bot) == room.sessions.Count(x => !x.watching))
         {
@@ -351,6 +354,7 @@ public class BattleServer
         if (m == null) return;
         m.pos = r.pos;
         var move = new sc_obj_move.request { index = r.userindex, moveDircX = r.moveDircX, moveDircZ = r.moveDircZ, pos = r.pos, tick = r.tick, rotation = r.rotation };
+        m.move = r.moveDircX != 0 || r.moveDircZ != 0 ? move : null;
         foreach (var other in room.sessions) if (other != s) other.Push(Protocol.sc_obj_move.Tag, move);
     }
 
@@ -502,6 +506,7 @@ public class BattleServer
             m.dead = false;
             m.hp = m.maxHp;
             m.pos = m.spawn;
+            m.move = null;
             PushAll(room, Protocol.sc_obj_relive.Tag, new sc_obj_relive.request { index = m.index, pos = m.pos });
             PushAll(room, Protocol.sc_object_attr_change.Tag, new sc_object_attr_change.request
             {

@@ -58,6 +58,8 @@ public partial class LobbyServer
     int nextRoleId = 10001;
 
     public static int Now => (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+    /// <summary>The server's millisecond tick, one clock for every player, under the 2,000,000,000 at which the client's ServerTick wraps.</summary>
+    public static int Tick => (int)(BattleServer.NowMs % 2000000000);
 
     public void Serve(TcpClient tcp)
     {
@@ -112,6 +114,7 @@ public partial class LobbyServer
                 s.Send(269, o => { o.WriteInt(skill); o.WriteString(name); o.WriteByte(proto); });
                 break;
             case 356: s.Send(357, o => o.WriteInt(Now)); break;
+            case 538: int csend = b.ReadInt(); s.Send(539, o => { o.WriteInt(csend); o.WriteInt(Tick); }); break;
             case 265: Resume(s, b); break;
             case 1387: ChangePhoto(s, b); break;
             case 1389: if (s.player != null) s.player.position = b.ReadString(); break;
@@ -142,6 +145,8 @@ public partial class LobbyServer
             o.WriteByte((sbyte)(p.hasRole ? 0 : 1));
             o.WriteShort(0);
         });
+        // The client sets its server tick from the tick check this asks for (538, answered with 539).
+        s.Send(546, o => o.WriteInt(Tick));
     }
 
     void CreateRole(Session s, ByteArray b)

@@ -40,6 +40,7 @@ public class AvatarShopTests
     static UIShopItem[] Tab(string name)
     {
         Press("Content/Closet/Toggle_Tab/" + name);
+        Play.Frames(1);
         return Shop.dragPanel.Children.Select(c => c.GetComponent<UIShopItem>()).ToArray();
     }
 
@@ -58,6 +59,8 @@ public class AvatarShopTests
     public void AnItemOfTheTabIsTriedOnTheFittingAvatarAndTakenOff()
     {
         Open();
+        // It opens on the face tab, its cells filled.
+        Assert.Equal(new[] { "脸型一", "脸型二" }, Shop.dragPanel.Children.Where(c => c.gameObject.activeSelf).Select(c => c.GetComponent<UIShopItem>().m_ItemName.text));
         UIShopItem[] cells = Tab("Toggle_Wing");
         Assert.True(cells[0].removeGo.activeSelf);
         Assert.Equal((9001, "800", "翅膀"), (cells[1].m_ShopItem.ID, cells[1].m_ItemPrice.text, cells[1].m_ItemName.text));

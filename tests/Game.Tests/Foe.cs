@@ -41,6 +41,9 @@ public class Foe : System.IDisposable
         Send(Protocol.sc_obj_skill_use.Tag, new sc_obj_skill_use.request { index = index, skillId = skillId, team = 0, forwardX = 0, forwardZ = 1000, tick = 0, targetIndex = target }, null);
     }
 
+    /// <summary>Walks from the origin along +z from the server's tick now, as a client's move gives it.</summary>
+    public void Walk() => Send(Protocol.cs_player_move.Tag, new cs_player_move.request { userindex = index, moveDircX = 0, moveDircZ = 1000, rotation = 0, pos = new Position { x = 0, y = 0, z = 0 }, tick = LobbyServer.Tick }, null);
+
     public List<T> Got<T>() => pushes.OfType<T>().ToList();
 
     SprotoTypeBase Call(int tag, SprotoTypeBase body)

@@ -92,6 +92,21 @@ public class LoginLobbyTests
     }
 
     [Fact]
+    public void AfterLoginTheClientsServerTickIsTheServersTickWithinARoundTrip()
+    {
+        Play.Start("--account", "clock");
+        int? gap = null, roundTrip = null;
+        // Heard after TimeManager's own listener, which the start added first.
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Scene_Tick_check, msg =>
+        {
+            gap = TimeManager.Instance.ServerTick - LobbyServer.Tick;
+            roundTrip = (int)(Time.realtimeSinceStartup * 1000) - ((Proto_S2C_Scene_Tick_check)msg).csend;
+        });
+        Assert.True(Play.Until(() => gap != null));
+        Assert.InRange(gap.Value, -roundTrip.Value, roundTrip.Value);
+    }
+
+    [Fact]
     public void RoleSelectCyclesTheRolesAndConfirmsOnlyAnOpenOne()
     {
         Lobby("roles");

@@ -157,6 +157,7 @@ public class SocialTests
         Assert.True(Play.Until(() => Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1044))));   // in no battle yet
         InABattle(peer, foe =>
         {
+            foe.Walk();
             for (int watch = 1; watch <= 2; watch++)
             {
                 Click("UGUIKongjianPanel/1/watch");
@@ -173,6 +174,8 @@ public class SocialTests
                 Assert.True(Shows("UITipCanvas/tip/info", StringFilterUtil.GetMsgByMessageID(1043)));
                 Assert.Equal(((int)Servers.Battle.SceneProto, (int)foe.index), (SceneController.Instance.CurrSceneId, EntityMainRole.Instance.observerID));
                 Assert.Same(fighter, SceneController.Instance.CurrentScene.focusTarget);
+                // It walks there, as it walked on before the watcher came.
+                Assert.True(Play.Until(() => fighter.position.z > 1, 5));
                 if (watch == 2) break;
                 // Leaving ends that connection: the next watch, from the friend's space again, connects anew.
                 Click("UGUIWatchPanel/btnExist");
