@@ -63,7 +63,7 @@ namespace AI
 			{
 				slave.MoveTo(forcastPoint);
 			}
-			else if (curDis >= 4)
+			if (curDis >= 4)
 			{
 				slave.SetExtraSpeed(slave.Speed * 2);
 			}
