@@ -16,7 +16,7 @@ namespace AI
 		{
 			AIMemory aiInfo = obj.GetAIMemory();
 			// Compares the current HpRate against the stored lastHpPercent.
-			bool result = obj.HpRate - aiInfo.lastHpPercent > this.m_hpPercent;
+			bool result = aiInfo.lastHpPercent - obj.HpRate > this.m_hpPercent;
 			return Result(result);
 		}
 	}
