@@ -668,16 +668,16 @@ public class AIMemory
         EntityBase closest = null;
         Dictionary<int, List<EntityBase>> priorDic = (m_priorList != null) ? new Dictionary<int, List<EntityBase>>() : null;
         // An empty list returns null. Only a strictly lower Hp replaces the pick, so ties keep the
-        // earlier unit. list[0] is never bucketed, because the loop starts at 1. Priority handling
+        // earlier unit. list[0] is always bucketed as the starting pick. Priority handling
         // matches PickClosestTarget.
         if (list.Count >= 1)
         {
             closest = list[0];
         }
-        for (int i = 1; i < list.Count; i++)
+        for (int i = 0; i < list.Count; i++)
         {
             EntityBase around = list[i];
-            if (closest.Hp > around.Hp)
+            if (i == 0 || closest.Hp > around.Hp)
             {
                 closest = around;
                 if (m_priorList != null)
@@ -741,11 +741,11 @@ public class AIMemory
         {
             closest = list[0];
         }
-        for (int i = 1; i < list.Count; i++)
+        for (int i = 0; i < list.Count; i++)
         {
             EntityBase around = list[i];
             // Works the same as PickHpMinTarget, but with a strictly higher Hp.
-            if (closest.Hp < around.Hp)
+            if (i == 0 || closest.Hp < around.Hp)
             {
                 closest = around;
                 if (m_priorList != null)
@@ -1181,22 +1181,21 @@ public class AIMemory
                 {
                     continue;
                 }
+                float cellDist = float.MaxValue;
                 for (int k = 0; k < viewListEnemys.Count; k++)
                 {
                     EntityBase enemy = viewListEnemys[k];
-                    // A cell's score is its squared XZ distance to any single enemy, and keepDist
-                    // is compared against that squared value. Once the best reaches keepDist, each
-                    // later cell checks only its first enemy.
+                    // A cell's score is its squared XZ distance to the nearest enemy.
                     float dist = UtilsExtends.DistanceOnXZSquare(gs.position, enemy.position);
-                    if (maxDistance < dist)
+                    if (dist < cellDist)
                     {
-                        maxDistance = dist;
-                        result = gs.position;
+                        cellDist = dist;
                     }
-                    if(maxDistance >= keepDist)
-                    {
-                        break;
-                    }
+                }
+                if (viewListEnemys.Count > 0 && maxDistance < cellDist)
+                {
+                    maxDistance = cellDist;
+                    result = gs.position;
                 }
             }
         }
