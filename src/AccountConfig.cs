@@ -586,7 +586,7 @@ public class AccountConfig
                 if (!string.IsNullOrEmpty(data))
                 {
                     string[] temp = data.Split(new char[] { '{', '}' });
-                    if (temp.Length >= 2 && !temp[1].Contains(currentServerID))
+                    if (temp.Length >= 2 && System.Array.IndexOf(temp[1].Split(new char[] { ',' }), currentServerID) < 0)
                     {
                         temp[1] += "," + currentServerID;
                         wirtedata = "{" + temp[1] + "}";
@@ -800,7 +800,7 @@ public class AccountConfig
         m_currentAccount = m_CM.GetCell(0, 1);
         for (int i = 0; i < m_CM.Rows; i++)
         {
-            if (string.Equals(m_currentAccount, m_cells[i, 0]) && m_cells[i, 1].Contains(currentServerID))
+            if (string.Equals(m_currentAccount, m_cells[i, 0]) && System.Array.IndexOf(m_cells[i, 1].Split(new char[] { '{', '}', ',' }), currentServerID) >= 0)
             {
                 return true;
             }
