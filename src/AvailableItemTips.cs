@@ -23,6 +23,7 @@ public static class AvailableItemTips
     private static int m_iCurrentItemId = -1;
     private static int m_iCurrentStack = 0;
     private static bool m_bIsShowingItem = false;
+    private static int m_iDelayToken = 0;
 
     private static Updater m_updateFunc;
     private static Updater.ON_UPDATE callBack;
@@ -95,8 +96,17 @@ public static class AvailableItemTips
     public static void DestoryDalayTime( float delayTime )
     {
         float alpha = 1.0f;
+        int token = ++m_iDelayToken;
         Utils.DELAY_FUNC delayFunc = ( System.Object param ) => {
+            if( token != m_iDelayToken )
+            {
+                return;
+            }
             callBack = ( float dt ) => {
+                if( token != m_iDelayToken )
+                {
+                    return;
+                }
                 alpha -= Time.deltaTime * 0.3f;
                 SetAlpha( alpha );
                 if( alpha <= 0.001f )
@@ -122,6 +132,7 @@ public static class AvailableItemTips
     /// </summary>
     private static void OnBtnCloseClick()
     {
+        m_iDelayToken++;
         if( m_kCurrentCloseCallback != null )
         {
             m_kCurrentCloseCallback( null );
@@ -234,6 +245,7 @@ public static class AvailableItemTips
             m_kCurrentCloseCallback = closeCallback;
             m_kCurrentCallbackParam = callbackParam;
             m_txtTip.text = tip;
+            SetAlpha( 1f );
             // SetUpdate(true) makes the tween ignore Time.timeScale, so it still plays while the
             // game is paused.
             m_transRootTrans.DOScale( Vector3.one, 0.25f ).SetUpdate(true).SetEase(Ease.InOutBack);
