@@ -1022,6 +1022,15 @@ public class Avatar : MonoBehaviour
                 }
             }
 
+            // Models hung on bones of the old spine move to the bones of the same name.
+            foreach (var av in cloths)
+            {
+                if (av != null)
+                    MoveToSpine(av.go, headBone, spine1, av.type != (int)AvatarType.Wings);
+            }
+            foreach (var ng in nudeGo)
+                MoveToSpine(ng, headBone, spine1, true);
+
             // The wings node is looked up by name in the new spine, since the old one is destroyed
             // below.
             transWings = UnGfx.FindNode(spine1, transWings.name);
@@ -1030,6 +1039,26 @@ public class Avatar : MonoBehaviour
             Destroy(headBone.gameObject);
             Destroy(go);
         }, 100);
+    }
+
+    private void MoveToSpine(GameObject go, Transform oldSpine, Transform newSpine, bool rebind)
+    {
+        if (go == null || go.transform.parent == null || !go.transform.parent.IsChildOf(oldSpine))
+            return;
+
+        Transform t = go.transform;
+        Transform bone = UnGfx.FindNode(newSpine, t.parent.name);
+        if (bone == null)
+            return;
+
+        Vector3 localPosition = t.localPosition;
+        Quaternion localRotation = t.localRotation;
+        t.parent = bone;
+        t.localPosition = localPosition;
+        t.localRotation = localRotation;
+
+        if (rebind && go.GetComponent<SkinnedMeshRenderer>() != null)
+            ReBindBone(go, string.Empty, go.name);
     }
 
     /// <summary>
@@ -1464,7 +1493,7 @@ public class Avatar : MonoBehaviour
             return;
         }
 
-        if (!beAssembled || cloths [ itemType ] == null)
+        if (!beAssembled || (cloths [ itemType ] == null && itemType != (int)AvatarType.Suit))
             return;
 
         if (itemType == (int)AvatarType.Suit)
@@ -1680,6 +1709,9 @@ public class Avatar : MonoBehaviour
             Resources.UnloadAsset(skins[index].tex);
             skins[index] = null;
         }
+
+        if (oldSkin[index] == null)
+            return;
 
         Texture texture = oldSkin[index].tex;
         oldSkin[index].mat.mainTexture = texture;

@@ -68,6 +68,7 @@ public class Transform : Component, IEnumerable
     // ---- hierarchy ----
     public Transform root { get { var t = this; while (t.parentT != null) t = t.parentT; return t; } }
     public int childCount => children.Count;
+    public bool IsChildOf(Transform parent) { for (var t = this; t != null; t = t.parentT) if (t == parent) return true; return false; }
     public Transform GetChild(int index) => children[index];
     public IEnumerator GetEnumerator() { for (int i = 0; i < children.Count; i++) yield return children[i]; }
 
