@@ -280,6 +280,10 @@ public class BattlePanelView : Singleton<BattlePanelView> {
     {
         m_BattlePanelObj = Engine.ResourceManager.GetGameObject(URLConst.GetUI("UGUIBattlePanel"), false);
         Init();
+        if (!m_DefaultState)
+        {
+            SetActive(false);
+        }
         ShowLv();
         if (m_completeCallBack != null)
         {
@@ -1433,6 +1437,7 @@ public class BattlePanelView : Singleton<BattlePanelView> {
         int num = 3000;
         // 3000 ms in 100 ms steps is 30 ticks. The label hides after 3 s, and only then are
         // command clicks accepted again.
+        SingletonMonoBehaviour<GlobalTimer>.GetInstance().ClearTimer(m_ActionTimer);
         m_ActionTimer = SingletonMonoBehaviour<GlobalTimer>.GetInstance().AddTimer(100, delegate()
         {
             num -= 100;
@@ -2299,12 +2304,14 @@ public class BattlePanelView : Singleton<BattlePanelView> {
                     }
                     // Toggles the speaker icon every 500 ms while the message plays. It is stopped
                     // when the queue runs empty.
+                    SingletonMonoBehaviour<GlobalTimer>.GetInstance().ClearTimer(m_TimerId);
                     m_TimerId = SingletonMonoBehaviour<GlobalTimer>.GetInstance().AddTimer(500, delegate() {
                         m_Laba.SetActiveExt(!m_Laba.activeSelf);
                     });
                     m_CurId = msg.roleId;
                     string temp = StringFilterUtil.GetMsgByMessageID(1097);
                     m_TalkTip.transform.Find("text").GetComponent<Text>().text = msg.roleName + temp;
+                    m_TalkTip.SetActiveExt(true);
                     Engine.PluginTool.Instance.PlayRecordVoice(msg.voice_id.ToString());
                 }
             } else {
