@@ -295,6 +295,7 @@ public class BattleSkillUI : BattleBaseUI
         InitSkillLine(tmpSJ2, AppConst.WEAPONSKILL2);
         tmpSJ2.skillPos = 2;
         tmpSJ2.Load();
+        tmpSJ2.enabled = ChargedEffect1.gameObject.activeSelf;
 
         tmpObj = ParentObj.transform.Find("RightFinger").gameObject;
         tmpSJ1 = tmpObj.GetComponent<DynamicSkillJoystick>();
@@ -581,7 +582,8 @@ public class BattleSkillUI : BattleBaseUI
         if (EntityMainRole.Instance.isOnCarrier) //机甲skill
         {
             if (m_timeList.ContainsKey(DataEntry.roleModel.GetCarrierVo(EntityMainRole.Instance.CarrierId).skillId)
-                    && m_timeList[DataEntry.roleModel.GetCarrierVo(EntityMainRole.Instance.CarrierId).skillId] > 0)
+                    && m_timeList[DataEntry.roleModel.GetCarrierVo(EntityMainRole.Instance.CarrierId).skillId] > 0
+                    && m_SkillCDImageCP.ContainsKey(4))
             {
                 m_SkillCDImageCP[4].fillAmount = m_timeList[DataEntry.roleModel.GetCarrierVo(EntityMainRole.Instance.CarrierId).skillId] / m_originCDList[DataEntry.roleModel.GetCarrierVo(EntityMainRole.Instance.CarrierId).skillId];
                 m_SkillCDTextCP[4].text = m_timeList[DataEntry.roleModel.GetCarrierVo(EntityMainRole.Instance.CarrierId).skillId].ToString("f1");
@@ -590,7 +592,7 @@ public class BattleSkillUI : BattleBaseUI
                      && m_timeList[DataEntry.roleModel.GetCarrierVo(EntityMainRole.Instance.CarrierId).skillId] <= 0)
             {
                 m_timeList[DataEntry.roleModel.GetCarrierVo(EntityMainRole.Instance.CarrierId).skillId] = 0;
-                if (m_SkillCDImageCP[4].fillAmount == 0)
+                if (m_SkillCDImageCP.ContainsKey(4) && m_SkillCDImageCP[4].fillAmount == 0)
                 {
                     m_SkillCDImageCP[4].fillAmount = 0;
                 }
@@ -645,9 +647,12 @@ public class BattleSkillUI : BattleBaseUI
             if (m_RollTime == m_RollTotal * 2)
             {
                 m_RollTimeFlag = false;
-                SpriteManager.Instance.SetCachedImage(m_SkillCPList[3], "Skill_" + DataEntry.skillRoleModel.GetRollIcon2());
+                if (m_SkillCPList.ContainsKey(3))
+                {
+                    SpriteManager.Instance.SetCachedImage(m_SkillCPList[3], "Skill_" + DataEntry.skillRoleModel.GetRollIcon2());
+                }
             }
-            else
+            else if (m_SkillCPList.ContainsKey(3))
             {
                 if (m_RollTime < m_RollTotal)
                 {
