@@ -13,9 +13,9 @@ namespace BehaviorDesigner.Runtime.Tasks.Actions
 
         public override TaskStatus OnUpdate()
         {
-            // Assigning to the shared variable itself, rather than to its Value, rebinds the
-            // reference for this task.
-            result = entity.GetRealFinalAttr(attrId);
+            // Assigning to its Value, rather than to the shared variable itself, keeps the
+            // reference shared with other tasks.
+            result.Value = entity.GetRealFinalAttr(attrId);
             return TaskStatus.Success;
         }
     }
