@@ -17,7 +17,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Robot
 		
 		public override TaskStatus OnUpdate ()
 		{
-			// The safe spot is picked once and reused on later ticks, so the target never jumps.
+			// The safe spot is picked once per flee and reused on later ticks, so the target never jumps.
 			if(m_targetPos==null)
 			{
 				m_targetPos=mem.GetSafePos(safeDistance);
@@ -31,6 +31,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Robot
 				if(entity.HpRate>=HpRate)
 				{
 					mem.aiStep = AIMemory.AIStep.None;
+					m_targetPos = null;
 					return TaskStatus.Success;
 				}
 				
