@@ -268,7 +268,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Robot
                                 {
                                     entity.MoveTo(target.position);
                                 }
-                                if (target_forcast_pos != target.position)
+                                else if (target_forcast_pos != target.position)
                                 {
                                     entity.MoveTo(target_forcast_pos);
                                 }
@@ -289,9 +289,8 @@ namespace BehaviorDesigner.Runtime.Tasks.Robot
             {
                 if (curTime >= m_nextRaycastTime)
                 {
-                    // The next check is advanced by a fixed step rather than from now, so after a
-                    // long gap several checks run on consecutive ticks.
-                    m_nextRaycastTime += CONST_RAYCAST_INTERVAL;
+                    // The next check is one interval from now.
+                    m_nextRaycastTime = curTime + CONST_RAYCAST_INTERVAL;
                    
                     //范围内寻视线
                     Vector3 v7;
@@ -319,9 +318,9 @@ namespace BehaviorDesigner.Runtime.Tasks.Robot
 
                     if (m_dodgeradius > 0f && curTime >= m_nextDodgeTime)
                     {
-                        // The dodge schedule is likewise advanced from its last value by a random
+                        // The dodge schedule is set from the current time plus a random
                         // 0.75 to 1 s.
-                        m_nextDodgeTime += Random.Range(0.75f, 1.0f);
+                        m_nextDodgeTime = curTime + Random.Range(0.75f, 1.0f);
 
                         entity.Wander(m_dodgeradius);
                     }
