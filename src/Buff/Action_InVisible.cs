@@ -44,6 +44,7 @@ namespace Buff
             {
                 entity.AddInvisibleCount(-1 * m_count);
             }
+            m_count = 0;
         }
     }
 }
