@@ -47,6 +47,7 @@ namespace Buff
             {
                 entity.AddSkillCDRate(m_skillType, -1 * m_count);
             }
+            m_count = 0;
         }
 
     }
