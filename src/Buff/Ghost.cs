@@ -162,6 +162,7 @@ namespace Buff
                 {
                     cosine = Mathf.Cos(PiMul2DivT * eplased);
                     spark = (halfMaxSpark * cosine) + halfMaxSpark;
+                    mat.SetFloat("_Spark", spark);
                 }
             };
             this.onObjUpdate += update_func;
@@ -195,14 +196,31 @@ namespace Buff
         private void RealClear()
         {
             Singleton<BuffEffectMgr>.Instance.UpdateComp.onUpdate -= new Updater.ON_UPDATE(this.OnUpdate);
-            // Clearing these lists only drops the references. The ghost GameObjects are not
-            // destroyed here.
+            // Ghosts still alive are destroyed here along with their baked meshes and materials,
+            // and their expiry handlers are dropped.
+            foreach (GameObject snapShot in this.m_listSnapShots)
+            {
+                if (snapShot != null)
+                {
+                    MeshFilter snapShotFilter = snapShot.GetComponent<MeshFilter>();
+                    if (snapShotFilter != null)
+                    {
+                        GameObjectExt.Destroy(snapShotFilter.sharedMesh);
+                    }
+                    UtilsExtends.Destroy(snapShot);
+                }
+            }
+            foreach (Material snapShotMat in this.m_listSnapShotMats)
+            {
+                GameObjectExt.Destroy(snapShotMat);
+            }
+            this.onObjUpdate = null;
             this.m_listSnapShots.Clear();
             this.m_listSnapShotMats.Clear();
         }
 
         /// <summary>
-        /// Unsubscribes immediately, with no grace period for ghosts still alive.
+        /// Unsubscribes immediately and destroys ghosts still alive, with no grace period.
         /// </summary>
         public void ForceClear()
         {

@@ -97,4 +97,5 @@ public sealed class MeshFilter : Component
 {
     Mesh m;
     public Mesh mesh { get => m ??= new Mesh(); set => m = value; }
+    public Mesh sharedMesh { get => m; set => m = value; }
 }
