@@ -255,7 +255,8 @@ namespace Buff
                 else
                 {
                     // For an ID that is not held, the type comes from config so the type slot is
-                    // still released. An unknown ID returns with no sync and no effect removal.
+                    // still released when it maps to this ID. An unknown ID returns with no sync
+                    // and no effect removal.
                     BuffVo config = DataEntry.buffModel.GetConfig(buffId);
                     if (config == null)
                     {
@@ -263,7 +264,10 @@ namespace Buff
                     }
                     buffType = config.bufftype;
                 }
-                this.m_buffIdByType.Remove(buffType);
+                if ((buffById != null) || (this.GetBuffIdByType(buffType) == buffId))
+                {
+                    this.m_buffIdByType.Remove(buffType);
+                }
                 // Reported only in exact-sync scenes, and only by the judging client.
                 if ((bSync && SceneController.Instance.CurrentScene.ExactSync) && EntityMainRole.Instance.IsJudge)
                 {
