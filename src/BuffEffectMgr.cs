@@ -14,6 +14,7 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
     private Dictionary<EntityBase, BuffEffects> m_kEffectMap;
     private Dictionary<EntityBase, List<CacheInfo>> m_kBuffDelayCache;
     private Dictionary<EntityBase, SpecialEffect> m_kSpecialEffectMap;
+    private Dictionary<BuffEffects, HashSet<int>> m_kPendingLoads;
     private Updater m_kUpdater;
 
     public enum BUFF_EFFECT_TYPE
@@ -35,6 +36,7 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
         m_kEffectMap = new Dictionary<EntityBase, BuffEffects>();
         m_kBuffDelayCache = new Dictionary<EntityBase, List<CacheInfo>>();
         m_kSpecialEffectMap = new Dictionary<EntityBase, SpecialEffect>();
+        m_kPendingLoads = new Dictionary<BuffEffects, HashSet<int>>();
 
         // The updater lives on its own GameObject marked DontDestroyOnLoad, so it survives scene
         // changes along with this singleton.
@@ -251,7 +253,7 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
         }
 
         // 添加过的特效不能重复加
-        if (kGroup.Effects.ContainsKey(pkB.buffid))
+        if (kGroup.Effects.ContainsKey(pkB.buffid) || IsPending(kGroup, pkB.buffid))
         {
             return;
         }
@@ -266,9 +268,12 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
         {
             LoadEffect(stInfo);
         }        
-        // The event is applied now, while the model loads asynchronously and is added to the group
-        // only in OnEffectLoaded.
-        AddBuffEvent(target, buffId);
+        // A buff's event is applied now (raw effects have none), while the model loads
+        // asynchronously and is added to the group only in OnEffectLoaded.
+        if (type != BUFF_EFFECT_TYPE.NON_BUFF_EFFECT)
+        {
+            AddBuffEvent(target, buffId);
+        }
     }
 
     /// <summary>
@@ -326,8 +331,9 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
             return;
         }
         kGroup.RemoveEffect(buffId);
-        // An empty group is dropped, so the next AddBuffEffect builds a fresh one.
-        if (kGroup.Effects.Count == 0)
+        CancelPending(kGroup, buffId);
+        // An empty group with no pending loads is dropped, so the next AddBuffEffect builds a fresh one.
+        if (kGroup.Effects.Count == 0 && !m_kPendingLoads.ContainsKey(kGroup))
         {
             m_kBuffMap.Remove(target);
         }
@@ -351,7 +357,8 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
         }
 
         kGroup.RemoveEffect(effectId);
-        if (kGroup.Effects.Count == 0)
+        CancelPending(kGroup, effectId);
+        if (kGroup.Effects.Count == 0 && !m_kPendingLoads.ContainsKey(kGroup))
         {
             m_kEffectMap.Remove(target);
         }
@@ -374,6 +381,7 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
 
         BuffEffects kEffects = m_kBuffMap[target];
         kEffects.RemoveAllEffect();
+        m_kPendingLoads.Remove(kEffects);
         m_kBuffMap.Remove(target);
     }
 
@@ -431,6 +439,13 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
 
     private void LoadEffect(BuffEffectInfoWrapper info)
     {
+        HashSet<int> kPending;
+        if (!m_kPendingLoads.TryGetValue(info.effectGroup, out kPending))
+        {
+            kPending = new HashSet<int>();
+            m_kPendingLoads[info.effectGroup] = kPending;
+        }
+        kPending.Add(info.buffVo.buffid);
         string effectUrl = URLConst.GetEffect(info.buffVo.buffEffectId.ToString());
         // The info struct is boxed as userdata and unboxed again in OnEffectLoaded.
         IzModelCache.ms_kSig.GetModel(effectUrl, OnEffectLoaded, info, 100, false);
@@ -439,6 +454,20 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
     private void OnEffectLoaded(GameObject kGO, object userdata)
     {
         BuffEffectInfoWrapper kInfo = (BuffEffectInfoWrapper)userdata;
+        HashSet<int> kPending;
+        if (!m_kPendingLoads.TryGetValue(kInfo.effectGroup, out kPending) || !kPending.Remove(kInfo.buffVo.buffid))
+        {
+            UtilsExtends.Destroy(kGO);
+            return;
+        }
+        if (kPending.Count == 0)
+        {
+            m_kPendingLoads.Remove(kInfo.effectGroup);
+        }
+        if (kGO == null)
+        {
+            return;
+        }
 
         string effectUrl = URLConst.GetEffect(kInfo.buffVo.buffEffectId.ToString());
 
@@ -461,6 +490,21 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
         kInfo.effectGroup.AddEffect(kInfo.buffVo.buffid, kNormalEffect);
         // The model is made active only after it has been parented to its attach point.
         UtilsExtends.SetActiveExt(kGO, true);
+    }
+
+    private bool IsPending(BuffEffects group, int id)
+    {
+        HashSet<int> kPending;
+        return m_kPendingLoads.TryGetValue(group, out kPending) && kPending.Contains(id);
+    }
+
+    private void CancelPending(BuffEffects group, int id)
+    {
+        HashSet<int> kPending;
+        if (m_kPendingLoads.TryGetValue(group, out kPending) && kPending.Remove(id) && kPending.Count == 0)
+        {
+            m_kPendingLoads.Remove(group);
+        }
     }
 
     private void SetShaderEffect(BuffEffectInfoWrapper info)
