@@ -82,6 +82,7 @@ public class BuffStatusEffect
     }
 
     private void SetBodyEffect(GameObject kGO) {
+        if (m_kBodyGO != null) m_kBodyGO.Destroy();
         m_kBodyGO = kGO;
         m_kBodyGO.transform.SetParentExt(SceneController.Instance.CurrentScene.effectTrans);
         m_kBodyGO.SetActiveExt(true);
@@ -140,6 +141,7 @@ public class BuffStatusEffect
         // The body effect is reclaimed only when the id matches a foot child name, so a buff id
         // needs a child of the same name.
         if(!m_dicFootTrans.ContainsKey(effectId)) return false;
+        if (hideFoot) m_dicFootTrans[effectId].gameObject.SetActiveExt(false);
             
         IzModelCache.ms_kSig.ReclaimModel(m_strBodyURL, m_kBodyGO);
         m_kBodyGO = null;
