@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace CameraManager
@@ -188,7 +189,7 @@ namespace CameraManager
                 // up, and the Updater check then adds an Updater to it.
                 if (m_MainCam == null)
                     m_MainCam = Camera.main;
-                if (m_updater == null)
+                if (m_updater == null && m_MainCam != null)
                     m_updater =m_MainCam.gameObject.AddComponent<Updater>();
                 return m_MainCam;
             }
@@ -341,8 +342,8 @@ namespace CameraManager
 
         public void BossShowUp(EntityBase boss)
         {
-            // Input and player movement stay stopped until the delayed step resumes them. Both
-            // must be undone there, or the player stays locked.
+            // Input stays paused until the delayed step resumes it. MoveStop only halts the
+            // current move.
             TouchManager.Instance.Pause();
             EntityMainRole.Instance.MoveStop(true);
             Quaternion rotation = boss.transform.rotation;
@@ -359,9 +360,9 @@ namespace CameraManager
                 {
                     offsetTmp = boss.position - boss.BoneTrans.position;
                 }
-                // A zero-duration tween snaps the offset to the default plus the boss's
-                // root-to-bone distance. The camera then frames the bone while the focus target is
-                // the boss.
+                // A zero-duration tween snaps the offset to the default plus the bone-to-root
+                // vector. Following the bone, the camera first frames the boss's root, then moves
+                // with the bone while the focus target is the boss.
                 CameraCtrl.FocusPointOffsetTweening(CameraCtrl.DefaultFocusOffset + offsetTmp, 0, null);
 
                 EntityMainRole.Instance.Scene.focusTarget = boss;
@@ -472,13 +473,13 @@ namespace CameraManager
                     // An explicit direction needs all seven fields. Only the random form may be
                     // short.
                     if (effectParams.Length != 7) return;
-                    vec3Normalize = new Vector3(float.Parse(effectParams[0]),
-                       float.Parse(effectParams[1]),
-                       float.Parse(effectParams[2]));
-                    omegaAndPower = float.Parse(effectParams[3]);
-                    amplitudeAndSigma = float.Parse(effectParams[4]);
-                    actionTime = float.Parse(effectParams[5]);
-                    duration = float.Parse(effectParams[6]);
+                    vec3Normalize = new Vector3(float.Parse(effectParams[0], CultureInfo.InvariantCulture),
+                       float.Parse(effectParams[1], CultureInfo.InvariantCulture),
+                       float.Parse(effectParams[2], CultureInfo.InvariantCulture));
+                    omegaAndPower = float.Parse(effectParams[3], CultureInfo.InvariantCulture);
+                    amplitudeAndSigma = float.Parse(effectParams[4], CultureInfo.InvariantCulture);
+                    actionTime = float.Parse(effectParams[5], CultureInfo.InvariantCulture);
+                    duration = float.Parse(effectParams[6], CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -488,10 +489,10 @@ namespace CameraManager
                            UnityEngine.Random.Range(0f, 1f),
                            UnityEngine.Random.Range(0f, 1f));
                     vec3Normalize.Normalize();
-                    omegaAndPower = float.Parse(effectParams[1]);
-                    amplitudeAndSigma = float.Parse(effectParams[2]);
-                    actionTime = float.Parse(effectParams[3]);
-                    duration = float.Parse(effectParams[4]);
+                    omegaAndPower = float.Parse(effectParams[1], CultureInfo.InvariantCulture);
+                    amplitudeAndSigma = float.Parse(effectParams[2], CultureInfo.InvariantCulture);
+                    actionTime = float.Parse(effectParams[3], CultureInfo.InvariantCulture);
+                    duration = float.Parse(effectParams[4], CultureInfo.InvariantCulture);
                 }
             }
             else if (effectId == 3)
@@ -499,12 +500,12 @@ namespace CameraManager
                 if (effectParams[0] != "random")
                 {
                     if (effectParams.Length != 6) return;
-                    vec3Normalize = new Vector3(float.Parse(effectParams[0]),
-                       float.Parse(effectParams[1]),
-                       float.Parse(effectParams[2]));
-                    omegaAndPower = float.Parse(effectParams[3]);
-                    amplitudeAndSigma = float.Parse(effectParams[4]);
-                    duration = float.Parse(effectParams[5]);
+                    vec3Normalize = new Vector3(float.Parse(effectParams[0], CultureInfo.InvariantCulture),
+                       float.Parse(effectParams[1], CultureInfo.InvariantCulture),
+                       float.Parse(effectParams[2], CultureInfo.InvariantCulture));
+                    omegaAndPower = float.Parse(effectParams[3], CultureInfo.InvariantCulture);
+                    amplitudeAndSigma = float.Parse(effectParams[4], CultureInfo.InvariantCulture);
+                    duration = float.Parse(effectParams[5], CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -512,25 +513,25 @@ namespace CameraManager
                            UnityEngine.Random.Range(0f, 1f),
                            UnityEngine.Random.Range(0f, 1f));
                     vec3Normalize.Normalize();
-                    omegaAndPower = float.Parse(effectParams[1]);
-                    amplitudeAndSigma = float.Parse(effectParams[2]);
-                    duration = float.Parse(effectParams[3]);
+                    omegaAndPower = float.Parse(effectParams[1], CultureInfo.InvariantCulture);
+                    amplitudeAndSigma = float.Parse(effectParams[2], CultureInfo.InvariantCulture);
+                    duration = float.Parse(effectParams[3], CultureInfo.InvariantCulture);
                 }
             }
             else if (effectId == 4)
             {
                 // The offset is x, y, z and the fourth field is the duration.
-                offset = new Vector3(float.Parse(effectParams[0]),
-                   float.Parse(effectParams[1]),
-                   float.Parse(effectParams[2]));
-                duration = float.Parse(effectParams[3]);
+                offset = new Vector3(float.Parse(effectParams[0], CultureInfo.InvariantCulture),
+                   float.Parse(effectParams[1], CultureInfo.InvariantCulture),
+                   float.Parse(effectParams[2], CultureInfo.InvariantCulture));
+                duration = float.Parse(effectParams[3], CultureInfo.InvariantCulture);
             }
             else if (effectId == 5 || effectId == 7 || effectId == 6 || effectId == 8)
             {
                 // For ids 5 to 8 the first field is the target value and the second is the
                 // duration.
-                targetValue = float.Parse(effectParams[0]);
-                duration = float.Parse(effectParams[1]);
+                targetValue = float.Parse(effectParams[0], CultureInfo.InvariantCulture);
+                duration = float.Parse(effectParams[1], CultureInfo.InvariantCulture);
             }
 
             switch (effectId)
