@@ -111,11 +111,11 @@ namespace CameraManager
 				Material m = m_listTargetNodesMat[i];
 				if(Utils.MatIsTransformFromTerrain(m))
 				{
-					m.shader = m_shaderT4M4TBlinking;
+					m.shader = (m.shader == m_shaderT4M4TWithShadow || m.shader == m_shaderT4M4TBlinkingWithShadow) ? m_shaderT4M4TBlinkingWithShadow : m_shaderT4M4TBlinking;
 				}
 				else
 				{
-					m.shader = m_shaderSceneBlinking;
+					m.shader = (m.shader == m_shaderMobileDiffuseWithShadow || m.shader == m_shaderSceneBlinkingWithShadow) ? m_shaderSceneBlinkingWithShadow : m_shaderSceneBlinking;
 				}
 			}
 		}
@@ -156,11 +156,11 @@ namespace CameraManager
 				Material m = m_listTargetNodesMat[i];
 				if(Utils.MatIsTransformFromTerrain(m))
 				{
-					m.shader = m_shaderT4M4T;
+					m.shader = (m.shader == m_shaderT4M4TBlinkingWithShadow) ? m_shaderT4M4TWithShadow : m_shaderT4M4T;
 				}
 				else
 				{
-					m.shader = m_shaderMobileDiffuse;
+					m.shader = (m.shader == m_shaderSceneBlinkingWithShadow) ? m_shaderMobileDiffuseWithShadow : m_shaderMobileDiffuse;
 				}
 			}
 		}
