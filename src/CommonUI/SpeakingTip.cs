@@ -75,6 +75,7 @@ namespace CommonUI
         public void ShowTip()
         {
             IsCancel = false;
+            m_RootTrans.DOKill();
             // Scale is set to zero before activation so the popup grows in rather than flashing at
             // full size for a frame.
             m_RootTrans.localScale = Vector3.zero;
