@@ -246,8 +246,8 @@ public class DanTipPanel: BasePanel {
 			}
 		}
 
-		for(int i = 1;i < DataEntry.danModel.getDan(8).starNum;i ++){
-			if(i <= 7){
+		for(int i = 1;i < 8;i ++){
+			if(i <= DataEntry.danModel.getDan(8).starNum){
 				m_danGrid8.Find("xing"+i).gameObject.SetActiveExt(true);
 			}else{
 				m_danGrid8.Find("xing"+i).gameObject.SetActiveExt(false);
