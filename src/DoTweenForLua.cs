@@ -61,15 +61,11 @@ public class DoTweenForLua
     //星星 Tween动画
     public static Tween ShowStarTween(Transform m_Obj, Vector3 time_vec, float time_3, TweenCallback fun)
     {
-        // Only time_vec.x is used as the duration; time_vec.y, time_vec.z, time_3 and fun are
-        // ignored.
+        // Only time_vec.x is used as the duration; time_vec.y, time_vec.z and time_3 are
+        // ignored. fun runs on completion.
         return m_Obj.DOScale(1, time_vec.x)
-            .OnComplete(FromOne)
+            .OnComplete(fun)
             .SetEase(Ease.OutElastic);
-    }
-
-    static void FromOne()
-    {
     }
 
 

@@ -161,7 +161,7 @@ public class DoTweenForLuaWrap
     {
         try
         {
-            // Four arguments are required, though the C# method uses only the x of argument 2.
+            // Four arguments are required; the C# method uses the x of argument 2 and the callback.
             ToLua.CheckArgsCount(L, 4);
             Transform target = (Transform)ToLua.CheckUnityObject(L, 1, typeof(Transform));
             Vector3 timeVec = ToLua.ToVector3(L, 2);
@@ -170,8 +170,8 @@ public class DoTweenForLuaWrap
 
             if (LuaDLL.lua_type(L, 4) != LuaTypes.LUA_TFUNCTION)
             {
-                // A callback built from argument 4 is passed through even though ShowStarTween
-                // ignores it.
+                // A callback built from argument 4 is passed through and runs when the tween
+                // completes.
                 callback = (TweenCallback)ToLua.CheckObject(L, 4, typeof(TweenCallback));
             }
             else
