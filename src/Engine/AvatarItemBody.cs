@@ -99,6 +99,7 @@ namespace Engine
         {
             if (_Release) return;
 
+            int countBefore = _Elements.Count;
             ChangeElement(3, body);
             ChangeElement(1, head);
             ChangeElement(2, hand);
@@ -107,6 +108,18 @@ namespace Engine
             for (int i = 0; i < _Elements.Count; i++)
             {
                 LoadResource(_Elements[i]);
+            }
+            // A removed part triggers no load, so the remaining parts are applied again here.
+            if (_Elements.Count < countBefore)
+            {
+                if (_Elements.Count > 1)
+                {
+                    TryCombineElements();
+                }
+                else if (_Elements.Count == 1 && _Elements[0].isReady)
+                {
+                    TrySetSingleElement(_Elements[0]);
+                }
             }
         }
 
@@ -395,7 +408,9 @@ namespace Engine
                     }
 
                     // A new Mesh is built on every merge.
-                    renderer.sharedMesh = new Mesh();
+                    if (_CombinedMesh != null) UnityEngine.Object.Destroy(_CombinedMesh);
+                    _CombinedMesh = new Mesh();
+                    renderer.sharedMesh = _CombinedMesh;
                     // mergeSubMeshes false keeps one submesh per instance to match the materials
                     // list. useMatrices false combines vertices in their own space and ignores
                     // transforms.
@@ -451,6 +466,7 @@ namespace Engine
         }
 
         private bool _Release;
+        private Mesh _CombinedMesh;
         private int _ShaderType;
         private AvatarEle _AvatarEle;
         private List<AvatarBodyElement> _Elements;

@@ -27,6 +27,7 @@ namespace Engine
     {
         // 销毁标记
         private bool _Release = false;
+        private Mesh _CombinedMesh;
         // 角色模型服务
         private ModelEle _ModelEle;
         private List<ModelBodyElement> _Elements;
@@ -318,7 +319,9 @@ namespace Engine
                         bones.AddRange(element.bones);
                         meshs.Add(element.material);
                     }
-                    render.sharedMesh = new Mesh();
+                    if (_CombinedMesh != null) UnityEngine.Object.Destroy(_CombinedMesh);
+                    _CombinedMesh = new Mesh();
+                    render.sharedMesh = _CombinedMesh;
                     render.sharedMesh.CombineMeshes(mats.ToArray(), false, false);
                     render.bones = bones.ToArray();
                     render.materials = meshs.ToArray();
