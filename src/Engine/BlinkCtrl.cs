@@ -150,7 +150,7 @@ namespace Engine
 			if (_blinkEvt.isCollision)
 				OnHitTest(_caster.position, step.magnitude);
 
-			if (step.x != float.NaN && step.y != float.NaN && step.z != float.NaN && !step.Equals(Vector3.zero))
+			if (!float.IsNaN(step.x) && !float.IsNaN(step.y) && !float.IsNaN(step.z) && !step.Equals(Vector3.zero))
 				_character.Move(step);
 		}
 
