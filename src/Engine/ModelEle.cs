@@ -102,7 +102,7 @@ namespace Engine
             if (!cache)
             {
                 IzModelCache.ms_kSig.ReclaimModel(_Url, _GameObject);
-
+                _GameObject = null;
             }
             else
             {
@@ -282,6 +282,14 @@ namespace Engine
             string url = URLConst.GetModel(modelId.ToString());
             IzModelCache.ON_MODEL_LOADED callback = new IzModelCache.ON_MODEL_LOADED((GameObject kGO, object kArg) =>
             {
+                if (_Release)
+                {
+                    if (kGO != null)
+                    {
+                        IzModelCache.ms_kSig.ReclaimModel(url, kGO);
+                    }
+                    return;
+                }
                 // On a failed load OnLoaded is not called, and the body, weapon and wing stay
                 // unbuilt.
                 if (kGO == null)
@@ -416,7 +424,7 @@ namespace Engine
                     trans = go.transform;
                 }
             }
-            else if (trans == null)
+            if (trans == null)
             {
                 _Weapon.GetFirePoint(point, out trans);
             }
@@ -437,7 +445,7 @@ namespace Engine
                     trans = go.transform;
                 }
             }
-            else if (trans == null)
+            if (trans == null)
             {
                 _Weapon.GetBuffPoint(point, out trans);
             }
