@@ -241,6 +241,7 @@ namespace Engine
                 }
                 if (render.materials == null || render.materials.Length < 1)
                 {
+                    UnityEngine.Object.Destroy(render.gameObject);
                     IzModelCache.ms_kSig.ReclaimModel(url, kGO);
                     Debug.LogError("Avatar模型Materials获取失败：" + url);
                     return;
@@ -257,6 +258,7 @@ namespace Engine
                 {
                     element.bones.Add(_ModelEle.GetBone(bones[i]));
                 }
+                UnityEngine.Object.Destroy(render.gameObject);
 
                 // 回收资源
                 IzModelCache.ms_kSig.ReclaimModel(url, kGO);
