@@ -50,6 +50,10 @@ namespace Engine
 
             if (cache)
             {
+                if (_GameObject != null)
+                {
+                    _GameObject.transform.SetParent(null);
+                }
                 IzModelCache.ms_kSig.ReclaimModel(_Url, _GameObject);
             }
             else
@@ -64,7 +68,10 @@ namespace Engine
             _Material = null;
             _Shader = null;
 
-            _GameObject.Destroy();
+            if (!cache)
+            {
+                _GameObject.Destroy();
+            }
             _GameObject = null;
         }
 
@@ -149,6 +156,15 @@ namespace Engine
                 {
                     IzModelCache.ms_kSig.ReclaimModel(url, kGO);
                     return;
+                }
+                if (_GameObject != null)
+                {
+                    if (_Material != null && _Shader != null)
+                    {
+                        _Material.shader = _Shader;
+                    }
+                    _GameObject.transform.SetParent(null);
+                    IzModelCache.ms_kSig.ReclaimModel(_Url, _GameObject);
                 }
                 _Url = url;
                 _GameObject = kGO;
