@@ -198,7 +198,8 @@ namespace Engine
 
 		public void PlayAni(int eventId)
 		{
-			// Does nothing until the model has loaded and supplied a ModAction.
+			// The id is stored; it plays once the model has loaded and supplied a ModAction.
+			_Ani = eventId;
 			if (_ModAction == null) //配置动画
 				return;
 			_ModAction.ActionBegin(eventId, true);
