@@ -34,6 +34,11 @@ namespace Engine
             {
                 list.Add(effectHitMachine);
             }
+
+            if (effectEnd > 0 && (!list.Contains(effectEnd)))
+            {
+                list.Add(effectEnd);
+            }
         }
         /// <summary>
         /// Layout is two enum ints, three floats, two bools, three int effect ids, then offset.
