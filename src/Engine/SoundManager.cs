@@ -588,17 +588,18 @@ namespace Engine
             {
                 _musicAudioSource.volume = isZero ? 0 : _musicVolume * _musicRateVolume;
             }
-            // Effects are muted or unmuted only after at least one effect has started.
-            if (soundSource != null)
+            // Effects are muted only after at least one effect has started; restoring follows the
+            // effects setting.
+            if (isZero)
             {
-                if (isZero)
+                if (soundSource != null)
                 {
                     isPlaySound = false;
                 }
-                else
-                {
-                    isPlaySound = true;
-                }
+            }
+            else
+            {
+                isPlaySound = int.Parse(AccountConfig.Instance.GetGameSetting()[1]) != 0;
             }
         }
 
