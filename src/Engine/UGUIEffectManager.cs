@@ -105,6 +105,7 @@ public class UGUIEffectManager
         {
             m_levelUpImageCP.CrossFadeAlpha(1f, 0.5f, false);
         };
+        Vector3 startLocalPos = m_levelUpRectTrans.localPosition;
         Sequence seq = DOTween.Sequence();
         seq.AppendCallback(beginFadeInCallback);
         seq.AppendInterval(1f);
@@ -118,6 +119,7 @@ public class UGUIEffectManager
         TweenCallback recycleEffect = delegate()
         {
             m_levelUpRectTrans.DORewind(true);
+            m_levelUpRectTrans.localPosition = startLocalPos;
             m_levelUpImage.SetActiveExt(false);
         };
         seq.AppendCallback(recycleEffect);
