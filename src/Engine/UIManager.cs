@@ -23,8 +23,10 @@ namespace Engine
             // running.
             if (ResourceManager.Instance.IsDone(url))
             {
-                this.callBack = callBack;
-                DownLoadComplete(ResourceManager.Instance.GetResource(url, false));
+                if (callBack != null)
+                {
+                    callBack(ResourceManager.Instance.GetResource(url, false));
+                }
                 return;
             }
 
