@@ -845,9 +845,8 @@ public class EntityBase : EventDispatcher
 		ActionBegin_Const(7, true);
 
 		ResumeAttrs();
-		// The move speed is taken straight from the speed attribute here, without the divide by 10
-		// used in ChangeSpeed.
-		m_moveSpeed = GetRealFinalAttr( RoleAttr.ATTR_SPEED );
+		// The move speed is applied from the speed attribute through ChangeSpeed.
+		ChangeSpeed( GetRealFinalAttr( RoleAttr.ATTR_SPEED ) );
 
 
 		if( m_kHud != null ) {
@@ -1050,7 +1049,9 @@ public class EntityBase : EventDispatcher
 
 		this.transform.forward = back;
 
-		m_ModAction.Hit();
+		if( m_ModAction != null ) {
+			m_ModAction.Hit();
+		}
 
 		inAir = false;
 		inHitFly = false;
@@ -3323,9 +3324,10 @@ public class EntityBase : EventDispatcher
 				}
 				break;
 			case ETBStatus.ETBS_SIGHT:
-				// SIGHT reads three values (length, angle, range) without a length check, so it
-				// must always receive them.
-				BeginSight( (float)list[0], (int)list[1], (float)list[2] );
+				// SIGHT expects three values: length, angle, range.
+				if( list.Length == 3 ) {
+					BeginSight( (float)list[0], (int)list[1], (float)list[2] );
+				}
 				break;
 			case ETBStatus.ETBS_DIZZY:
 				Dizzy();
