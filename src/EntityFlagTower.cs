@@ -349,6 +349,7 @@ public class EntityFlagTower : EntityBase {
             else if (OTeamMemCount <= 0 && OTeamSeize > 0)
             {
                 float time_2 = (float)OTeamSeize / maxSeize * fastFadeTime;
+                seq = DOTween.Sequence();
                 seq.Append(flag.DOScale(new Vector3(0, 0, 1), time_2));
                 seq.AppendCallback(() =>
                 {
@@ -386,6 +387,7 @@ public class EntityFlagTower : EntityBase {
             else if (CTeamMemCount <= 0 && CTeamSeize > 0)
             {
                 float time_2 = (float)CTeamSeize / maxSeize * fastFadeTime;
+                seq = DOTween.Sequence();
                 seq.Append(flag.DOScale(new Vector3(0, 0, 1), time_2));
                 seq.AppendCallback(() =>
                 {
