@@ -542,6 +542,10 @@ public class EntityMainRole : EntityPlayer
             EntityBase target = GetAIMemory().GetCurTarget();
             Debug.Log("skillID:" + id);
             SkillVo skillVo = DataEntry.skillModel.GetSkillConfig(id,lv);
+            if (skillVo == null)
+            {
+                return;
+            }
             // For skills that need a target, the view is refreshed over 360 degrees at the skill's
             // range and a target is chosen. The role turns to it and, in auto-aim mode, aims at
             // it. If no target is chosen, the current memory target is used.
@@ -869,7 +873,7 @@ public class EntityMainRole : EntityPlayer
 	{
 		// Shows one queued score at a time. This method only clears endPlayAddScore, so the next
 		// entry waits until something sets it back to true.
-		if (endPlayAddScore && m_queueMsg.Count > 0)
+		if (endPlayAddScore && m_queueMsg.Count > 0 && m_kHud != null)
 		{
 			endPlayAddScore = false;
 			
