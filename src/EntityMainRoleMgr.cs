@@ -88,7 +88,7 @@ public class EntityMainRoleMgr : Singleton<EntityMainRoleMgr>
 
 	public void ReclaimAll()
 	{
-		for (int i = 0; i < m_kEntityPlayers.Count; ++i )
+		for (int i = m_kEntityPlayers.Count - 1; i >= 0; --i )
 		{
 			Reclaim(m_kEntityPlayers[i]);
 		}
