@@ -213,11 +213,11 @@ public class EntityManager : ITick
     /// </summary>
     List<EntityBase> m_delEntityList = new List<EntityBase>();                                  //将删除的实体，每一帧只删除1个
     /// <summary>
-    /// SceneInit registers every queued entity at once. OnTick removes one entry per tick without
-    /// registering it. SendSyncEntityMsg reports whatever is still queued. A gid already queued is
+    /// SceneInit registers every queued entity at once. OnTick registers and removes one entry per
+    /// tick. SendSyncEntityMsg reports whatever is still queued. A gid already queued is
     /// ignored, so the first value queued for it wins.
     /// </summary>
-    Dictionary<int, EntityBase> m_addEntityMap = new Dictionary<int, EntityBase>();             //将添加的实体，每一帧只删除1个
+    Dictionary<int, EntityBase> m_addEntityMap = new Dictionary<int, EntityBase>();             //将添加的实体，每一帧只添加1个
     List<EntityBase> m_EntityTypeList = new List<EntityBase>();
 
     public Queue<CollectParam> m_CollectList = new Queue<CollectParam>();
@@ -265,6 +265,7 @@ public class EntityManager : ITick
             }
 
             //先释放
+            m_delEntityList.RemoveAll(x => x == old);
             RealReclaim(old);
         }
 
@@ -558,6 +559,7 @@ public class EntityManager : ITick
         {
             e = m_addEntityMap.GetEnumerator();
             e.MoveNext();
+            RealAddEntity(e.Current.Value);
             m_addEntityMap.Remove(e.Current.Key);
         }
         if (IzSprintManager.ms_kSig != null)
@@ -1314,9 +1316,9 @@ public class EntityManager : ITick
 
             // This test uses full 3D angle and distance, unlike the XZ-only searches above, so
             // height differences count. The cone is a fixed 10 degrees, measured between vec3Dir
-            // and the vector from the entity to vec3Center. Entities are not checked for null or
+            // and the vector from vec3Center to the entity. Entities are not checked for null or
             // death here.
-            float Angel = Vector3.Angle(vec3Dir, vec3Center - kEntity.position);
+            float Angel = Vector3.Angle(vec3Dir, kEntity.position - vec3Center);
             float distance = Vector3.Distance(vec3Center, kEntity.position);
 
             if (Angel <= 10 && distance <= fRadius && kEntity.CanBeAttacked() && CompareHitType(type, camp, kEntity))
