@@ -111,16 +111,16 @@ public class EntityPlayer : EntityMoveable
 		m_gunId = info.gun1;
 
 		GameDispatcher.Dispatch(CSharpGameEvent.PLAYER_GUILD_INFO_UPDATE, this);
-		if (weaponId == 0)
+		if (info.gun1 == 0)
 		{
 			//有可能少了技能配置，会导致模型无法加载
 			Logger.LogError(string.Format("Proto_p_human_obj_view_info协议包gun1为{0}", info.gun1));
 		}
-		int type = int.Parse(DataEntry.roleModel.GetWeaponProtoVo(weaponId).WeaponType);
+		int type = int.Parse(DataEntry.roleModel.GetWeaponProtoVo(info.gun1).WeaponType);
 
 		float speed = 3;
 		SetModelSpeed(speed);
-		SetHumanModel(info.avatar, weaponId, type);
+		SetHumanModel(info.avatar, info.gun1, type);
 	}
 
 	public virtual void UpdateDataModelNew(SprotoType.PObject info)
@@ -728,6 +728,7 @@ public class EntityPlayer : EntityMoveable
 		{
 			if (m_isReleased || kGO == null)
 				return;
+			ReclaimWeapon();
 			kGO.ResetLocalPosition();
 			kGO.transform.SetParentExt(rightWeaponTrans, false);
 			m_kWeaponTrans = kGO.transform;
