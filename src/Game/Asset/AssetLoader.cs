@@ -26,6 +26,7 @@ namespace Game.Asset
 		private Dictionary<string, UnityEngine.Object> _activeObjectDict;
 		internal Dictionary<string, List<string>> _activeAssetDict;
 		private Dictionary<string, WWW> _presistWwwDict;
+		private string _loadingPhysicalPath;
 		
 		static AssetLoader()
 		{
@@ -68,6 +69,7 @@ namespace Game.Asset
 				if(_assetPhysicalPathQueue.Count>0)
 				{
 					string physicalPath = _assetPhysicalPathQueue.Dequeue();
+					_loadingPhysicalPath = physicalPath;
 					
 					// On Android the root-based path is the URL as is; other platforms get the
 					// file prefix first.
@@ -84,6 +86,7 @@ namespace Game.Asset
 					yield return www; //还是使用自动加载的方式 方便一些 不需要进行手工的干预
 					
 					ParseLoadedWww(physicalPath, www);
+					_loadingPhysicalPath = null;
 				}
 				else
 				{
@@ -142,8 +145,8 @@ namespace Game.Asset
 
 		public void EnqueueAssetPhysicalPath(string physicalPath)
 		{
-			// Skips paths that are loaded or already queued, so each bundle is parsed once.
-			if (!IsAssetLoaded(physicalPath) && !_assetPhysicalPathQueue.Contains(physicalPath))
+			// Skips paths that are loaded, loading or already queued, so each bundle is parsed once.
+			if (!IsAssetLoaded(physicalPath) && physicalPath != _loadingPhysicalPath && !_assetPhysicalPathQueue.Contains(physicalPath))
 			{
 				_assetPhysicalPathQueue.Enqueue(physicalPath);
 			}
@@ -160,6 +163,11 @@ namespace Game.Asset
 
 		private void ParseLoadedWww(string physicalPath, WWW www)
 		{
+			if (!string.IsNullOrEmpty(www.error) || www.assetBundle == null) {
+				Debug.LogError("Failed to load asset bundle: " + physicalPath + " " + www.error);
+				www.Dispose();
+				return;
+			}
 			if (physicalPath.EndsWith(".folder.u")) {
 				ParseFolderPackedAsset (physicalPath, www.assetBundle);
 			} else
