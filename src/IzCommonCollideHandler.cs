@@ -39,7 +39,7 @@ class IzCommonCollideHandler : MonoBehaviour
 
         // Vector3.Angle is unsigned (0 to 180), so this only separates the +X face, the -X face
         // and the Z faces.
-        float angle = Vector3.Angle(Vector3.right, y - wall_pos);
+        float angle = Vector3.Angle(Vector3.right, new Vector3(y.x - wall_pos.x, 0f, y.z - wall_pos.z));
         float a = size.x / 2;
         float b = size.z / 2;
         float c = Mathf.Sqrt(a * a + b * b);
