@@ -346,7 +346,7 @@ public class IzModelCache
             {
                 for (i = 0; i < listMR.Count; i++)
                 {
-                    if (listMR[i].kArg == null)
+                    if (listMR[i].fnLoaded != null)
                     {
                         listMR[i].fnLoaded(null, listMR[i].kArg);
                     }
