@@ -97,10 +97,12 @@ public class IzModelPhantom
 	{
 		Logger.Log("Active phantom: " + m_kRefGO.name + " time: " + Time.time);
 
+		bool bRegistered = m_bActive || m_listPGI.Count > 0;
 		m_bActive = true;
 		// Starting the tick at the full interval makes the first copy appear on the first update.
 		m_fProduceIntervalTick = m_fProduceIntervalTime;
-		IzModelPhantomManager.ms_kSig.AddToActive(this);
+		if (!bRegistered)
+			IzModelPhantomManager.ms_kSig.AddToActive(this);
 	}
 
 	public void Deactive()
