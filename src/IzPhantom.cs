@@ -61,10 +61,13 @@ public class IzPhantom
 
 	public virtual void RenderToTexture(Camera kCam, Vector3 vec3Pos)
 	{
-		// The camera draws into m_kRT because it is made the active target first. The target is
-		// left pointing at m_kRT afterwards.
+		// The camera draws into m_kRT because it is set as the camera's target texture for the render.
+		// The active target is left pointing at m_kRT afterwards.
 		RenderTexture.active = m_kRT;
+		RenderTexture kOldRT = kCam.targetTexture;
+		kCam.targetTexture = m_kRT;
 		kCam.Render();
+		kCam.targetTexture = kOldRT;
 		m_kTRS.localPosition = vec3Pos;
 	}
 
