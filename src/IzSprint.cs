@@ -139,7 +139,7 @@ public class IzSprint : IzCollideResponder
 			}
 			else
 			{
-				m_kAttackerGO.transform.Translate(vec3MoveStep);
+				m_kAttackerGO.transform.Translate(vec3MoveStep, Space.World);
 			}
 			m_fCurrSpeed += m_fCurrAcceleration * fIntervalTime;
 			m_fTotalDistance += fMoveDis;
@@ -181,7 +181,7 @@ public class IzSprint : IzCollideResponder
 		}
 		if (m_fnHit != null)
 		{
-			m_fnHit(this, kHitObj, m_vec3SprintDir, vec3HitDir);
+			m_fnHit(this, kHitObj, vec3HitDir, m_vec3SprintDir);
 		}
 	}
 }

@@ -64,6 +64,7 @@ public class Transform : Component, IEnumerable
     public void Rotate(Vector3 eulers) => lr = QMul(lr, Quaternion.Euler(eulers));
     public void Rotate(Vector3 axis, float angle) => lr = QMul(lr, Quaternion.AngleAxis(angle, axis));
     public void Translate(Vector3 translation) => position = position + Rot(rotation, translation);
+    public void Translate(Vector3 translation, Space relativeTo) { if (relativeTo == Space.World) position = position + translation; else Translate(translation); }
 
     // ---- hierarchy ----
     public Transform root { get { var t = this; while (t.parentT != null) t = t.parentT; return t; } }
@@ -138,3 +139,5 @@ public class Transform : Component, IEnumerable
             v.z + 2f * (q.w * cz + q.x * cy - q.y * cx));
     }
 }
+
+public enum Space { World = 0, Self = 1 }
