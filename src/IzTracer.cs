@@ -50,10 +50,11 @@ public class IzTracer
 
     public void LoadRes(uint uiID, ON_RES_LOAD_FINISH fnFinish=null)
     {
-        // While a load is pending, a second call only swaps the callback. Only the latest callback
-        // runs when the load ends.
+        // While a load is pending, a second call only swaps the callback and marks the tracer as in
+        // use again. Only the latest callback runs when the load ends.
         if (m_bLoading)
         {
+            m_bReleased = false;
             m_fnLastResLoadFinish = fnFinish;
             return;
         }
@@ -85,6 +86,7 @@ public class IzTracer
             // callback runs.
             if (m_bReleased && !m_bNeedCache)
             {
+                m_kGO = kGO;
                 Release(false);
                 return;
             }
