@@ -71,9 +71,9 @@ namespace LuaFramework {
         /// <param name="serverTime"></param>
         public static void ComputeGlobalShortTimeOfS2C(string serverTime) {
             Debug.Log("serverTime:" + serverTime);
-            // Double.Parse uses the current culture's decimal separator, and it throws on null or
+            // Double.Parse reads a decimal point regardless of device culture, and it throws on null or
             // non-numeric text, which leaves the old offset in place.
-            var serverTimeTemp = Double.Parse(serverTime);
+            var serverTimeTemp = Double.Parse(serverTime, System.Globalization.CultureInfo.InvariantCulture);
             Debug.Log("ComputeGlobalShortTimeOfS2C:" + serverTimeTemp);
             // Offset in milliseconds between server time and this client's Time.time, so server
             // time is about Time.time*1000 plus this value. For example, serverTime "1000.5" at
