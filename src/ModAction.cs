@@ -987,10 +987,11 @@ public class ModAction : MonoBehaviour
         AnimatorStateInfo targetStateInfo = GetCurrentAnimatorState(layerIndex);
 
         float animEventTime = evt.time;
-        // This is the position reached in the current loop: length times the fractional part of
-        // normalizedTime. A 2 s clip at normalizedTime 1.25 is at 0.5 s, so an event stamped at
-        // 0.8 s is rejected as not yet reached.
-        float animMaxTime = targetStateInfo.length * (targetStateInfo.normalizedTime % 1f);
+        // For a looping clip this is the position reached in the current loop: length times the
+        // fractional part of normalizedTime. A 2 s clip at normalizedTime 1.25 is at 0.5 s, so an
+        // event stamped at 0.8 s is rejected as not yet reached. A non-looping clip uses the whole
+        // normalizedTime.
+        float animMaxTime = targetStateInfo.length * (targetStateInfo.loop ? targetStateInfo.normalizedTime % 1f : targetStateInfo.normalizedTime);
         Animator ani = GetAnimator();
         // During a transition, an event passes if the current state is not tagged for it.
         // Otherwise it passes only while its fraction of the clip is within the transition

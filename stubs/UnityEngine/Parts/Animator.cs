@@ -21,10 +21,12 @@ public struct AnimatorStateInfo
 {
     internal int hash, tag;
     internal float len, norm;
+    internal bool looping;
     public int shortNameHash => hash;
     public int tagHash => tag;
     public float length => len;
     public float normalizedTime => norm;
+    public bool loop => looping;
 }
 
 public struct AnimatorTransitionInfo
