@@ -205,7 +205,7 @@ public class ModMove
 				}
 				else if(m_owner.isLocalAi)//当时循迹方向为非zero时同步路径节点方向
 				{
-					TrySyncOut_DirTo(m_owner.position, m_nav.steeringTarget, m_owner.transform.localEulerAngles);
+					TrySyncOut_DirTo(m_owner.position, (m_nav.steeringTarget - m_owner.position).normalized, m_owner.transform.localEulerAngles);
 				}
 			}
 			///到达终点时停止移动
@@ -228,11 +228,11 @@ public class ModMove
 				}
 			}
 
-			// Local AI resends its steering point every tick until within stopping distance. The
-			// throttle in TrySyncOut_DirTo limits what actually goes out.
+			// Local AI resends the direction to its steering point every tick until within stopping
+			// distance. The throttle in TrySyncOut_DirTo limits what actually goes out.
 			if (m_nav.remainingDistance >= m_nav.stoppingDistance && m_owner.isLocalAi)
 			{
-				TrySyncOut_DirTo(m_owner.position, m_nav.steeringTarget, m_owner.transform.localEulerAngles);
+				TrySyncOut_DirTo(m_owner.position, (m_nav.steeringTarget - m_owner.position).normalized, m_owner.transform.localEulerAngles);
 			}
 
 			//设置脚朝向

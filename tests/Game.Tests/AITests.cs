@@ -95,5 +95,8 @@ public class AITests : MatchTest
         Assert.Same(EntityMainRole.Instance, mem.curTrg);
         Assert.Empty(mem.skillTimeDic);
         Assert.True(Play.Until(() => Apart(robot, EntityMainRole.Instance) < start - 1, 5));
+        // What the others get is the way toward the role, not the point it steers to.
+        sc_obj_move.request move = foes[0].Got<sc_obj_move.request>().First(m => m.index == robot.gid && (m.moveDircX != 0 || m.moveDircZ != 0));
+        Assert.True(move.moveDircX < -900, "move " + move.moveDircX + ", " + move.moveDircZ);
     }
 }
