@@ -832,9 +832,9 @@ public class MoveController : Singleton<MoveController>, ITick
         float roleY = GameTools.mainCamera.transform.rotation.eulerAngles.y;
         vector3 = Quaternion.AngleAxis(roleY, Vector3.up) * vector3;
 
-        m_effect.transform.LookAt(vector3);
+        m_effect.transform.LookAt(m_effect.transform.position + vector3);
         // Kept so SkillBtnUp can face the hero this way on release.
-        m_rotate = vector3;
+        m_rotate = m_role.transform.position + vector3;
         // Re-placed on every move so the marker follows the hero during the drag.
         m_effect.transform.position = m_role.transform.position;
  
