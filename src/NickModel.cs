@@ -157,6 +157,17 @@ public class NickModel : BaseModel
         {
             tempCurNatureDic = new Dictionary<int, float>();
             curTempArr = tempCurNature.Split(new char[] { '[', ']', '{', '}', ',' }, StringSplitOptions.RemoveEmptyEntries);
+            // Line up the current title's values with the new title's ids, using "0" where the id is absent.
+            string[] curPairs = curTempArr;
+            curTempArr = new string[tempNatureArr.Length];
+            for (int j = 0; j < curTempArr.Length; j++)
+            {
+                curTempArr[j] = "0";
+                if (j % 2 == 1)
+                    for (int k = 0; k + 1 < curPairs.Length; k += 2)
+                        if (Int32.Parse(curPairs[k]) == Int32.Parse(tempNatureArr[j - 1]))
+                            curTempArr[j] = curPairs[k + 1];
+            }
         }
         float HPKZSH = 0;
         float JGKZSH = 0;
@@ -189,10 +200,10 @@ public class NickModel : BaseModel
                     {
                         if (curId != 0)
                         {
-                            // The current title's value is taken from the same token position, not
-                            // the same id. With a final value of 1000, current 0.1 and new 0.2,
+                            // The current title's value is taken for the same id. With a final
+                            // value of 1000, current 0.1 and new 0.2,
                             // this gives 1000 / 1.1 * 0.2 ≈ 181.8. Without a current title it
-                            // gives 1000 * 0.2 = 200. When the current string is shorter, the
+                            // gives 1000 * 0.2 = 200. When the current title lacks the id, the
                             // attribute is used undivided.
                             if (curTempArr.Length < i + 2)
                                 HPKZSH = DataEntry.roleModel.GetAttrFinal(1) * float.Parse(tempNatureArr[i + 1]);
