@@ -373,6 +373,10 @@ public class PopMenuManager
         {
             m_kMenuWithButton.grid.transform.GetChild(i).gameObject.SetActiveExt(false);
         }
+        for ( int i = 0; i < NUM; i++ )
+        {
+            m_kMenuWithButton.toggleMenu[i].isOn = false;
+        }
         m_bIsOpen = false;
     }
 
