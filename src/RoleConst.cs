@@ -64,5 +64,5 @@ public class RoleConst
 	public const int EQUIP_NECK = 1007;
 	public const int EQUIP_RING = 1008;
 	public const int EQUIP_ENERGY = 1009;
-	public const int EQUIP_WING = 1008;
+	public const int EQUIP_WING = 1010;
 }
