@@ -185,6 +185,7 @@ public class RoleModel : BaseModel {
         m_GunList = new List<global::Proto_p_item>();
         m_RoleSkinList = new Dictionary<int, RoleSkinInfo>();
         m_WeaponList = new List<WeaponInfo>();
+        m_PraiseList = new List<int>();
 
         AddEventListener();
         // The canvas may not exist yet at this point; later uses look it up again while the field
@@ -1865,6 +1866,7 @@ public class RoleModel : BaseModel {
         if (yes) {
             // 加载超时自动关闭
             int elapsedTime = 30000;
+            GlobalTimer.GetInstance().ClearTimer(m_ActionTimer);
             m_ActionTimer = GlobalTimer.GetInstance().AddTimer(100, () => {
                 if ((elapsedTime -= 100) == 0) {
                     GlobalTimer.GetInstance().ClearTimer(m_ActionTimer);
