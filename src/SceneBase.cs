@@ -209,6 +209,7 @@ public class SceneBase : ITick
         if (entity == null)
             return;
 
+        entity.camp = forceId;
         (entity as EntityPlayer).CreateDefaultModel(null);
 
         (entity as EntityPlayer).parent = PlayerTrans;
