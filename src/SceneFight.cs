@@ -753,7 +753,7 @@ public class SceneFight : SceneBase
         EntityBase Killer = EntityManager.Instance.GetEntity(protocol.killer);
         string killName = protocol.killer.ToString();
 
-        if (Killer != null)
+        if (Killer is EntityPlayer)
         {
             EntityPlayer entityplayer = Killer as EntityPlayer;
             killName = entityplayer.Name;
