@@ -42,6 +42,7 @@ public class SceneLoaderLittleMgr : Singleton<SceneLoaderLittleMgr>, ITick
         littleSlider = uiprops.Get<Slider>("progress");
         evt = uiprops.Get<UGUIEventHandlerBase>("btnStart");
         img = uiprops.Get<ImageWrapper>("btnImage");
+        defaultColor = img.color;
 
         evt.onPointerClick = (target, eventData) =>
         {
