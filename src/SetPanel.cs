@@ -289,12 +289,13 @@ public class SetPanel : BasePanel
             m_CheckBtn1.isOn = true;
         }
 		// Scene type 1 shows logout and quit and hides the battle exit. Other scenes hide logout
-		// and quit and leave the battle-exit button as it was.
+		// and quit and show the battle exit.
 		if (SceneController.Instance.SceneType == 1) {
 			m_Btn_QuitBattle.gameObject.SetActive (false);
 			m_Btn_Logout.gameObject.SetActive (true);
 			m_Btn_QuitGame.gameObject.SetActive (true);
 		} else {
+			m_Btn_QuitBattle.gameObject.SetActive (true);
 			m_Btn_Logout.gameObject.SetActive (false);
 			m_Btn_QuitGame.gameObject.SetActive (false);
 		}
