@@ -132,7 +132,7 @@ public class SkillCursor : MonoBehaviour
 
        if (cursorType == CursorType.Fan ||cursorType==CursorType.FixedFan||cursorType==CursorType.FanSight )
        {
-           if (fan==null)
+           if (fan==null || r1==null || r2==null)
            {
                fan = arraw.GetComponent<AdvancedSpriteRenderer>();
                r2 = transform.Find("pivot/local/SideEnd/Radius_2").GetComponent<AdvancedSpriteRenderer>();
