@@ -117,7 +117,7 @@ public class SkillModel : BaseModel {
     void ParseSkillStateJson(int id, int lv, float[][] states, int cdTrigger) {
         // Exactly four state rows are required. Otherwise no state dictionary is stored for this
         // level, and GetSkillStates logs an error for it.
-        if(states.Length != 4) {
+        if(states == null || states.Length != 4) {
             return;
         }
 
