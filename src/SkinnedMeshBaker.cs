@@ -306,7 +306,7 @@ public class SkinnedMeshBaker {
         Dictionary<int, int> vertexRedirect = new Dictionary<int, int>();
         List<Vector3> vertices = new List<Vector3>();
         List<Vector3> normals = new List<Vector3>();
-        List<Vector4> tangents = new List<Vector4>();
+        List<Vector4> tangents = (m.tangents.Length == 0) ? null : new List<Vector4>();
         List<Vector2> uv = new List<Vector2>();
         List<BoneWeight> boneWeights = new List<BoneWeight>();
         int[] ints = new int[indices.Length];
@@ -330,7 +330,8 @@ public class SkinnedMeshBaker {
 
                 vertices.Add(m.vertices[a]);
                 normals.Add(m.normals[a]);
-                tangents.Add(m.tangents[a]);
+                if (tangents != null)
+                    tangents.Add(m.tangents[a]);
                 uv.Add(m.uv[a]);
                 boneWeights.Add(m.boneWeights[a]);
                 if (m.colors32.Length != 0)
@@ -358,7 +359,7 @@ public class SkinnedMeshBaker {
         mesh.uv = uv.ToArray();
         mesh.uv2 = (uv2 == null) ? null : uv2.ToArray();
         mesh.uv2 = (uv3 == null) ? null : uv3.ToArray();
-        mesh.tangents = tangents.ToArray();
+        mesh.tangents = (tangents == null) ? null : tangents.ToArray();
         mesh.boneWeights = boneWeights.ToArray();
         mesh.colors = (colors == null) ? null : colors.ToArray();
         mesh.colors32 = (colors32 == null) ? null : colors32.ToArray();
