@@ -112,6 +112,7 @@ public class TeamPanel : BasePanel
     {
         m_CheckList.Clear();
         m_IdList.Clear();
+        m_Check.transform.Find("down").gameObject.SetActiveExt(false);
         List<Proto_p_role_brief_info> list = DataEntry.teamModel.FriendList;
         // Hides every child, the template too. Rows for friends no longer listed stay hidden, not
         // destroyed.
