@@ -168,7 +168,7 @@ public class TimeManager
     /// </summary>
     public int GetGapTimeSec(int targetTime, int isTomorrow = 0)
     {
-        int targetSec = targetTime * 60 * 60 * (isTomorrow == 0 ? 1 : 24);
+        int targetSec = targetTime * 60 * 60 + (isTomorrow == 0 ? 0 : 24 * 3600);
         m_SecOfDay = (ServerSec + m_TimeZone * 3600) % 86400;
         // If the target second has passed or is now, count to it on the next day. Example: 10:00
         // (36000) with target 8 gives 86400 - 36000 + 28800 = 79200.
