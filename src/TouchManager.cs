@@ -215,8 +215,8 @@ public class TouchManager : Singleton<TouchManager>
             }
         }
 
-        // Runs after dispatch, so callbacks see the Ended phase once before the touch goes back to
-        // the pool.
+        // Runs after dispatch, so callbacks see the Ended or Canceled phase once before the touch
+        // goes back to the pool.
         DeleteTouch();
     }
 
@@ -474,12 +474,14 @@ public class TouchManager : Singleton<TouchManager>
     {
         if (kTouchExt.position.x < Screen.width / 3 && kTouchExt.position.y < Screen.height / 1.5f)
         {
-            CallLeftTouch(kTouchExt, kGO);
-
             // A right touch dragged into the left zone keeps feeding the right callbacks.
             if ((object)m_kRightTouch != null && (object)m_kRightTouch == kTouchExt)
             {
                 CallRightTouch(kTouchExt, kGO);
+            }
+            else
+            {
+                CallLeftTouch(kTouchExt, kGO);
             }
         }
         else
@@ -506,14 +508,14 @@ public class TouchManager : Singleton<TouchManager>
     private void DeleteTouch()
     {
 
-        if ((object)m_kLeftTouch != null && m_kLeftTouch.phase == TouchPhase.Ended)
+        if ((object)m_kLeftTouch != null && (m_kLeftTouch.phase == TouchPhase.Ended || m_kLeftTouch.phase == TouchPhase.Canceled))
         {
             m_kTouchExtPools.Enqueue(m_kLeftTouch);
             m_kLeftTouch = null;
             m_kLeftGO = null;
         }
 
-        if ((object)m_kRightTouch != null && m_kRightTouch.phase == TouchPhase.Ended)
+        if ((object)m_kRightTouch != null && (m_kRightTouch.phase == TouchPhase.Ended || m_kRightTouch.phase == TouchPhase.Canceled))
         {
             m_kTouchExtPools.Enqueue(m_kRightTouch);
             m_kRightTouch = null;

@@ -70,6 +70,24 @@ public class SceneTests : MatchTest
     }
 
     [Fact]
+    public void ARightDragReleasedInTheLeftThirdLeavesTheWalkOfWGoing()
+    {
+        Foe other = Match(1)[0];
+        List<sc_obj_move.request> Mine() => other.Got<sc_obj_move.request>().Where(m => m.index == Me).ToList();
+        Input.SetKey(KeyCode.W, true);
+        Assert.True(Play.Until(() => Mine().Count > 0));
+        foreach (var (x, held) in new[] { (1000, true), (100, true), (100, false) })
+        {
+            Input.SetMouse(new Vector2(x, 200), held);
+            Play.Frames(1);
+        }
+        Vector3 from = EntityMainRole.Instance.position;
+        Play.Frames(20);
+        Input.SetKey(KeyCode.W, false);
+        Assert.True((EntityMainRole.Instance.position - from).magnitude > 0.1f);
+    }
+
+    [Fact]
     public void TheOtherPlayersMoveMovesItsEntityAndItsLeavingRemovesIt()
     {
         Foe other = Match(1)[0];
