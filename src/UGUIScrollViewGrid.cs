@@ -105,9 +105,9 @@ public class UGUIScrollViewGrid : MonoBehaviour {
         {
             gridWidth = containerWidth / m_ColNum;
             gapX = (gridWidth - itemWidth) / 2;
-            // Height grows by one item plus gap per item: 5 items of height 90 with gap 10 give
-            // 500.
-            containerRect.sizeDelta = new Vector2(0, itemCount * (m_HorizontalGap + itemHeight));
+            // Height grows by one item plus gap per row: 5 items of height 90 with gap 10 in one
+            // column give 500.
+            containerRect.sizeDelta = new Vector2(0, Mathf.CeilToInt(itemCount / (float)m_ColNum) * (m_HorizontalGap + itemHeight));
             containerRect.anchoredPosition = new Vector2(0, -containerRect.rect.height / 2);
         }
         for (; i < itemCount; ++i)
