@@ -29,6 +29,7 @@ namespace UIParticleUtils
         private GameObject m_kFilmingTarget;
         private int m_iTargetId;
         private GameObject filmCrewRoot = null;
+        private Vector3 m_vHomePosition;
 
         private GameObject CreateUGUIParticleEffectCamera()
         {
@@ -65,6 +66,7 @@ namespace UIParticleUtils
             cameraObj.transform.SetParentExt(filmCrewRoot.transform);
             m_kCamera = cameraObj.GetComponent<Camera>();
             m_kCamera.gameObject.transform.localPosition = new Vector3(filmCrewRoot.transform.childCount * 1000, 0, 0);
+            m_vHomePosition = m_kCamera.gameObject.transform.localPosition;
         }
 
         public void InitForUse(object param = null)
@@ -100,7 +102,7 @@ namespace UIParticleUtils
 
         /// <summary>
         /// Hides the target and drops the reference, but does not destroy the target. The camera is
-        /// moved back to an offset from the current child count.
+        /// moved back to the offset it was given in InitData.
         /// </summary>
         public void Clear()
         {
@@ -109,7 +111,7 @@ namespace UIParticleUtils
                 m_kFilmingTarget.SetActiveExt(false);
             }
             m_kFilmingTarget = null;
-            m_kCamera.gameObject.transform.localPosition = new Vector3(filmCrewRoot.transform.childCount * 1000, 0, 0);
+            m_kCamera.gameObject.transform.localPosition = m_vHomePosition;
             m_kCamera.gameObject.transform.localRotation = Quaternion.Euler(0, 0, 0);
             m_kCamera.gameObject.SetActiveExt(false);
         }
