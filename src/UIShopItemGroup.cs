@@ -77,7 +77,7 @@ public class UIShopItemGroup : UIShopItemType {
 
     public void OnChange() {
 
-        var toggle = UnityEngine.EventSystems.EventSystem.current.gameObject.GetComponent<Toggle>();
+        var toggle = m_Toggle;
 
         Debug.Log(gameObject.name + ".OnChange: " + toggle.isOn);
         if (toggle.isOn) {
