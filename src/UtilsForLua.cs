@@ -478,26 +478,26 @@ public static class UtilsForLua
             {
                 curGo = GameObjectExt.Instantiate(template) as GameObject;
             }
-            curGo = GameObjectExt.Instantiate(template) as GameObject;
             curGo.name = childName;
 
             SpriteManager.Instance.SetCachedImage(curGo.GetComponent<Image>(),
                 childName, false);
             curGo.transform.SetParent(parent, false);
+            curGo.transform.SetAsLastSibling();
 
             curGo.SetActiveExt(true);
         }
     }
 
     /// <summary>
-    /// Returns the first direct child whose name matches exactly, or null.
+    /// Returns the first hidden direct child whose name matches exactly, or null.
     /// </summary>
     static GameObject IsHaved(Transform parent, string childName)
     {
         for (int i = 0; i <= parent.childCount - 1; i++)
         {
             Transform child = parent.GetChild(i);
-            if (child.name == childName)
+            if (child.name == childName && !child.gameObject.activeSelf)
             {
                 return child.gameObject;
             }
