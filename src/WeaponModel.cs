@@ -60,15 +60,16 @@ public class WeaponModel : BaseModel
                 return config.SpreadSkillsDict.GetValue(type);
             }
 
-            string[] strArray = config.spreadSkills.Split(new char[] { ',' });
+            string[] strArray = (config.spreadSkills ?? string.Empty).Split(new char[] { ',' });
             if(strArray != null && strArray.Length > 0)
             {
                 for(int i=0;i<strArray.Length;i++)
                 {
-                    // int.Parse throws on an empty or non-numeric piece. Entries added before the
-                    // failing piece stay, and the next call takes that partial dictionary as the
-                    // cache.
-                    config.SpreadSkillsDict.Add(i + 1, int.Parse(strArray[i]));
+                    // An empty or non-numeric piece is stored as 0, so later pieces keep their
+                    // positions.
+                    int skillId;
+                    int.TryParse(strArray[i], out skillId);
+                    config.SpreadSkillsDict.Add(i + 1, skillId);
                 }
                 return config.SpreadSkillsDict.GetValue(type);
             }
