@@ -1,255 +1,154 @@
+using Engine.Utility;
 using System.Collections.Generic;
 using Engine;
-using UnityEngine;
-using System.Xml.Serialization;
-
 
 /// <summary>
-/// One contact's history. ItemList may be null when the contact came from the contact list with no
-/// messages yet; inDic and outDic both handle that.
+/// Client cache of chat traffic per channel, private chats, and battle shout voice messages waiting
+/// to be played.
 /// </summary>
-public class ChatVo
+public class ChatModel : BaseModel
 {
-    List<ChatItem> itemList = new List<ChatItem>();
-    int roleId;//个体
-    string nick;
-    int photoId;
-	
-	public ChatVo(List<ChatItem> list,int roleId,string nick,int photoId)
-	{
-		this.itemList=list;
-		this.roleId=roleId;
-		this.nick=nick;
-		this.photoId=photoId;
-	}
+    public const int MSG_TYPE_WORLD = 1;
+    public const int MSG_TYPE_GUILD = 2;
+    public const int MSG_TYPE_TEAM = 3;
+    public const int MSG_TYPE_NEW_TEAM = 5;
+    public const int MSG_TYPE_SYSTEM = 6;
 
+    public const int MSG_BATTLE_VS=7;//战斗中喊话
+    public const int MSG_PIAOZI = 10;//飘字
 
-    public List<ChatItem> ItemList
+    public static readonly int NON_PRIVATE_CHAT_MSG_LIMIT = 20;
+    public static readonly int PRIVATE_CHAT_MSG_LIMIT = 20;
+    public static readonly int PRIVATE_CHAT_TARGET_LIMIT = 5;
+
+    public LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info> WorldMsgList;
+    public LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info> TeamMsgList;
+    public LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info> GuildMsgList;
+    public LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info> BattleMsgList;//战斗中，喊话信息
+    public LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info> TeamBroadMsgList;
+    public LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info> SystemMsgList;
+    public Queue<Proto_S2C_Chat_Send_voice_msg> battleMsgQueue;
+    public Dictionary<int, LinkedList<Proto_S2C_Chat_Broadcast_private_chat_info>> PrivateMsgList;
+    public List<Proto_S2C_Friend_RetSysMsg> PrivateSystemMsgList;
+
+    public Dictionary<int, LinkedList<ChatItem>> privateChatInfo;
+
+    public Dictionary<ProtoBase, uint> VoiceIDMap;
+    public bool ChatPanelOpened;
+    public bool privateMsgback;
+    public Queue<int> m_msgIdQuene = new Queue<int>();
+    public Queue<Proto_S2C_Chat_Broadcast_private_chat_info> m_privateMsgQueue = new Queue<Proto_S2C_Chat_Broadcast_private_chat_info>();
+    private List<uint> m_PlayOnArrive;
+    public Queue<string> queuePrivateSysMsg;
+    public int targetId;
+    public bool m_privatePanelOpen;
+    public bool isPlaySound;
+
+    public ChatModel()
     {
-        get
-        {
-            return itemList;
-        }
-
-        set
-        {
-            itemList = value;
-        }
+        queuePrivateSysMsg = new Queue<string>();
+        PrivateSystemMsgList = new List<Proto_S2C_Friend_RetSysMsg>();
+        WorldMsgList = new LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info>();
+        TeamMsgList = new LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info>();
+        GuildMsgList = new LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info>();
+        BattleMsgList = new LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info>();
+        TeamBroadMsgList = new LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info>();
+        SystemMsgList = new LinkedList<Proto_S2C_Chat_Broadcast_channel_chat_info>();
+        // Initial capacity is PRIVATE_CHAT_TARGET_LIMIT + 1, which is 6, so this many private chat
+        // targets fit before the dictionary grows.
+        PrivateMsgList = new Dictionary<int, LinkedList<Proto_S2C_Chat_Broadcast_private_chat_info>>(PRIVATE_CHAT_TARGET_LIMIT + 1);
+        privateChatInfo = new Dictionary<int, LinkedList<ChatItem>>();
+        VoiceIDMap = new Dictionary<ProtoBase, uint>();
+        battleMsgQueue = new Queue<Proto_S2C_Chat_Send_voice_msg>();
+        m_PlayOnArrive = new List<uint>();
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Chat_Broadcast_channel_chat_info, OnBroadcastMessageArrive);
+        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Chat_Send_voice_msg, OnVoiceDataArrive);
     }
 
-    public int RoleId
+    private void OnBroadcastMessageArrive(ProtoBase protocalData)
     {
-        get
+        // Expects a channel chat broadcast. Any other protocol type makes info null here.
+        Proto_S2C_Chat_Broadcast_channel_chat_info info = protocalData as Proto_S2C_Chat_Broadcast_channel_chat_info;
+        // 有声音 
+        if (info.voice_id != 0)
         {
-            return roleId;
-        }
-
-        set
-        {
-            roleId = value;
-        }
-    }
-
-    public string Nick
-    {
-        get
-        {
-            return nick;
-        }
-
-        set
-        {
-            nick = value;
-        }
-    }
-
-    public int PhotoId
-    {
-        get
-        {
-            return photoId;
-        }
-
-        set
-        {
-            photoId = value;
-        }
-    }
-}
-
-/// <summary>
-/// Private chat state: histories keyed by roleId, contact order from the server, and pending
-/// incoming notices.
-/// </summary>
-public class NewChatModel : BaseModel
-{
-    public Dictionary<int, ChatVo> m_DicChat;//历史聊天记录
-    public List<int> m_Index;//私信聊天顺序
-
-    public int m_index = 1;
-
-    public bool isWarning;
-    
-    /// <summary>
-    /// Entries are "roleId,nick,photoId" joined with commas, newest on top.
-    /// </summary>
-    public Stack<string> m_ChatStack;//当前在线玩家收到的消息
-
-    public NewChatModel()
-    {
-        m_Index = new List<int>();
-        m_ChatStack = new Stack<string>();
-        m_DicChat = new Dictionary<int, ChatVo>();
-        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Chat_Broadcast_private_chat_info, OnChatRecieve);
-        ProtocolMediator.Instance.AddCmdListener(ProtoMap.ID_S2C_Chat_Ret_contrct, onGetInfo);
-    }
-    private void OnChatRecieve(ProtoBase protocalData)
-    {
-        Proto_S2C_Chat_Broadcast_private_chat_info chatInfo = protocalData as Proto_S2C_Chat_Broadcast_private_chat_info;
-        // Voice bytes are written to file before any event goes out, so a bubble clicked at once
-        // can play the clip. Each element is cast to byte, keeping only its low 8 bits.
-        if(chatInfo.voice_id!=0)
-        {
-            uint voiceId = (uint)chatInfo.voice_id;
-            byte[] buffer = new byte[chatInfo.voice_msg.Count];
-            for (int i = 0; i < chatInfo.voice_msg.Count; i++)
+            //只处理战斗喊话消息，其他消息不处理
+            if (info.channel_type == MSG_BATTLE_VS)
             {
-                buffer[i] = (byte)chatInfo.voice_msg[i];
+                // Voice data is requested only for battle shouts with a voice id. The text line
+                // goes to the bulletin board at once, before the voice data arrives.
+                ProtoRequest.ReqVoiceData(info.voice_id, info.channel_type, info.send_role_name, info.send_role_nick);
+                BulletinBoard.EnqueueMessage(info.send_role_name + "   说：   " + info.msg_content, 1);
             }
-
-            SingletonMonoBehaviour<PluginCBTool>.Instance.WriteVoiceToFile(buffer, voiceId);
         }
-
-
-        // An echo of the local player's own message is forwarded only when it carries voice, and
-        // echoes are never stored in m_DicChat.
-        if (chatInfo.send_roleid == DataEntry.roleModel.RoleId&&chatInfo.voice_id!=0)
-        {
-            //聊天
-            ChatItem chatItem = new ChatItem(1, chatInfo.msg_content, 0, chatInfo.send_role_nick, chatInfo.send_roleid, chatInfo.photo_id, chatInfo.voice_id);
-
-            GameDispatcher.Dispatch<ChatItem>(CSharpGameEvent.C2C_MESSAGE_SELF, chatItem);
-
-        }
-        else if (chatInfo.send_roleid != DataEntry.roleModel.RoleId)
-        {
-            onSound();
-            //聊天
-            ChatItem chatItem = new ChatItem(1, chatInfo.msg_content, 1, chatInfo.send_role_nick, chatInfo.send_roleid, chatInfo.photo_id, chatInfo.voice_id);
-
-            // Stored before the events fire, so listeners already see the new message in history.
-            DataEntry.newChatmodel.inDic(chatItem, chatInfo.send_roleid, chatInfo.send_role_nick, chatInfo.photo_id);
-
-            string name=string.Empty;
-            if (string.IsNullOrEmpty(chatInfo.send_role_nick))
-            {
-                name = ((PanelConst.DEFAUT_INT)^chatInfo.send_roleid).ToString("X");
-            }
-            else
-            {
-                name = chatInfo.send_role_nick;
-            }
-
-            m_ChatStack.Push(chatInfo.send_roleid + "," + chatInfo.send_role_nick + "," + chatInfo.photo_id);
-
-            GameDispatcher.Dispatch(CSharpGameEvent.C2C_MESSAGE_LOGIN);
-
-            //好友通知聊天
-            GameDispatcher.Dispatch(CSharpGameEvent.C2C_MESSAGE_FRIEND);
-            //公会通知聊天
-            GameDispatcher.Dispatch(CSharpGameEvent.C2C_MESSAGE_KONGJIAN);
-            //聊天
-            GameDispatcher.Dispatch<Proto_S2C_Chat_Broadcast_private_chat_info>(CSharpGameEvent.C2C_MESSAGE_CHAT, chatInfo);
-        }
-
     }
 
-    private void onSound()
+    private void OnBroadcastMessageArrive1(ProtoBase protocalData)
     {
-        // The alert plays only when isWarning is set and SceneType is 1.
-        if (!isWarning)
+    }
+
+    private void OnVoiceDataArrive(ProtoBase protocalData)
+    {
+        // receive voice
+        Proto_S2C_Chat_Send_voice_msg msg = protocalData as Proto_S2C_Chat_Send_voice_msg;
+        // The voice id also names the file the data is written under.
+        uint id = (uint)msg.voice_id;
+        byte[] data = new byte[msg.voice_msg.Count];
+        // Each element is narrowed to a byte one by one, so the array has exactly voice_msg.Count
+        // bytes.
+        for (int i = 0; i < msg.voice_msg.Count; i++)
         {
-            return;
+            data[i] = (byte)msg.voice_msg[i];
         }
-        if (DataEntry.roleModel.SceneType == 1)
+
+        // write into file
+        PluginCBTool.Instance.WriteVoiceToFile(data, id);
+
+        // Every voice message is written to file. Only battle shouts from other roles are queued
+        // for playback, so the player's own shout is never queued.
+        if (msg.channel_type == MSG_BATTLE_VS)
         {
-            SoundManager.Instance.PlaySoundId("sound_43", 1, null, true, false);
+            if (msg.roleId != DataEntry.roleModel.RoleId)
+            {
+                battleMsgQueue.Enqueue(msg);
+            }
         }
-        else
-        {
-            return;
-        }
+    }
+
+    private void CheckInfo(object param)
+    {
+    }
+
+    public void StartChat(int playerID, string playerName)
+    {
+        // The wrapper is built field by field without new, so it is a value type. It is boxed when
+        // passed to StartChat(object).
+        PlayerInfoWrapper wrapper;
+        wrapper.id = playerID;
+        wrapper.name = playerName;
+        StartChat(wrapper);
+    }
+
+    private void StartChat(object param)
+    {
     }
 
     /// <summary>
-    /// 聊天获取到的数据
+    /// Empties only the system text queue, the battle voice queue and the play-on-arrive ids.
+    /// Channel and private message lists are kept.
     /// </summary>
-    /// <param name="protocalData"></param>
-    private void onGetInfo(ProtoBase protocalData)
+    public void ClearMsgRecord()
     {
-        Proto_S2C_Chat_Ret_contrct chatInfo = protocalData as Proto_S2C_Chat_Ret_contrct;
-
-		// Rebuilt in server order. Contacts still listed keep their loaded history, new ones start
-		// with a null ItemList, and contacts the server no longer lists are dropped. A roleId
-		// listed twice makes Dictionary.Add throw.
-		Dictionary<int, ChatVo> dic = new Dictionary<int, ChatVo>();
-        m_Index.Clear();
-        for (int i = 0; i < chatInfo.brief_info.Count; i++)
-        {
-            m_Index.Add(chatInfo.brief_info[i].roleId);
-            if (m_DicChat.ContainsKey(chatInfo.brief_info[i].roleId))
-            {
-                dic.Add(chatInfo.brief_info[i].roleId, m_DicChat[chatInfo.brief_info[i].roleId]);
-            }
-            else
-            {
-                dic.Add(chatInfo.brief_info[i].roleId,new ChatVo(null, chatInfo.brief_info[i].roleId, chatInfo.brief_info[i].nick, chatInfo.brief_info[i].photo_id));
-            }
-        }
-        m_DicChat.Clear();
-        m_DicChat = dic;
-        GameDispatcher.Dispatch(CSharpGameEvent.C2C_CHAT_COMPLETE);
-
+        queuePrivateSysMsg.Clear();
+        battleMsgQueue.Clear();
+        m_PlayOnArrive.Clear();
     }
 
-    public void inDic(ChatItem chatItem,int roleId,string nick,int photoId)
+    public void ClearPrivateMsgByRoleId(int roleId)
     {
-		// Creates the history lazily. A new contact takes the nick and photo given here; an
-		// existing one keeps its stored values.
-		if(m_DicChat.ContainsKey(roleId))
-		{
-			if(m_DicChat[roleId].ItemList==null)
-			{
-				m_DicChat[roleId].ItemList=new List<ChatItem>();
-			}
-			m_DicChat[roleId].ItemList.Add(chatItem);
-		}
-		else
-		{
-			List<ChatItem> list=new List<ChatItem>();
-			list.Add(chatItem);
-			ChatVo vo=new ChatVo(list, roleId, nick, photoId);
-			m_DicChat.Add(roleId, vo);
-		}
-
     }
 
-
-	public ChatVo outDic(int id)
-	{
-        ChatVo chatVo = null;
-        m_DicChat.TryGetValue(id,out chatVo);
-        // Unknown contact, null history and empty history all return null, so callers need only
-        // one check.
-        if (chatVo == null || chatVo.ItemList == null || chatVo.ItemList.Count == 0)
-        {
-            return null;
-        }
-        else
-        {
-            return chatVo;
-        }
-	}
-    
-
+    public void ClearPrivateMsg()
+    {
+    }
 }

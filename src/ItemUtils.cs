@@ -1,152 +1,209 @@
 using System;
-using BehaviorDesigner.Runtime;
-using BehaviorDesigner.Runtime.Tasks;
-using BehaviorDesigner.Runtime.Tasks.Unity.UnityTransform;
-using BehaviorDesigner.Runtime.Tasks.Unity.UnityVector3;
+using System.Collections.Generic;
+using UnityEngine;
 
 public class ItemUtils
 {
     /// <summary>
-    /// False for an index with no DB_Item row, and for any key of OriginalIndexDic; those keys are
-    /// undone through the restore methods instead.
+    /// 时装的类型是否可移除
     /// </summary>
-    public static bool IsRemovable(int index)
+    /// <param name="type">Type.</param>
+    public static bool IsRemovable(int type)
     {
-        if (!DBManager.Instance.IsDBExist<DB_Item>(index))
+        switch (type)
         {
-            return false;
-        }
-
-        if (ItemIndex.OriginalIndexDic.ContainsKey(index))
-        {
-            return false;
-        }
-
-        return true;
-    }
-
-    public static void RemoveItem(Avatar avatar, int index)
-    {
-        avatar.RemoveItem(index);
-    }
-
-
-    /// <summary>
-    /// 穿戴生效
-    /// </summary>
-    /// <param name="avatar"></param>
-    /// <param name="index"></param>
-    public static void ChangeItem(Avatar avatar, int index)
-    {
-        // The avatar is changed before the lookup, so a missing row logs an error but leaves the
-        // change in place.
-        avatar.ChangeItem(index);
-
-        var item = DBManager.Instance.GetDB<DB_Item>(index);
-        if (item == null)
-        {
-            Debugger.LogError("ChangeItem error. index = " + index);
-            return;
-        }
-
-        var itemType = item.Type;
-        // Only this index overload shows the weapon; the DB_Item overload never calls
-        // SetItemInHands.
-        if (itemType.Contains(ItemConst.WeaponTag))
-        {
-            SetItemInHands(avatar, true);
+            case 2:
+            case 3:
+            case 5:
+            case 6:
+            case 7:
+            case 8:
+            case 9:
+            case 13:
+                {
+                    return true;
+                }
+            case 4:
+                {
+                    return false;
+                }
+            case 64:
+                {
+                    return false;
+                }
+            default:
+                {
+                    // Unlisted types below 17, such as 1 or 10, are not removable. Types 17 and
+                    // above are removable except 64; negative types are not.
+                    return type >= 17;
+                }
         }
     }
 
     /// <summary>
-    /// 穿戴生效
+    /// 卸载时装
     /// </summary>
-    /// <param name="avatar"></param>
-    /// <param name="item"></param>
+    /// <param name="avatar">Avatar.</param>
+    /// <param name="type">Type.</param>
+    public static void RemoveItem(Avatar avatar, int type)
+    {
+        // Type 64 is checked first and is always restored, never removed.
+        if (type >= 64 && type < 65)
+        {
+            avatar.RestoreOriginalSkin(type);
+        }
+        else if (type > 0 && type < 17)
+        {
+            // Removable parts are taken off; the others go back to their original item instead of
+            // being left empty.
+            if (ItemUtils.IsRemovable(type))
+            {
+                avatar.RemoveAvatar(type);
+            }
+            else
+            {
+                avatar.RestoreOriginalItem(type);
+            }
+        }
+        else if (type >= 32 && type < 51)
+        {
+            if (ItemUtils.IsRemovable(type))
+            {
+                avatar.RemoveAttachItem(type);
+            }
+            else
+            {
+                avatar.RestoreAttachItem(type);
+            }
+        }
+        else
+        {
+            Debug.LogWarning("RemoveItem >> 暂不支持的类型: type=" + type);
+        }
+    }
+
+    /// <summary>
+    /// 更换装备
+    /// </summary>
+    /// <param name="avatar">Avatar.</param>
+    /// <param name="item">Item.</param>
     public static void ChangeItem(Avatar avatar, DB_Item item)
     {
-        avatar.ChangeItem(item);
+        if (item.Type > 0 && item.Type < 17)
+        {
+            avatar.ChangeItem(item);
+        }
+        else if (item.Type >= 64 && item.Type < 65)
+        {
+            avatar.ChangeSkin(item);
+        }
+        else if (item.Type >= 32 && item.Type < 51)
+        {
+            avatar.AttachItem(item);
+        }
+        else
+        {
+            Debug.LogWarning("ChangeItem >> 暂不支持的道具: type=" + item.Type);
+        }
+    }
+
+    public static void ChangeItem(Avatar avatar, int id)
+    {
+        Debug.LogError("id:" + id + " avatarid:" + avatar.GetPlayer().roleID);
+        DB_Item item = AvatarTable.Instance.GetItem(id);
+        ItemUtils.ChangeItem(avatar, item);
     }
 
     /// <summary>
-    /// 还原不可替换的装备
+    /// 恢复部件到初始状态
     /// </summary>
-    public static void RestoreOriginalItem(Avatar avatar, int index)
+    /// <param name="avatar">Avatar.</param>
+    /// <param name="type">Type.</param>
+    public static void RestoreOriginalItem(Avatar avatar, int type)
     {
-        var changeItem = DBManager.Instance.GetDB<DB_Item>(index);
-        if (changeItem == null)
+        if (type >= 64 && type < 65)
         {
-            Debugger.LogError("RestoreOriginalItem error. index = " + index);
-            return;
+            avatar.RestoreOriginalSkin(type);
         }
-
-        // index must be a key of OriginalIndexDic; both rows are looked up before anything on the
-        // avatar changes.
-        var originalItem = DBManager.Instance.GetDB<DB_Item>(ItemIndex.OriginalIndexDic[index]);
-        if (originalItem == null)
+        else if (type > 0 && type < 17)
         {
-            Debugger.LogError("RestoreOriginalItem error. index = " + index);
-            return;
+            avatar.RestoreOriginalItem(type);
         }
-
-        avatar.RemoveItem(index);
-        avatar.ChangeItem(originalItem);
+        else if (type >= 32 && type < 51)
+        {
+            avatar.RestoreAttachItem(type);
+        }
+        else
+        {
+            Debug.LogWarning("RestoreOriginalItem >> 暂不支持的类型: type=" + type);
+        }
     }
 
+    /// <summary>
+    /// 恢复所有部件到初始状态
+    /// </summary>
+    /// <param name="avatar">Avatar.</param>
     public static void RestoreOriginalItems(Avatar avatar)
     {
-        // This runs opposite to RestoreAllItems: it equips each key item and removes its mapped
-        // original.
-        foreach (var k in ItemIndex.OriginalIndexDic.Keys)
-        {
-            avatar.ChangeItem(DBManager.Instance.GetDB<DB_Item>(k));
-            avatar.RemoveItem(ItemIndex.OriginalIndexDic[k]);
-        }
+        avatar.RestoreOriginalItems();
     }
 
+    //根据玩家数据，恢复所有装备状态
     public static void RestoreAllItems(Avatar avatar)
     {
-        foreach (var k in ItemIndex.OriginalIndexDic.Keys)
+        AvatarInfo player = avatar.GetPlayer();
+        List<int> items = player.GetAllItems();
+
+        for (int i = 0; i < items.Count; i++)
         {
-            avatar.RemoveItem(k);
-            avatar.ChangeItem(DBManager.Instance.GetDB<DB_Item>(ItemIndex.OriginalIndexDic[k]));
+            int itemID = items[i];
+
+            DB_Item item = AvatarTable.Instance.GetItem(itemID);
+            if (item == null)
+            {
+                items[i] = 0;
+                continue;
+            }
+
+            // A part the role does not own is replaced: removable types become 0, required types
+            // take the role's initial item for that type.
+            if (DataEntry.roleModel.HasAvatarItem(itemID) == false)
+            {
+                Debug.LogErrorFormat("RestoreAllItems >> 时装{0}，未购买！！！", itemID);
+
+                //如果没有装备该可选时装，就换成不选
+                if (ItemUtils.IsRemovable(item.Type))
+                {
+                    itemID = 0;
+                }
+                else//如果没有装备必选时装，就换成默认
+                {
+                    itemID = DataEntry.roleModel.GetInitAvatarItem(item.Type);
+                }
+            }
+            else if (DataEntry.roleModel.IsExpiredItem(itemID) == true)
+            {
+                // An expired item always falls back to the initial item, even when its type is
+                // removable.
+                itemID = DataEntry.roleModel.GetInitAvatarItem(item.Type);
+            }
+
+            // Each entry is replaced in place, and unknown ids become 0, before the list is passed
+            // to ResetAvatar.
+            items[i] = itemID;
         }
+
+        player.ResetAvatar(items);
+        avatar.RestoreOriginalItems();
     }
 
-    /// <summary>
-    /// 是否显示武器
-    /// </summary>
-    /// <param name="avatar"></param>
-    /// <param name="show"></param>
-    private static void SetItemInHands(Avatar avatar, bool show, bool showHolstered = true)
+    public static void RemoveWeapon(Avatar av)
     {
-        // avatar.tr needs a BehaviorTree and both bone paths, otherwise a null reference is
-        // thrown.
-        var npcBT = avatar.tr.GetComponent<BehaviorTree>();
-        npcBT.SetVariableValue("ShowWeapon", show);
-
-        var handsParent = avatar.tr.Find("Bip001/Bip001 Pelvis/Trunk/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Bip001 L Clavicle/" +
-            "Bip001 L UpperArm/Bip001 L Forearm/Bip001 L Hand/Bip001 L Finger0/Bip001 L Finger01/za_left_sljd/Hand_In"); ;
-        var holstersParent = avatar.tr.Find("Bip001/Bip001 Pelvis/Trunk/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Bip001 L Clavicle/" +
-            "Bip001 L UpperArm/Bip001 L Forearm/Bip001 L Hand/Bip001 L Finger0/Bip001 L Finger01/za_left_sljd/Hand_In/Holsters");
-        // Holsters is itself a child of Hand_In, so this loop toggles it with show; when show is
-        // false its children stay hidden whatever showHolstered says.
-        for (int i = 0; i < handsParent.childCount; i++)
+        // Acts only when something is equipped in type 7. Type 7 is removable, so RemoveItem takes
+        // it off rather than restoring it.
+        if (av.GetEquipedItemID(7) != 0)
         {
-            handsParent.GetChild(i).gameObject.SetActive(show);
+            RemoveItem(av, 7);
         }
-
-        for (int i = 0; i < holstersParent.childCount; i++)
-        {
-            holstersParent.GetChild(i).gameObject.SetActive(showHolstered);
-        }
-    }
-
-    /// <summary>
-    /// 销毁武器
-    /// </summary>
-    public static void RemoveWeapon(Avatar avatar)
-    {
-        ItemUtils.RemoveItem(avatar, ItemConst.WeaponIndex);
     }
 }

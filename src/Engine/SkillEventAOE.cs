@@ -1,260 +1,88 @@
-using UnityEngine;
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
-using Engine;
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace Engine
 {
-    public class SkillInfo
+    /// <summary>
+    /// 0：无
+    /// 1：圆形
+    /// 2：扇形
+    /// 3：矩形
+    /// </summary>
+    public class SkillEventAOE : BaseSkillEvent
     {
-        public int id;
-        public List<BaseSkillEvent> eventList;
+        public SKILL_AOE_TYPE aoeType = SKILL_AOE_TYPE.圆形;
+        public SKILL_HIT_TYPE hitType = SKILL_HIT_TYPE.敌方;
+        public SKILL_AOE_POS_TYPE posType = SKILL_AOE_POS_TYPE.FirePoint;
+        public int firePoint = 0;
+        public bool useRoleDir = false;
+        public bool canBreak = true;
+        public bool canMove = true;
+        public Vector3 posOffset = Vector3.zero;
 
-        public SkillInfo()
-        {
-            eventList = new List<BaseSkillEvent>();
-        }
+        public float aoeLength = 0.0f;
+        public float aoeWidth = 0.0f;
+        public float aoeHeight = 0.0f;
+        public int effectHitMachine = 0;
+        public int effectHitFlesh = 0;
 
         /// <summary>
-        /// Layout: id as Int32, event count as Int32, then each event, matching Write.
+        /// Only positive effect ids are reported. An id already in the list is skipped, so an
+        /// effect shared by several events appears once.
         /// </summary>
-        public void Read(BinaryReader br)
+        protected override void SearchUsedEffectByType(ref System.Collections.Generic.List<int> list)
         {
-            id = br.ReadInt32();
-            int len = br.ReadInt32();
-            for (int i = 0; i < len; ++i)
+            if (effectHitFlesh > 0 && (!list.Contains(effectHitFlesh)))
             {
-                var event_ = SkillUtils.InstSkillEvent(br, this, null, 0, i);
-                event_.Deserialize(br);
-            }
-        }
-
-        public void Write(FileStream stream)
-        {
-            BinaryWriter bw = new BinaryWriter(stream);
-            bw.Write(id);
-
-            bw.Write(eventList.Count);
-            for (int j = 0; j < eventList.Count; ++j)
-            {
-                eventList[j].Serialize(bw);
+                list.Add(effectHitFlesh);
             }
 
-            // Closing the writer also closes the stream passed in.
-            bw.Close();
+            if (effectHitMachine > 0 && (!list.Contains(effectHitMachine)))
+            {
+                list.Add(effectHitMachine);
+            }
         }
-    }
-    #region AOE
-
-    public class AOE : SkillObj<AOE>
-    {
-        private Engine.SkillEventAOE _aoeEvt;
-        private Transform _firePoint;
-        private int _casterId;
-        private int _camp;
-        private int _skillId;
-        private int _skillLv;
-        private Vector3 _pos;
-        private Vector3 _dir;
-        private float _total;
-        private float _count;
-        private float _time;
-        private float _aoeLength;
-        List<EntityBase> targetList = new List<EntityBase>();
-
-
-        private Engine.SkillProgress.ON_HIT _fnOnHit;
-
-        private bool isDestroyDynamicObject;
-        public AOE()
-        {
-        }
-
-        #region skillObj interface
-        public void Active(Engine.SkillEventAOE evt, int casterId, int camp, int skillId, int skillLv, float aoelength, Vector3 pos, Vector3 dir, Transform firePoint, Engine.SkillProgress.ON_HIT fnOnHit)
-        {
-            // A second Active on a running zone is ignored.
-            if (_state == SKILL_OBJ_STATE.ACTIVE)
-                return;
-
-            _state = SKILL_OBJ_STATE.ACTIVE;
-            _aoeEvt = evt;
-            _casterId = casterId;
-            _camp = camp;
-            _skillId = skillId;
-            _skillLv = skillLv;
-            isDestroyDynamicObject = DataEntry.skillModel.IsDestroyDynamicObject(skillId, skillLv);
-            _firePoint = firePoint;
-
-            _fnOnHit = fnOnHit;
-            _pos = pos;
-            _aoeLength = aoelength;
-            _dir = dir;
-            _total = _aoeEvt.times;
-            _count = 0;
-            // Starting far above any interval below 10000 makes the first tick, including the
-            // Update(0) call just after, run a hit test at once.
-            _time = 10000;
-            Update(0);
-
-        }
-        public override void Deactive()
-        {
-            // Guards against returning the same object to the pool twice.
-            if (_state == SKILL_OBJ_STATE.DEACTIVE)
-                return;
-            _state = SKILL_OBJ_STATE.DEACTIVE;
-            this.Clear();
-            Singleton<SkillObjCtrl<AOE>>.Instance.Reclaim(this);
-        }
-        #endregion
-
         /// <summary>
-        /// Drops references so a pooled object holds no event, transform or callback.
+        /// The stream has no field tags. DeserializeType must read these values in exactly this
+        /// order, so adding or reordering a field means changing both methods together.
         /// </summary>
-        private void Clear()
+        protected override void SerializeType(BinaryWriter bw)
         {
-            _aoeEvt = null;
-            _firePoint = null;
-            _fnOnHit = null;
+            bw.Write((int)hitType);
+            bw.Write((int)posType);
+            bw.Write(firePoint);
+            bw.Write(useRoleDir);
+            bw.Write(canBreak);
+            bw.Write(canMove);
+            SkillUtils.WriteVector3(posOffset, bw);
+
+            // aoeType is declared first but written after the placement fields, and the reader
+            // follows this order.
+            bw.Write((int)aoeType);
+            bw.Write(aoeLength);
+            bw.Write(aoeWidth);
+            bw.Write(aoeHeight);
+            bw.Write(effectHitMachine);
+            bw.Write(effectHitFlesh);
         }
-
-        public override void Update(float elapsedTime)
+        protected override void DeserializeType(BinaryReader br)
         {
-            if (_state == SKILL_OBJ_STATE.DEACTIVE)
-                return;
+            hitType = (SKILL_HIT_TYPE)br.ReadInt32();
+            posType = (SKILL_AOE_POS_TYPE)br.ReadInt32();
+            firePoint = br.ReadInt32();
+            useRoleDir = br.ReadBoolean();
+            canBreak = br.ReadBoolean();
+            canMove = br.ReadBoolean();
+            SkillUtils.ReadVector3(ref posOffset, br);
 
-            // After the last hit test, the callback runs once more with a null target and its last
-            // argument true, then the zone is released.
-            if (_count >= _aoeEvt.times)
-            {
-                _fnOnHit(null, _pos, _pos, _dir, 0, true);
-                Deactive();
-                return;
-            }
-
-            _time += elapsedTime;
-            if (_aoeEvt.canMove)
-            {
-                UpdatePos();
-            }
-            if (_time > _aoeEvt.interval)
-            {
-                // The remainder is dropped, not carried over. With interval 0.5 and 0.7 elapsed,
-                // the next test still waits a full 0.5.
-                _time = 0;
-                _count ++;
-                aoeTest();
-            }
-        }
-
-        private void UpdatePos()
-        {
-            EntityBase caster = null;
-            switch(_aoeEvt.posType)
-            {
-                case SKILL_AOE_POS_TYPE.自己中心:
-                    caster = EntityManager.Instance.GetEntity(_casterId);
-                    if (caster != null)
-                    {
-                        _pos = caster.centerPos;
-                        _dir = caster.forward;
-                    }
-
-                    // The X and Z offsets scale with the matching direction component, and Y is
-                    // added as is. Facing (0,0,1) with offset (1,0.5,2) moves the zone by
-                    // (0,0.5,2).
-                    _pos += new Vector3(_dir.x * _aoeEvt.posOffset.x, _aoeEvt.posOffset.y, _dir.z * _aoeEvt.posOffset.z);
-                    break;
-                case SKILL_AOE_POS_TYPE.自己位置:
-                    caster = EntityManager.Instance.GetEntity(_casterId);
-                    if (caster != null)
-                    {
-                        _pos = caster.position;
-                        _dir = caster.forward;
-                    }
-
-                    _pos += new Vector3(_dir.x * _aoeEvt.posOffset.x, _aoeEvt.posOffset.y, _dir.z * _aoeEvt.posOffset.z);
-                    break;
-                case SKILL_AOE_POS_TYPE.FirePoint:
-                    caster = EntityManager.Instance.GetEntity(_casterId);
-                    // Unity's bool test also treats a destroyed transform as missing, so the last
-                    // position is kept.
-                    if (_firePoint)
-                    {
-                        _pos = _firePoint.position;
-                        _dir = _firePoint.forward;
-                    }
-                    // The zone keeps the fire point's XZ but uses the caster's ground height.
-                    if (caster != null)
-                        _pos.y = caster.position.y;
-
-                    _pos += new Vector3(_dir.x * _aoeEvt.posOffset.x, _aoeEvt.posOffset.y, _dir.z * _aoeEvt.posOffset.z);
-                    break;
-                
-                // These types keep the position and direction given to Active.
-                case SKILL_AOE_POS_TYPE.终点位置:
-                case SKILL_AOE_POS_TYPE.命中位置:
-                    break;
-            }
-        }
-
-        private void aoeTest()
-        {
-            targetList.Clear();
-            if (_aoeEvt.aoeType == SKILL_AOE_TYPE.圆形)
-            {
-                EntityManager.Instance.FindEntityInSkillCircle(_pos, _aoeLength, _aoeEvt.aoeHeight, ref targetList, _aoeEvt.hitType, _camp, false, false);
-            }
-            else if (_aoeEvt.aoeType == SKILL_AOE_TYPE.扇形)
-            {
-                EntityManager.Instance.FindEntityInSkillSector(_pos, _dir, _aoeEvt.aoeWidth, _aoeLength, _aoeEvt.aoeHeight, ref targetList, _aoeEvt.hitType, _camp, false);
-            }
-            else if (_aoeEvt.aoeType == SKILL_AOE_TYPE.矩形)
-            {
-                EntityManager.Instance.FindEntityInSkillRect(_pos, _dir, _aoeLength, _aoeEvt.aoeWidth, _aoeEvt.aoeHeight, ref targetList, _aoeEvt.hitType, _camp, false);
-            }
-            else if(_aoeEvt.aoeType == SKILL_AOE_TYPE.射线)
-            {
-                EntityManager.Instance.FindEntityInSkillRay(_pos, _dir, _aoeLength, ref targetList, _aoeEvt.hitType, _camp, false);
-            }
-
-            if (targetList.Count > 0)
-            {
-                for (int i=0; i<targetList.Count; i++)
-                {
-                    EntityBase target = targetList[i];
-
-                    Vector3 dir = _pos.DirOnXZ(target.position); 
-                    // A target at the same XZ spot gives a zero direction, so the reverse of the
-                    // target's facing is used.
-                    if (dir.Equals(Vector3.zero))
-                    {
-                        dir = -target.forward;
-                    }
-                    int effectId = target.bodyType == EntityBase.BODY_TYPE.MACHINE ? _aoeEvt.effectHitMachine : _aoeEvt.effectHitFlesh;
-                    // If this skill does not destroy dynamic objects, entity type 12 gets no
-                    // impact effect.
-                    if (!isDestroyDynamicObject && target.entityType == 12)
-                    {
-                        effectId = 0;
-                    }
-                    _fnOnHit(target, _pos, target.centerPos, dir, effectId, false);
-                }
-            }
+            aoeType = (SKILL_AOE_TYPE)br.ReadInt32();
+            aoeLength = br.ReadSingle();
+            aoeWidth = br.ReadSingle();
+            aoeHeight = br.ReadSingle();
+            effectHitMachine = br.ReadInt32();
+            effectHitFlesh = br.ReadInt32();
         }
     }
-    #endregion
-
-    #region AOE_CTRL
-    public class AOECtrl : SkillObjCtrl<AOE>
-    {
-        public AOECtrl()
-        {
-        }
-    }
-    #endregion
-
 }
