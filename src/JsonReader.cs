@@ -2,7 +2,7 @@ using UnityEngine;
 
 using System.Collections.Generic;
 
-using Recast.Json;
+using Newtonsoft.Json;
 using Engine;
 
 /// <summary>

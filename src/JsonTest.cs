@@ -1,5 +1,5 @@
 using UnityEngine;
-using Recast.Json;
+using Newtonsoft.Json;
 using System.Linq;
 using System.Collections.Generic;
 

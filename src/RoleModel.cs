@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using SprotoType;
-using Recast;
+using Newtonsoft;
 using LuaInterface;
 using LuaFramework;
 using Engine;
@@ -973,7 +973,7 @@ public class RoleModel : BaseModel {
         info.skin_id = skinid;
         // Skins arrive as a JSON list of id and expire pairs. A later call for the same slot
         // replaces the whole entry.
-        info.skins = Recast.Json.JsonConvert.DeserializeObject<List<ExpireSkin>>(skins);
+        info.skins = Newtonsoft.Json.JsonConvert.DeserializeObject<List<ExpireSkin>>(skins);
         if (m_RoleSkinList.ContainsKey(pos)) {
             m_RoleSkinList[pos] = info;
         } else {

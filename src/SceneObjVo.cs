@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using System.ComponentModel;
-using Recast;
+using Newtonsoft;
 using Engine.Utility;
 /// <summary>
 /// 
@@ -25,28 +25,28 @@ public class SceneObjVo
 	public int force; //阵营
 	
 	/// <summary>
-	/// JsonIgnore fields are skipped by the Recast JSON reader, so they keep their initial values
+	/// JsonIgnore fields are skipped by the JSON reader, so they keep their initial values
 	/// when read through it.
 	/// </summary>
-	[Recast.Json.JsonIgnore]
+	[Newtonsoft.Json.JsonIgnore]
 	public float face; //朝向
 	
-	[Recast.Json.JsonIgnore]
+	[Newtonsoft.Json.JsonIgnore]
 	public int group; //策略组
 
-	[Recast.Json.JsonIgnore]
+	[Newtonsoft.Json.JsonIgnore]
 	public int initadd = 1; //初始化创建
 
-	[Recast.Json.JsonIgnore]
+	[Newtonsoft.Json.JsonIgnore]
 	public string buffids = string.Empty;
 
-    [Recast.Json.JsonIgnore]
+    [Newtonsoft.Json.JsonIgnore]
     public int order;//ID
 
-	[Recast.Json.JsonIgnore]
+	[Newtonsoft.Json.JsonIgnore]
 	public int intype = 1;  //入侵方的初始化时创建的触发器
 
-	[Recast.Json.JsonIgnore]
+	[Newtonsoft.Json.JsonIgnore]
 	public int control; //操作类型
 	
 	private object[] m_buffidList;

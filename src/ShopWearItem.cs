@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using LuaFramework;
-using Recast.Json;
+using Newtonsoft.Json;
 
 public class ShopWearItem : MonoBehaviour {
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Reflection;
 using System.Diagnostics;
-using Recast.Json;
+using Newtonsoft.Json;
 using Engine;
 
 /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Engine.Utility;
 using LuaFramework;
-using Recast.Json;
+using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;
 

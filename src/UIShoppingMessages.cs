@@ -6,7 +6,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using Random = UnityEngine.Random;
-using Recast.Json;
+using Newtonsoft.Json;
 
 public class UIShoppingMessages : MonoBehaviour
 {

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using Recast.Json;
+using Newtonsoft.Json;
 using UnityEngine;
 
 /// <summary>
