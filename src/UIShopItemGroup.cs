@@ -77,10 +77,8 @@ public class UIShopItemGroup : UIShopItemType {
 
     public void OnChange() {
 
-        var toggle = m_Toggle;
-
-        Debug.Log(gameObject.name + ".OnChange: " + toggle.isOn);
-        if (toggle.isOn) {
+        Debug.Log(gameObject.name + ".OnChange: " + m_Toggle.isOn);
+        if (m_Toggle.isOn) {
             Open();
         } else {
             Close();
