@@ -82,6 +82,17 @@ public class FightTests : MatchTest
     }
 
     [Fact]
+    public void ABuffTakenOffWhileItsModelLoadsLeavesNoModelOnTheRole()
+    {
+        Match(1);
+        // What the buff on and buff off handlers do when the off comes in the same frame.
+        Buff.BuffMgr.Instance.SyncBuffOn(Me.gid, Me.gid, 1003, 2, "");
+        Buff.BuffMgr.Instance.SyncBuffOff(Me.gid, 1003);
+        Play.Until(() => false, 1);
+        Assert.Null(Me.transform.Find("1403(Clone)"));
+    }
+
+    [Fact]
     public void TheRunReplyPutsTheRunBuffOnAndTheStopTakesItOff()
     {
         Match(1);
