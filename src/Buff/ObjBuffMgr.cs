@@ -63,9 +63,9 @@ namespace Buff
                 // stale type entry. bSync is false, so the server receives only the buff_on below.
                 this.RemoveBuff(buffIdByType, false);
             }
-            // A buff of type 0x31 strips every current buff whose type CanClearByBATI accepts. The
-            // keys are copied first because RemoveBuff changes the dictionary.
-            if ((int)BuffMgr.Instance.GetBuffType(buffId) == 0x31)
+            // A BATI buff strips every current buff whose type CanClearByBATI accepts. The keys are
+            // copied first because RemoveBuff changes the dictionary.
+            if (BuffMgr.Instance.GetBuffType(buffId) == BuffType.BATI)
             {
                 List<int> buffIds = new List<int>(this.m_buffById.Keys);
                 for (int i = 0; i < buffIds.Count; i++)

@@ -235,9 +235,9 @@ namespace Engine
                         dir = -target.forward;
                     }
                     int effectId = target.bodyType == EntityBase.BODY_TYPE.MACHINE ? _aoeEvt.effectHitMachine : _aoeEvt.effectHitFlesh;
-                    // If this skill does not destroy dynamic objects, entity type 12 gets no
+                    // If this skill does not destroy dynamic objects, a dynamic object gets no
                     // impact effect.
-                    if (!isDestroyDynamicObject && target.entityType == 12)
+                    if (!isDestroyDynamicObject && target.entityType == ENTITY_TYPE.DynamicObject)
                     {
                         effectId = 0;
                     }
