@@ -385,7 +385,7 @@ public class RoleSelectPanel : BasePanel
             if (item == null)
             {
                 int id = skillId;
-                item = ((GameObject)GameObjectExt.Instantiate(m_SkillItem, false)).transform;
+                item = GameObjectExt.Instantiate(m_SkillItem, false).transform;
                 item.SetParent(m_SkillGrid.transform, false);
                 item.name = id.ToString();
                 SpriteManager.Instance.SetCachedImage(item.GetComponent<Image>(), DataEntry.roleModel.GetIconById(id).ToString(), false);

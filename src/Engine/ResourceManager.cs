@@ -157,7 +157,7 @@ namespace Engine
                 Engine.Utility.Logger.LogError("ResourceManager: no prefab in " + url);
                 return null;
             }
-            GameObject go = Object.Instantiate(prefab) as GameObject;
+            GameObject go = Object.Instantiate(prefab);
             if (release)
             {
                 res.Destory(false, true);

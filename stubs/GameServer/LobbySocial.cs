@@ -329,8 +329,7 @@ public partial class LobbyServer
             1004 => p => Of(p).champions,
             _ => p => Of(p).cup,
         };
-        var all = players.Values.Where(p => p.hasRole).OrderByDescending(key).ThenBy(p => p.roleId).ToList();
-        var top = all.Take(50).ToList();
+        var top = players.Values.Where(p => p.hasRole).OrderByDescending(key).ThenBy(p => p.roleId).Take(50).ToList();
         var month = new DateTime(DateTime.UtcNow.Year, DateTime.UtcNow.Month, 1, 0, 0, 0, DateTimeKind.Utc);
         s.Send(6146, o =>
         {
