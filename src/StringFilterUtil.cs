@@ -81,15 +81,15 @@ public class StringFilterUtil
 
     /// <summary>
     /// The message for the first check a name fails, in the lobby's order: empty (1053), length
-    /// outside na to nb (1054), banned word (1005); an empty string when the name may be used.
+    /// outside minLength to maxLength (1054), banned word (1005); an empty string when the name may be used.
     /// </summary>
-    public static string CanName(string source, int na, int nb)
+    public static string CanName(string source, int minLength, int maxLength)
     {
         if (string.IsNullOrEmpty(source))
         {
             return GetMsgByMessageID(1053);
         }
-        if (source.Length < na || source.Length > nb)
+        if (source.Length < minLength || source.Length > maxLength)
         {
             return GetMsgByMessageID(1054);
         }
@@ -103,9 +103,9 @@ public class StringFilterUtil
     /// <summary>
     /// As CanName, but a name with a banned word gives the message followed by that word.
     /// </summary>
-    public static string CanNameForWarnStr(string source, int na, int nb)
+    public static string CanNameForWarnStr(string source, int minLength, int maxLength)
     {
-        string msg = CanName(source, na, nb);
+        string msg = CanName(source, minLength, maxLength);
         string word = string.IsNullOrEmpty(source) ? string.Empty : FindFilterMsg(source);
         return word == string.Empty ? msg : msg + word;
     }
