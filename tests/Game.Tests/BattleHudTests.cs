@@ -124,4 +124,34 @@ public class BattleHudTests : MatchTest
         Canvas.Find("UGUILoginPanel/info/kongjian").GetComponent<Button>().onClick.Invoke();
         Assert.True(Play.Until(() => DataEntry.rankModel.m_list1 != null && DataEntry.rankModel.m_list1.Any(r => r.roleID == me && r.cup == cups + LobbyServer.CupsPerWin)));
     }
+
+    /// <summary>
+    /// The rank-up as a grade answer starts it (DanModel.ShowCupUp) from the six-star tier 6 (drawn on
+    /// xin2) into the seven-star tier 7 (drawn on xin): the seven stars are built on xin and a tap closes it.
+    /// </summary>
+    [Fact]
+    public void ARankUpFromTheSixStarTierShowsTheSevenStarsOfTheNext()
+    {
+        Play.Start();
+        Assert.True(Play.Until(() => DataEntry.roleModel.Dan > 0));
+        Transform rankUp = Canvas.Find("UIDanUp");
+        void Shows(int star)
+        {
+            Play.Frames(4 * AppConst.GameFrameRate);   // the bar and the stars take under 4 s, the screen stays 10 s
+            rankUp.Find("btn").GetComponent<Button>().onClick.Invoke();
+            Assert.False(rankUp.gameObject.activeSelf);   // the tap closes the screen once the stars are done
+            Assert.Equal("dan7100", rankUp.Find("panel/icon").GetComponent<Image>().sprite.name);
+            Assert.True(rankUp.Find("panel/xin").gameObject.activeSelf && !rankUp.Find("panel/xin2").gameObject.activeSelf);
+            for (int i = 1; i <= 7; i++)
+            {
+                Transform shown = rankUp.Find("panel/xin/" + DanUpManager.GetInstance().GetDic()[7][i]);
+                Assert.True(shown.gameObject.activeSelf);
+                Assert.Equal(i <= star, shown.Find("down").gameObject.activeSelf);
+            }
+        }
+
+        // One step: the full tier 6 (1250 cups) to tier 7's start (1310).
+        DanUpManager.GetInstance().showCupUp(7, 0, 1310, 60, 1, 1250, true, 1, 6, 6);
+        Shows(0);
+    }
 }
