@@ -137,7 +137,7 @@ public class BattleHudTests : MatchTest
         Transform rankUp = Canvas.Find("UIDanUp");
         void Shows(int star)
         {
-            Play.Frames(4 * AppConst.GameFrameRate);   // the bar and the stars take under 4 s, the screen stays 10 s
+            Play.Frames(6 * AppConst.GameFrameRate);   // the bar and the stars take under 6 s, the screen stays 10 s
             rankUp.Find("btn").GetComponent<Button>().onClick.Invoke();
             Assert.False(rankUp.gameObject.activeSelf);   // the tap closes the screen once the stars are done
             Assert.Equal("dan7100", rankUp.Find("panel/icon").GetComponent<Image>().sprite.name);
@@ -153,5 +153,9 @@ public class BattleHudTests : MatchTest
         // One step: the full tier 6 (1250 cups) to tier 7's start (1310).
         DanUpManager.GetInstance().showCupUp(7, 0, 1310, 60, 1, 1250, true, 1, 6, 6);
         Shows(0);
+
+        // Two steps from the full tier 6: tier 7's start (1310) and its first star (1380).
+        DanUpManager.GetInstance().showCupUp(7, 1, 1390, 130, 1, 1260, true, 2, 6, 6);
+        Shows(1);
     }
 }
