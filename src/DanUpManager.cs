@@ -250,7 +250,7 @@ public class DanUpManager {
                     m_Xin2.SetActiveExt(false);
                     starRoot = m_Xin;
                     for(int i = 1;i <= 7;i ++){
-                        SpriteManager.Instance.SetCachedImage(xin.transform.Find(i + "/down").GetComponent<Image>(), "star", false);
+                        SpriteManager.Instance.SetCachedImage(starRoot.transform.Find(i + "/down").GetComponent<Image>(), "star", false);
                         if(num >= i){
                             int starNum = m_DicStar[num][i];
                             GameObject star2 = starRoot.transform.Find(starNum.ToString()).gameObject;

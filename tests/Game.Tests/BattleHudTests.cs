@@ -150,6 +150,10 @@ public class BattleHudTests : MatchTest
             }
         }
 
+        // Two steps from tier 6's fifth star (1190): its sixth (1250) and tier 7's start (1310).
+        DanUpManager.GetInstance().showCupUp(7, 0, 1320, 100, 1, 1220, true, 2, 6, 5);
+        Shows(0);
+
         // One step: the full tier 6 (1250 cups) to tier 7's start (1310).
         DanUpManager.GetInstance().showCupUp(7, 0, 1310, 60, 1, 1250, true, 1, 6, 6);
         Shows(0);
