@@ -538,7 +538,7 @@ public class DanUpManager {
                     SoundManager.Instance.PlaySoundId("sound_45");
                 });
             }else{
-                float before = (beforeCup - DataEntry.danModel.GetScore(id,star)) *1.0f / (DataEntry.danModel.GetNextScore(id,star) - DataEntry.danModel.GetScore(id,star));
+                float before = (beforeCup - DataEntry.danModel.GetScore(beforeDan,beforeStar)) *1.0f / (DataEntry.danModel.GetNextScore(beforeDan,beforeStar) - DataEntry.danModel.GetScore(beforeDan,beforeStar));
                 float after = (cup - DataEntry.danModel.GetScore(id,star)) *1.0f / (DataEntry.danModel.GetNextScore(id,star) - DataEntry.danModel.GetScore(id,star));
 
                 float time = 1.6f;

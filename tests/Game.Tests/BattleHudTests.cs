@@ -162,4 +162,30 @@ public class BattleHudTests : MatchTest
         DanUpManager.GetInstance().showCupUp(7, 1, 1390, 130, 1, 1260, true, 2, 6, 6);
         Shows(1);
     }
+
+    /// <summary>
+    /// The rank-up's bar shows the progress through the tier the cups are in: it starts at the old
+    /// cups in the old tier and stops at the new cups in the new one.
+    /// </summary>
+    [Fact]
+    public void TheRankUpBarRunsFromTheOldCupsInTheirTierToTheNew()
+    {
+        Play.Start();
+        Assert.True(Play.Until(() => DataEntry.roleModel.Dan > 0));
+        Transform rankUp = Canvas.Find("UIDanUp");
+        Slider bar = rankUp.Find("some/Slider").GetComponent<Slider>();
+        void Ends(float value, string text)
+        {
+            Play.Frames(6 * AppConst.GameFrameRate);
+            Assert.Equal(value, bar.value, 3);
+            Assert.Equal(text, bar.transform.Find("Text").GetComponent<Text>().text);
+            rankUp.Find("btn").GetComponent<Button>().onClick.Invoke();
+            Assert.False(rankUp.gameObject.activeSelf);
+        }
+
+        // One step, as the sixth won match gives: 50 cups, halfway through tier 2's 40..60, to its first star.
+        DanUpManager.GetInstance().showCupUp(2, 1, 60, 10, 1, 50, true, 1, 2, 0);
+        Assert.Equal(0.5f, bar.value, 3);
+        Ends(0, "60/80");
+    }
 }
