@@ -490,7 +490,7 @@ public class DanUpManager {
                 
                 float time = 2;
 
-                float before = (DataEntry.danModel.GetNextScore(beforeDan,beforeStar) - beforeCup) *1.0f / (DataEntry.danModel.GetNextScore(beforeDan,beforeStar) - DataEntry.danModel.GetScore(beforeDan,beforeStar));
+                float before = (beforeCup - DataEntry.danModel.GetScore(beforeDan,beforeStar)) *1.0f / (DataEntry.danModel.GetNextScore(beforeDan,beforeStar) - DataEntry.danModel.GetScore(beforeDan,beforeStar));
                 float after = (cup - DataEntry.danModel.GetScore(id,star)) *1.0f / (DataEntry.danModel.GetNextScore(id,star) - DataEntry.danModel.GetScore(id,star));
                 // The bar travels (1 - before) + 1 + after in total. Dividing time by that
                 // distance gives all three legs one speed, so the whole fill takes 2. Example:

@@ -176,7 +176,7 @@ public class BattleHudTests : MatchTest
         Slider bar = rankUp.Find("some/Slider").GetComponent<Slider>();
         void Ends(float value, string text)
         {
-            Play.Frames(6 * AppConst.GameFrameRate);
+            Play.Frames(8 * AppConst.GameFrameRate);   // the bar and two stars take under 8 s, the screen stays 10 s
             Assert.Equal(value, bar.value, 3);
             Assert.Equal(text, bar.transform.Find("Text").GetComponent<Text>().text);
             rankUp.Find("btn").GetComponent<Button>().onClick.Invoke();
@@ -187,5 +187,10 @@ public class BattleHudTests : MatchTest
         DanUpManager.GetInstance().showCupUp(2, 1, 60, 10, 1, 50, true, 1, 2, 0);
         Assert.Equal(0.5f, bar.value, 3);
         Ends(0, "60/80");
+
+        // Two steps: 12 cups, a fifth through tier 1's first star (10..20), to 35 (its third star, 30..40).
+        DanUpManager.GetInstance().showCupUp(1, 3, 35, 23, 1, 12, true, 2, 1, 1);
+        Assert.Equal(0.2f, bar.value, 3);
+        Ends(0.5f, "35/40");
     }
 }
