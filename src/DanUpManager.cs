@@ -576,7 +576,7 @@ public class DanUpManager {
                     flag = true;
                 });
             }else{
-                float before = (DataEntry.danModel.GetNextScore(id,star) - beforeCup) *1.0f / (DataEntry.danModel.GetNextNextScore(id,star) - DataEntry.danModel.GetNextScore(id,star));
+                float before = (beforeCup - DataEntry.danModel.GetNextScore(id,star)) *1.0f / (DataEntry.danModel.GetNextNextScore(id,star) - DataEntry.danModel.GetNextScore(id,star));
                 float after = (DataEntry.danModel.GetNextScore(id,star)-cup) *1.0f / (DataEntry.danModel.GetNextScore(id,star) - DataEntry.danModel.GetScore(id,star));
                 float time = 1.6f;
                 // Here the bar drains from before down to 0, then from full down to after, again

@@ -192,5 +192,9 @@ public class BattleHudTests : MatchTest
         DanUpManager.GetInstance().showCupUp(1, 3, 35, 23, 1, 12, true, 2, 1, 1);
         Assert.Equal(0.2f, bar.value, 3);
         Ends(0.5f, "35/40");
+
+        // A step down: 65 cups, a quarter through tier 2's second star (60..80), to 55 in its start (40..60).
+        DanUpManager.GetInstance().showCupUp(2, 0, 55, -10, 1, 65, false, 0, 2, 1);
+        Assert.Equal(0.25f, bar.value, 3);
     }
 }
