@@ -577,7 +577,7 @@ public class DanUpManager {
                 });
             }else{
                 float before = (beforeCup - DataEntry.danModel.GetNextScore(id,star)) *1.0f / (DataEntry.danModel.GetNextNextScore(id,star) - DataEntry.danModel.GetNextScore(id,star));
-                float after = (DataEntry.danModel.GetNextScore(id,star)-cup) *1.0f / (DataEntry.danModel.GetNextScore(id,star) - DataEntry.danModel.GetScore(id,star));
+                float after = (cup - DataEntry.danModel.GetScore(id,star)) *1.0f / (DataEntry.danModel.GetNextScore(id,star) - DataEntry.danModel.GetScore(id,star));
                 float time = 1.6f;
                 // Here the bar drains from before down to 0, then from full down to after, again
                 // over 1.6 in total. Example: before 0.3 and after 0.8 give sum 0.5 and legs of

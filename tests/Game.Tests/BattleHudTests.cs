@@ -196,5 +196,6 @@ public class BattleHudTests : MatchTest
         // A step down: 65 cups, a quarter through tier 2's second star (60..80), to 55 in its start (40..60).
         DanUpManager.GetInstance().showCupUp(2, 0, 55, -10, 1, 65, false, 0, 2, 1);
         Assert.Equal(0.25f, bar.value, 3);
+        Ends(0.75f, "55/60");
     }
 }
