@@ -802,11 +802,13 @@ public class Proto_S2C_Scene_Single_victory:ProtoBase
 	    short vicLvAwards_count = 0;
 	    int vicLvAwards_i = 0;
 
-	    // sceneProto and vicLv come before the three reward lists, but condition is read after
-	    // them, unlike the declaration order.
+	    // sceneProto, vicLv and condition come before the three reward lists, in the declaration
+	    // order.
 	    sceneProto = kByte.ReadShort();
 
 	    vicLv = kByte.ReadByte();
+
+	    condition = kByte.ReadByte();
 
 	    // awards, drops and vicLvAwards each carry their own short count and are read in this
 	    // order; a count of zero skips that list.
@@ -833,10 +835,6 @@ public class Proto_S2C_Scene_Single_victory:ProtoBase
 		    vicLvAwards_vo.read(kByte);
 		    vicLvAwards.Add(vicLvAwards_vo);
 	    }
-
-	    // condition must stay the last read; moving it before the lists would read it from the
-	    // first list count.
-	    condition = kByte.ReadByte();
 
     }
     public static string FULL_NAME = System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName;
