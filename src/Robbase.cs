@@ -250,8 +250,6 @@ public class Proto_S2C_Robbase_Victory : ProtoBase
 		short _membersLen = 0;
 		int indexMembers = 0;
 		isWin = kByte.ReadByte();
-		// mvp is read before the awards list even though the field is declared after it.
-		mvp = kByte.ReadInt();
 		_awardsLen = kByte.ReadShort();
 		for(indexAwards = 0; indexAwards < _awardsLen; indexAwards++)
 		{
@@ -259,6 +257,7 @@ public class Proto_S2C_Robbase_Victory : ProtoBase
 			data.read(kByte);
 			awards.Add(data);
 		};
+		mvp = kByte.ReadInt();
 		// The members count is only reached after all award entries have been read.
 		_membersLen = kByte.ReadShort();
 		for(indexMembers = 0; indexMembers < _membersLen; indexMembers++)
