@@ -260,9 +260,6 @@ public class Proto_S2C_Login_RoleBaseInfo : ProtoBase
 		skill_id = kByte.ReadInt();
 		gold = kByte.ReadInt();
 		position = kByte.ReadString();
-		// gunCur is read before the gun list even though the field is declared after it. Wire
-		// order follows these reads, not the declarations.
-		gunCur = kByte.ReadInt();
 		// A zero or negative count leaves gunList empty.
 		_gunListLen = kByte.ReadShort();
 		for(indexGunList = 0; indexGunList < _gunListLen; indexGunList++)
@@ -271,6 +268,7 @@ public class Proto_S2C_Login_RoleBaseInfo : ProtoBase
 			data.read(kByte);
 			gunList.Add(data);
 		};
+		gunCur = kByte.ReadInt();
 	}
 	
 	public static string FULL_NAME = System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType.FullName;

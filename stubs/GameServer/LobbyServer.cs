@@ -209,8 +209,9 @@ public partial class LobbyServer
             o.WriteInt(p.skillId);
             o.WriteInt(p.gold);
             o.WriteString(p.position);
-            o.WriteInt(0);          // gunCur
-            o.WriteShort(0);        // gunList
+            o.WriteShort((short)Of(p).guns.Count);  // gunList
+            Of(p).guns.ForEach(g => g.write(o));
+            o.WriteInt(Of(p).gun);  // gunCur
         });
     }
 

@@ -296,6 +296,23 @@ public class SocialTests
         Assert.Equal(1, DataEntry.roleModel.CurGun);
     }
 
+    /// <summary>The role info of the next login brings the guns owned and the one equipped (gun list, then current gun).</summary>
+    [Fact]
+    public void TheGunsOwnedAndEquippedComeBackWithTheNextLogin()
+    {
+        Play.Start("--account", "armourer");
+        Assert.True(Play.Until(() => GameTools.hasEnterGame));
+        ProtoRequest.ShopExchange(1);
+        ProtoRequest.ItemEquip(1);
+        Assert.True(Play.Until(() => DataEntry.roleModel.CurGun == 1));
+        DataEntry.roleModel.CurGun = 0;
+        DataEntry.roleModel.GunList = new List<Proto_p_item>();
+        Play.Start("--account", "armourer");
+        Assert.True(Play.Until(() => GameTools.hasEnterGame));
+        Assert.Equal(1, DataEntry.roleModel.CurGun);
+        Assert.Equal(1, DataEntry.roleModel.GunList.Single().itemId);
+    }
+
     /// <summary>The peer invites the player, who accepts in the alert and sees the team screen.</summary>
     static Peer JoinATeam()
     {
