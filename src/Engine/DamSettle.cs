@@ -38,7 +38,7 @@ namespace Engine
 
         /// <summary>
         /// Factors are read once at construction, so later changes to roleModel are not seen.
-        /// f_hapvp and f_haantipvp are fixed at 0.
+        /// f_hapvp and f_haantipvp are fixed at 1, so PvP damage is the base damage plus pvp and antipvp.
         /// </summary>
         public DamSettle()
         {
@@ -58,8 +58,8 @@ namespace Engine
             f_adddam = DataEntry.roleModel.GetAttrFactor(AttrType.ATTR_V);
             f_pvp = DataEntry.roleModel.GetAttrFactor(AttrType.ATTR_U);
             f_antipvp = DataEntry.roleModel.GetAttrFactor(AttrType.ATTR_X);
-            f_hapvp = 0.0f;
-            f_haantipvp = 0.0f;
+            f_hapvp = 1.0f;
+            f_haantipvp = 1.0f;
 
             f_damagefactor1 = DataEntry.roleModel.GetAttrFactor(AttrType.ATTR_DAMAGE_FACTOR1);
             f_damagefactor2 = DataEntry.roleModel.GetAttrFactor(AttrType.ATTR_DAMAGE_FACTOR2);

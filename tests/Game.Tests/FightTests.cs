@@ -36,6 +36,22 @@ public class FightTests : MatchTest
     }
 
     [Fact]
+    public void AHitTheClientSettlesInThePvpSceneTakesTheTableDamage()
+    {
+        var foe = Match(1)[0];
+        EntityBase target = EntityManager.Instance.GetEntity((int)foe.index);
+        Assert.True(DataEntry.sceneModel.IsPVPSceneById(SceneController.Instance.CurrentScene.Id()));
+        float maxHp = target.GetRealFinalAttr(RoleConst.ATTR_HP);
+        SkillDamageData main;
+        Assert.True(DataEntry.skillModel.GetSkillDamageData(20201, 1, "main", out main));
+        float[] attrs = new float[RoleConst.ATTR_BLOCK + 1];
+        for (int i = 0; i < attrs.Length; ++i) attrs[i] = Me.GetRealFinalAttr(i);
+        // As SkillProgress.OnHit settles a hit where the client owns the results: the same 70 the server takes.
+        Singleton<SkillSettle>.Instance.Enter(Me, target, Me.camp, attrs, main.damageType, main.value, main.fix, null, Me.position, target.position, Vector3.forward, null);
+        Assert.Equal(maxHp - 70, target.GetRealFinalAttr(RoleConst.ATTR_HP));
+    }
+
+    [Fact]
     public void ASkillStillCoolingDownIsRefused()
     {
         var foe = Match(1)[0];
