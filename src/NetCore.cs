@@ -737,9 +737,9 @@ public class NetCore
 
     public void Disconnect()
     {
-        // This closes the socket without changing mState or raising the disconnect event.
-        if (connected)
-            socket.Close();
+        // Like Close, this has an effect only from CONNECTED: the state leaves it, the disconnect
+        // event is raised and the socket closes, so a later Connect is accepted.
+        Disconnect(State.DISCONNECTED);
     }
 
     public bool connected
@@ -817,7 +817,9 @@ public class NetCore
     /// <param name="ar"></param>
     public void Receive(IAsyncResult ar = null)
     {
-        if (!connected) return;
+        // A late callback of a socket that Disconnect or Close let go ends here, so it does not
+        // end the receive on the socket a new Connect made.
+        if (!connected || (ar != null && ar.AsyncState != socket)) return;
         if (ar != null)
         {
             try

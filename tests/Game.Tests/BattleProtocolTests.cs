@@ -48,4 +48,23 @@ public class BattleProtocolTests
         // The room's scene loads and the room goes from prepare through ready to play.
         Assert.True(Play.Until(() => AppConst.ROOMSTATE == "play"));
     }
+
+    [Fact]
+    public void AfterDisconnectTheBattleClientConnectsAgain()
+    {
+        Play.Start();
+        Assert.True(Play.Until(() => Engine.GameTools.hasEnterGame));
+        NetCore client = LuaHelper.GetNetManager().NetBattleClient;
+        client.Connect(AppConst.SocketBattleAddress, AppConst.SocketBattlePort);
+        // The login's reply sends the match request.
+        Assert.True(Play.Until(() => AppConst.ROOMMATCHIMG, 5));
+        client.Disconnect();
+        Assert.False(client.IsConnected());
+        AppConst.ROOMMATCHIMG = false;
+        AppConst.ROOMEXIST = true;
+        // At once, as a reconnect does: the closed socket's last receive callback comes meanwhile.
+        client.Connect(AppConst.SocketBattleAddress, AppConst.SocketBattlePort);
+        Assert.True(Play.Until(() => AppConst.ROOMMATCHIMG, 5));
+        Assert.True(client.IsConnected());
+    }
 }
