@@ -760,21 +760,23 @@ public class NetCore
     /// </summary>
     /// <param name="rpc"></param>
     /// <param name="session"></param>
-    /// <param name="tag"></param>
-    private void Send(SprotoTypeBase rpc, long? session, int tag)
+    /// <param name="tag">null for a reply to a server request: its header carries only the session.</param>
+    private void Send(SprotoTypeBase rpc, long? session, int? tag)
     {
         // Messages are dropped silently when not connected or when disabled, and their callbacks
         // never run.
         if (!connected || !enabled) return;
         package protocol1 = new package();
-        protocol1.type = tag;
+        if (tag.HasValue)
+            protocol1.type = tag.Value;
         if (session.HasValue)
         {
             protocol1.session = session.Value;
-            // The session must not already be pending, because Dictionary.Add throws on a repeated
-            // key before anything is sent. Response.Value also throws if the tag has no response
-            // type.
-            sessionDict.Add(session.Value, protocol[tag].Response.Value);
+            // A request's session must not already be pending, because Dictionary.Add throws on a
+            // repeated key before anything is sent. Response.Value also throws if the tag has no
+            // response type.
+            if (tag.HasValue)
+                sessionDict.Add(session.Value, protocol[tag.Value].Response.Value);
         }
         sendStream.Seek(0, SeekOrigin.Begin);
         // The header and body are encoded back to back from offset 0, then packed together.
@@ -926,9 +928,9 @@ public class NetCore
                         SprotoTypeBase response = cb(rpc);
                         if (pkg.HasSession)
                         {
-                            // A null handler result still sends a header-only reply carrying the
-                            // session.
-                            Send(response, session, tag);
+                            // The reply has no type, so the server reads it as the answer to its
+                            // session. A null handler result still sends a header-only reply.
+                            Send(response, session, null);
                         }
                     }
                 }

@@ -1,4 +1,9 @@
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using LuaFramework;
 using Sproto;
 using SprotoType;
@@ -47,6 +52,45 @@ public class BattleProtocolTests
         Assert.True(Play.Until(() => servertime > 0));
         // The room's scene loads and the room goes from prepare through ready to play.
         Assert.True(Play.Until(() => AppConst.ROOMSTATE == "play"));
+    }
+
+    [Fact]
+    public void AServerRequestCarryingASessionIsAnsweredByAReplyOfThatSession()
+    {
+        Play.Start();
+        // A battle server of this test: it asks the client something that wants an answer.
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        NetCore client = LuaHelper.GetNetManager().NetBattleClient;
+        client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+        using TcpClient server = listener.AcceptTcpClient();
+        listener.Stop();
+        var stream = new SprotoStream(256);
+        int len = new package { type = Protocol.sc_match_progress.Tag, session = 99 }.encode(stream);
+        len += new sc_match_progress.request { count = 1, max = 2 }.encode(stream);
+        byte[] packed = new SprotoPack().pack(stream.Buffer, len);
+        server.GetStream().Write(new[] { (byte)(packed.Length >> 8), (byte)packed.Length }.Concat(packed).ToArray());
+        // What the client sends: its login, then the answer.
+        var sent = new ConcurrentQueue<package>();
+        new Thread(() =>
+        {
+            var head = new byte[2];
+            try
+            {
+                while (server.GetStream().ReadAtLeast(head, 2, false) == 2)
+                {
+                    var frame = new byte[(head[0] << 8) | head[1]];
+                    server.GetStream().ReadExactly(frame);
+                    var pkg = new package();
+                    pkg.init(new SprotoPack().unpack(frame, 0), 0);
+                    sent.Enqueue(pkg);
+                }
+            }
+            catch (System.Exception) { }
+        }) { IsBackground = true }.Start();
+        package answer = null;
+        Assert.True(Play.Until(() => (answer = sent.FirstOrDefault(p => p.HasSession && p.session == 99)) != null, 5));
+        Assert.False(answer.HasType);
     }
 
     [Fact]
