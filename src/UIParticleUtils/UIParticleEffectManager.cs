@@ -253,19 +253,20 @@ public class UIParticleEffectManager
         // The target is recorded as a user of this texture. Adding it twice has no effect.
         m_dictUsersOfFilmCrew[filmingCrew.camera.targetTexture].Add(target);
 
-        GameObject effect;
-        // The effect already on the camera is reused first, then one cached under this id.
+        GameObject effect = null;
+        // The effect already on the camera is reused first, then one cached under this id unless
+        // doNotUseCache is set.
         if (filmingCrew.Target != null)        {
            effect = filmingCrew.Target;
         }
-        else // try to pull cached effect
+        else if (!doNotUseCache) // try to pull cached effect
         {
             effect = m_cacheFilmingTarget.GetObject(effectId); 
             filmingCrew.Target = effect;
         }
 
-        // Loads only when no effect was found and caching is allowed.
-        if (effect == null&&!doNotUseCache)
+        // Loads when no effect was found.
+        if (effect == null)
         {
             string sUrl = URLConst.GetUIParticleEffect(effectId);
             // A non-empty effectPath overrides the default URL for the id.

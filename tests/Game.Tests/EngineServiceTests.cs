@@ -24,6 +24,22 @@ public class EngineServiceTests
     }
 
     [Fact]
+    public void AnEffectAttachedWithoutTheCacheIsLoadedOntoTheRawImagesCamera()
+    {
+        Play.Start();
+        Assert.NotNull(SceneController.Instance);   // its first use makes the model cache
+        var holder = new GameObject("EffectImage");
+        holder.AddComponent<RectTransform>();
+        UnityEngine.UI.RawImage image = holder.AddComponent<UnityEngine.UI.RawImage>();
+        GameObject shown = null;
+        UIParticleEffectManager.GetInstance().AttachEffect(7000, holder, (effect, param) => shown = effect, null, URLConst.GetEffect("7000"), true);
+        Play.Frames(2);
+        Assert.NotNull(shown);
+        Assert.Equal("7000", shown.name.Substring(0, 4));
+        Assert.Same(image.texture, shown.transform.parent.GetComponent<Camera>().targetTexture);
+    }
+
+    [Fact]
     public void ABundleThatIsNotThereEndsDoneWithNoAsset()
     {
         Play.Start();
