@@ -54,8 +54,8 @@ namespace Engine
         }
 
         /// <summary>
-        /// Repeated calls do nothing until Reset. Meshes and materials held by pieces are destroyed
-        /// before the lists are emptied.
+        /// Repeated calls do nothing until Reset. Materials held by pieces are destroyed before the
+        /// lists are emptied.
         /// </summary>
         public void Release(bool cache)
         {
@@ -174,15 +174,12 @@ namespace Engine
         }
 
         /// <summary>
-        /// Destroys the mesh and material held by the piece. The bone list is only emptied, because
-        /// its transforms belong to the base model.
+        /// Destroys the material the piece copied. The mesh is only dropped, because it is the
+        /// cached model's shared mesh, and the bone list is only emptied, because its transforms
+        /// belong to the base model.
         /// </summary>
         private void ClearElement(ModelBodyElement element)
         {
-            if (element.sharedMesh != null)
-            {
-                element.sharedMesh.Destroy();
-            }
             if (element.material != null)
             {
                 element.material.Destroy();

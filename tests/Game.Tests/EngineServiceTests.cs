@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using Engine;
 using UnityEngine;
 using Xunit;
@@ -51,6 +52,29 @@ public class EngineServiceTests
         Resource res = Engine.ResourceManager.Instance.GetResource(url);
         Assert.True(res.IsDone);
         Assert.Null(res.MainAsset);
+    }
+
+    [Fact]
+    public void AReleasedBodyPieceLeavesTheCachedModelsMeshToLaterLoads()
+    {
+        Play.Start();
+        Assert.NotNull(SceneController.Instance);   // its first use makes the model cache
+        // A body piece's model (101002 has its bones in the avatar table) as the cache keeps it.
+        var piece = new GameObject("101002");
+        SkinnedMeshRenderer pieceRenderer = piece.AddComponent<SkinnedMeshRenderer>();
+        Mesh mesh = new Mesh();
+        pieceRenderer.sharedMesh = mesh;
+        pieceRenderer.sharedMaterial = new Material(Shader.Find("Standard"));
+        var models = (Dictionary<string, GameObject>)typeof(IzModelCache).GetField("m_mapModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(IzModelCache.ms_kSig);
+        models[URLConst.GetModel("101002")] = piece;
+        var model = new ModelEle();
+        model.Initialize(null);
+        var body = new ModelItemBody(model);
+        body.InitElements(101002, 0, 0, 0);
+        body.Release(true);
+        Play.Frames(1);
+        // Every later load of 101002 hands out this mesh.
+        Assert.True(mesh != null);
     }
 
     [Fact]
