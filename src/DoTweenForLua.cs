@@ -219,8 +219,8 @@ public class DoTweenForLua
 
     public static void DoScaleNew(RectTransform objTransform, Vector3 type, float toScale, TweenCallback func)
     {
-        // The toScale and type arguments are ignored, and the target always scales to 1.
-        DoTweenForLua.DOScale(objTransform, new Vector3(0, 0, 0), 1, func);
+        // The type argument is ignored, as in DOScale, and the target scales to toScale.
+        DoTweenForLua.DOScale(objTransform, type, toScale, func);
     }
 
     public static void DOColor(Text objTransform, Color toColor, float toTime)

@@ -597,7 +597,7 @@ public class DoTweenForLuaWrap
                 callback = DelegateFactory.CreateDelegate(typeof(TweenCallback), func) as TweenCallback;
             }
 
-            // The type and toScale values read above are passed on but ignored by DoScaleNew.
+            // The type and toScale values read above are passed on; DoScaleNew ignores type.
             DoTweenForLua.DoScaleNew(target, type, toScale, callback);
             return 0;
         }

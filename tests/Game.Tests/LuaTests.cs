@@ -35,6 +35,20 @@ public class LuaTests
     }
 
     [Fact]
+    public void DoScaleNewTweensToTheGivenScaleAndThenCallsBack()
+    {
+        Play.Start();
+        RectTransform star = new GameObject("Star").AddComponent<RectTransform>();
+        bool done = false;
+
+        DoTweenForLua.DoScaleNew(star, Vector3.zero, 2f, () => done = true);
+
+        Play.Frames(AppConst.GameFrameRate + 2);
+        Assert.True(done);
+        Assert.Equal(new Vector3(2f, 2f, 2f), star.localScale);
+    }
+
+    [Fact]
     public void AWrongArgumentTypeRaisesTheBadArgumentErrorInLua()
     {
         Play.Start();
