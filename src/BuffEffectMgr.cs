@@ -165,15 +165,15 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
     }
     
     /// <summary>
-    /// Steps run in this order: distance check, re-fetch by gid, dead check, deferral if not
-    /// loaded, then attachment. Deferred requests come back through this same method, so every
+    /// Steps run in this order: distance check (raw effects only), re-fetch by gid, dead check,
+    /// deferral if not loaded, then attachment. Deferred requests come back through this same method, so every
     /// check runs again on replay. pivotPoint is used only for NON_BUFF_EFFECT, because configured
     /// buffs carry their own pivotId.
     /// </summary>
     public void AddBuffEffect(EntityBase target, int buffId, BUFF_EFFECT_TYPE type = BUFF_EFFECT_TYPE.BUFF_EFFECT, int pivotPoint = 1)
     {
         // 距离主角15M之外的只显示，不播放特效
-        if (target.TooFarToMainRole(15)) {
+        if (type == BUFF_EFFECT_TYPE.NON_BUFF_EFFECT && target.TooFarToMainRole(15)) {
             return;
         }
         EntityBase target2 = EntityManager.Instance.GetEntity(target.gid);
@@ -262,9 +262,9 @@ public class BuffEffectMgr : Singleton<BuffEffectMgr>
         stInfo.attachTarget = target;
         stInfo.buffVo = pkB;
         stInfo.effectGroup = kGroup;
-        // A config with buffEffectId 0 or below attaches no model but still applies its event
-        // below.
-        if (pkB.buffEffectId > 0)
+        // A config with buffEffectId 0 or below, or an entity farther than 15 from the main role,
+        // attaches no model but still applies its event below.
+        if (pkB.buffEffectId > 0 && !target.TooFarToMainRole(15))
         {
             LoadEffect(stInfo);
         }        

@@ -109,6 +109,23 @@ public class FightTests : MatchTest
     }
 
     [Fact]
+    public void ABuffOnAFoeFartherThan15FromTheRoleTakesItsEventButLoadsNoModel()
+    {
+        var foe = Match(1)[0];
+        EntityBase target = EntityManager.Instance.GetEntity((int)foe.index);
+        Assert.True(Play.Until(() => target.IsLoaded));
+        target.position = Me.position + new Vector3(20, 0, 0);
+        Assert.NotEqual(1, target.Intype);
+        // 1005 has no model and event 3, the hide: on another player it plays the appear (Intype 1).
+        Buff.BuffMgr.Instance.SyncBuffOn(target.gid, target.gid, 1005, 2, "");
+        Assert.Equal(1, target.Intype);
+        // 1003's model (1403) is not loaded so far away.
+        Buff.BuffMgr.Instance.SyncBuffOn(target.gid, target.gid, 1003, 2, "");
+        Play.Until(() => false, 1);
+        Assert.Null(target.transform.Find("1403(Clone)"));
+    }
+
+    [Fact]
     public void TheRunReplyPutsTheRunBuffOnAndTheStopTakesItOff()
     {
         Match(1);
