@@ -4013,7 +4013,7 @@ public class EntityBase : EventDispatcher
 
 	public Vector3 GetPursuitPos( EntityBase target, bool bRefreshDir = false )
 	{
-		Vector3 formatPos = GetFormatPos( target, 777.0f, target.GetAIMemory().curSkillRange, false );
+		Vector3 formatPos = GetFormatPos( target, 777.0f, GetAIMemory().curSkillRange, false );
 
 		// 由于追击点 没有预测导致叼不到在移动的target(墙上的王神射手)
 		Vector3 v1 = position - formatPos;

@@ -35,6 +35,29 @@ public class AITests : MatchTest
     }
 
     [Fact]
+    public void TheRoleOutOfItsSkillRangeOfAMonsterPursuesToAPointNearerItFromEverySide()
+    {
+        Servers.Battle.SceneProto = 6101;
+        Match(0);
+        EntityMainRole role = EntityMainRole.Instance;
+        Assert.True(Play.Until(() => role.IsLoaded));
+        EntityMonster monster = null;
+        Assert.True(Play.Until(() => (monster = EntityManager.Instance.GetEntityListByType(EntityType.Monster).OfType<EntityMonster>().FirstOrDefault(m => m.ProtoId == 3001)) != null && monster.IsLoaded));
+        // Hit, the monster takes up its skill 7101, which reaches 10; the role reaches its default 2 (as when it fights on its own).
+        AIMemory mem = monster.GetAIMemory();
+        monster.Damage(RoleAttr.ATTR_HP, -50, 0, role);
+        Assert.True(Play.Until(() => mem.curSkillRange == 10, 10));
+        float apart = role.GetAIMemory().curSkillRange + 1;
+        Assert.True(apart < mem.curSkillRange);
+        for (int degree = 0; degree < 360; degree++)
+        {
+            role.position = monster.position + Quaternion.Euler(0, degree, 0) * Vector3.forward * apart;
+            Vector3 to = role.GetPursuitPos(monster);
+            Assert.True(Vector3.Distance(to, monster.position) < apart, "from " + degree + " degrees the pursuit goes to " + to + ", " + Vector3.Distance(to, monster.position) + " from the monster");
+        }
+    }
+
+    [Fact]
     public void TheArenasRobotsTakeTheNearestEnemyAndShootIt()
     {
         Servers.Battle.SceneProto = 6307;
