@@ -89,7 +89,6 @@ public class SkillJoystick : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 			pointerId = e.pointerId;
 			CancelInvoke("DelayShowRange");
 			Invoke("DelayShowRange", 0.1f);
-			OnBeginDrag(e);
 		
 		}
 	}

@@ -52,6 +52,27 @@ public class FightTests : MatchTest
     }
 
     [Fact]
+    public void ATapOnTheChargedBigSkillButtonCastsItsCircleAtTheFoeInRange()
+    {
+        var foe = Match(1)[0];
+        EntityBase target = EntityManager.Instance.GetEntity((int)foe.index);
+        // Full energy (what kills and the frenzy add) charges Btn_Skill_1, whose stick casts 20202, a circle reaching 12.
+        Me.AddCurrentEnergy(Me.maxEnergy);
+        var stick = GameObject.Find("UGUIRootCanvas/UGUIBattlePanel(Clone)/Btn_Skill_1").GetComponent<SkillJoystick>();
+        Assert.True(Play.Until(() => stick.enabled));
+        // A tap on the button, as the EventSystem gives it: a press and a release where it was pressed, no drag.
+        // (The role faces +Z; the foe stands 2 away on +X.)
+        var tap = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current) { position = new Vector2(1050, 160) };
+        stick.OnPointerDown(tap);
+        Play.Frames(1);
+        stick.OnPointerUp(tap);
+        Assert.True(Play.Until(() => foe.Got<sc_obj_skill_use.request>().Any(s => s.index == Me.gid && s.skillId == 20202)));
+        var cast = foe.Got<sc_obj_skill_use.request>().First(s => s.index == Me.gid && s.skillId == 20202);
+        Vector3 toFoe = target.position - Me.position;
+        Assert.True(Vector3.Angle(new Vector3(cast.forwardX, 0, cast.forwardZ), new Vector3(toFoe.x, 0, toFoe.z)) < 1, "cast " + cast.forwardX + ", " + cast.forwardZ);
+    }
+
+    [Fact]
     public void ASkillStillCoolingDownIsRefused()
     {
         var foe = Match(1)[0];
