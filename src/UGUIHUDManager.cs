@@ -715,7 +715,7 @@ public class UGUIHUDManager
 
         Vector2 pt2;
         pt2.x = line2End.x - line1End.x;
-        pt2.y = line2End.y - line2End.y;
+        pt2.y = line2End.y - line1End.y;
 
         Vector2 pt3;
         pt3.x = line1Start.x - line1End.x;

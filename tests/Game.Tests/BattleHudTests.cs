@@ -63,6 +63,25 @@ public class BattleHudTests : MatchTest
     }
 
     [Fact]
+    public void AMonsterAboveTheScreenGetsItsArrowOnTheTopEdgeOfTheInset()
+    {
+        Servers.Battle.SceneProto = 6101;
+        Match(0);
+        EntityMonster monster = null;
+        Assert.True(Play.Until(() => (monster = EntityManager.Instance.GetEntityListByType(EntityType.Monster).OfType<EntityMonster>().FirstOrDefault()) != null && monster.IsLoaded && !monster.IsBorning));
+        // The monster 10 ahead where the view sees it at (1, 2): the line from the centre leaves the
+        // 0.1 to 0.9 inset through its top edge at x = 0.5 + 0.5 * 0.4 / 1.5, not through the right edge.
+        Camera cam = UGUIHUDManager.MainCamera;
+        float tanHalf = Mathf.Tan(cam.fieldOfView * 0.5f * Mathf.Deg2Rad), aspect = (float)cam.pixelWidth / cam.pixelHeight;
+        monster.position = cam.transform.position + cam.transform.forward * 10 + cam.transform.right * (10 * tanHalf * aspect) + cam.transform.up * (3 * 10 * tanHalf);
+        Assert.True(Vector3.Distance(new Vector3(1, 2, 10), cam.WorldToViewportPoint(monster.position)) < 0.001f);
+        UGUIHUDManager.GetInstance().HudMonsterTips();
+        var arrows = UGUIHUDManager.GetInstance().hudRootRectTrans.Find("HudMonsterTips").Cast<Transform>().Where(t => t.localPosition.z == 0).ToList();   // shown: SetActiveZExt puts a hidden one far back
+        Assert.Single(arrows);
+        Assert.True(Vector2.Distance(new Vector2(0.4f / 3 * GameTools.DEFAULT_SCREEN_WIDTH, 0.4f * GameTools.DEFAULT_SCREEN_HEIGHT), arrows[0].localPosition) < 0.5f, "arrow at " + arrows[0].localPosition);
+    }
+
+    [Fact]
     public void TheRoomGoesFromPrepareThroughReadyToPlayOnThePanel()
     {
         var foe = Match(1, false)[0];
