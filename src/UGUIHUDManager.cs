@@ -504,6 +504,7 @@ public class UGUIHUDManager
 
                 m_kFlyingImgTxtAliveTime.Remove(node.Value.gameObject.GetInstanceID());
                 m_kHitWorldPos.Remove(node.Value.gameObject.GetInstanceID());
+                m_kHudPosX.Remove(node.Value);
 
                 ImageText.Recycle(node.Value.gameObject);
 

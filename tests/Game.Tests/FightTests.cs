@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using Engine;
 using SprotoType;
 using UnityEngine;
@@ -70,6 +71,20 @@ public class FightTests : MatchTest
         var cast = foe.Got<sc_obj_skill_use.request>().First(s => s.index == Me.gid && s.skillId == 20202);
         Vector3 toFoe = target.position - Me.position;
         Assert.True(Vector3.Angle(new Vector3(cast.forwardX, 0, cast.forwardZ), new Vector3(toFoe.x, 0, toFoe.z)) < 1, "cast " + cast.forwardX + ", " + cast.forwardZ);
+    }
+
+    [Fact]
+    public void ADamageNumberThatHasFlownLeavesNothingOfItInTheHud()
+    {
+        Match(1);
+        FireSkillButton();
+        // The number's sideways speed is kept while it flies; its time and hit position go when it has flown, and so must it.
+        UGUIHUDManager hud = UGUIHUDManager.GetInstance();
+        System.Collections.ICollection flying = (System.Collections.ICollection)typeof(UGUIHUDManager).GetField("m_kFlyingNumbers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hud);
+        System.Collections.ICollection sides = (System.Collections.ICollection)typeof(UGUIHUDManager).GetField("m_kHudPosX", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hud);
+        Assert.True(Play.Until(() => sides.Count > 0));
+        Assert.True(Play.Until(() => flying.Count == 0, 5));
+        Assert.Empty(sides);
     }
 
     [Fact]
