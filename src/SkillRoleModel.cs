@@ -68,6 +68,7 @@ public class SkillRoleModel : BaseModel
         SkillOnDic=new Dictionary<int, int>();
         m_skillInfoOnList = new List<Proto_skillInfo>();
         m_curSkillDic=new Dictionary<int, int>();
+        m_dicSkillLvEffect = new Dictionary<int, Dictionary<int, SkillLvEffectVo>>();
         m_skillRoleList = new List<SkillRoleVo>();
         AddListeners();
     }

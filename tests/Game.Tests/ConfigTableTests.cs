@@ -17,6 +17,13 @@ public class ConfigTableTests
     }
 
     [Fact]
+    public void ASkillLevelEffectNoTableHoldsIsNotFound()
+    {
+        // No table ships the skill level effects: the model's map is there and empty, so the lookup finds nothing.
+        Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => DataEntry.skillRoleModel.GetSkillLvEffectVo(6102, 1));
+    }
+
+    [Fact]
     public void TheBinaryTablesAreReadThroughDataEntry()
     {
         Assert.Equal(20201, DataEntry.skillsModel.GetSkillInfo(20201).id);
