@@ -95,12 +95,12 @@ public class ItemUtils
 
     public static void RestoreOriginalItems(Avatar avatar)
     {
-        // This runs opposite to RestoreAllItems: it equips each key item and removes its mapped
-        // original.
+        // As RestoreOriginalItem for every key: the key item comes off and its mapped original goes
+        // on.
         foreach (var k in ItemIndex.OriginalIndexDic.Keys)
         {
-            avatar.ChangeItem(DBManager.Instance.GetDB<DB_Item>(k));
-            avatar.RemoveItem(ItemIndex.OriginalIndexDic[k]);
+            avatar.RemoveItem(k);
+            avatar.ChangeItem(DBManager.Instance.GetDB<DB_Item>(ItemIndex.OriginalIndexDic[k]));
         }
     }
 
