@@ -10,16 +10,23 @@ public class AITests : MatchTest
 {
     static float Apart(EntityBase a, EntityBase b) => Vector3.Distance(a.position, b.position);
 
-    [Fact]
-    public void AMonsterOfTheTrainingGroundWatchesThenChasesAndShootsTheRoleThatHitIt()
+    /// <summary>The training ground's monster 3001 once it and the role are loaded.</summary>
+    EntityMonster TrainingGroundMonster()
     {
         Servers.Battle.SceneProto = 6101;
         Match(0);
-        EntityMainRole role = EntityMainRole.Instance;
-        Assert.True(Play.Until(() => role.IsLoaded));
+        Assert.True(Play.Until(() => EntityMainRole.Instance.IsLoaded));
         // The scene's timed trigger adds monster 3001 (the code-built test tree: view 12, skill 7101 of range 10) 11 away.
         EntityMonster monster = null;
         Assert.True(Play.Until(() => (monster = EntityManager.Instance.GetEntityListByType(EntityType.Monster).OfType<EntityMonster>().FirstOrDefault(m => m.ProtoId == 3001)) != null && monster.IsLoaded));
+        return monster;
+    }
+
+    [Fact]
+    public void AMonsterOfTheTrainingGroundWatchesThenChasesAndShootsTheRoleThatHitIt()
+    {
+        EntityMonster monster = TrainingGroundMonster();
+        EntityMainRole role = EntityMainRole.Instance;
         Play.Frames(40);
         AIMemory mem = monster.GetAIMemory();
         // It sees the role, but a monster goes for the one that hurt it most: nobody yet, so it stays and holds fire.
@@ -37,12 +44,8 @@ public class AITests : MatchTest
     [Fact]
     public void TheRoleOutOfItsSkillRangeOfAMonsterPursuesToAPointNearerItFromEverySide()
     {
-        Servers.Battle.SceneProto = 6101;
-        Match(0);
+        EntityMonster monster = TrainingGroundMonster();
         EntityMainRole role = EntityMainRole.Instance;
-        Assert.True(Play.Until(() => role.IsLoaded));
-        EntityMonster monster = null;
-        Assert.True(Play.Until(() => (monster = EntityManager.Instance.GetEntityListByType(EntityType.Monster).OfType<EntityMonster>().FirstOrDefault(m => m.ProtoId == 3001)) != null && monster.IsLoaded));
         // Hit, the monster takes up its skill 7101, which reaches 10; the role reaches its default 2 (as when it fights on its own).
         AIMemory mem = monster.GetAIMemory();
         monster.Damage(RoleAttr.ATTR_HP, -50, 0, role);
