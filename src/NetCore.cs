@@ -120,7 +120,8 @@ public class NetCore
             TimeoutObject.Reset();
             newsock.BeginConnect(host, port, Connected, newsock);
             // The caller blocks here until the callback sets the event or the timeout passes. The
-            // receive loop starts only if the connect was signalled in time.
+            // receive loop starts only if the connect was signalled in time; else the socket is
+            // closed and the connect counts as failed, so a later Connect tries again.
             if (TimeoutObject.WaitOne(CONNECT_TIMEOUT, false))
             {
                 Receive();
@@ -128,6 +129,8 @@ public class NetCore
             else
             {
                 Debug.Log("Connect Timeout");
+                mState = State.CONNECT_FAILED;
+                newsock.Close();
                 NetworkManager.AddEvent(110, new ByteBuffer());
                 string errorMsg = StringFilterUtil.GetMsgByMessageID(1025);
                 QuickTips.ShowYellowQuickTips(errorMsg);
@@ -141,6 +144,9 @@ public class NetCore
 
     private void Connected(IAsyncResult ar)
     {
+        // The callback of a socket closed on its timeout ends here once a new Connect has made
+        // another, so it does not fail that connect.
+        if (ar.AsyncState != socket) return;
         try
         {
             Socket client = (Socket)ar.AsyncState;

@@ -94,11 +94,18 @@ public class BattleProtocolTests
     }
 
     [Fact]
-    public void AfterDisconnectTheBattleClientConnectsAgain()
+    public void AfterATimedOutConnectOrADisconnectTheBattleClientConnectsAgain()
     {
         Play.Start();
         Assert.True(Play.Until(() => Engine.GameTools.hasEnterGame));
         NetCore client = LuaHelper.GetNetManager().NetBattleClient;
+        // A server whose backlog of 0 is taken by one connection leaves the next handshake pending.
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start(0);
+        using var first = new TcpClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+        client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+        Assert.False(client.IsConnecting());
+        listener.Stop();
         client.Connect(AppConst.SocketBattleAddress, AppConst.SocketBattlePort);
         // The login's reply sends the match request.
         Assert.True(Play.Until(() => AppConst.ROOMMATCHIMG, 5));
