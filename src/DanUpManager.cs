@@ -141,8 +141,8 @@ public class DanUpManager {
     /// </summary>
     public void lightTwo(GameObject xin,int id,int star,int beforeDan,int beforeStar){
         if(beforeStar > star){
-            // The old dan was full: switch to the new dan's icon, rebuild its stars unlit, then
-            // light the star at index star.
+            // The old dan was full: switch to the new dan's icon, rebuild its stars with those
+            // before star lit, then light the star at index star.
             if(beforeStar == DataEntry.danModel.getDan(beforeDan).starNum){
                 SpriteManager.GetInstance().SetCachedImage(m_Icon, DataEntry.danModel.getDanIcon(id)+"100", false);
                 int num = DataEntry.danModel.getDan(id).starNum;
@@ -158,7 +158,7 @@ public class DanUpManager {
                             int starNum = m_DicStar[num][i];
                             GameObject star2 = starRoot.transform.Find(starNum.ToString()).gameObject;
                             star2.SetActiveExt(true);
-                            if(i <= 0){
+                            if(i < star){
                                 star2.transform.Find("normal").gameObject.SetActiveExt(false);
                                 star2.transform.Find("down").gameObject.SetActiveExt(true);
                             }else{
@@ -180,7 +180,7 @@ public class DanUpManager {
                             int starNum = m_DicStar[num][i];
                             GameObject star2 = starRoot.transform.Find(starNum.ToString()).gameObject;
                             star2.SetActiveExt(true);
-                            if(i <= 0){
+                            if(i < star){
                                 star2.transform.Find("normal").gameObject.SetActiveExt(false);
                                 star2.transform.Find("down").gameObject.SetActiveExt(true);
                             }else{
@@ -206,67 +206,66 @@ public class DanUpManager {
 				});
 				DoTweenForLua.DOColor(down,new Color(1,1,1,1),1.2f,null);
             }else{
-                // The next star of the old dan (beforeStar + 1) is lit on the current layout, and
-                // then the icon and stars switch to the new dan straight away.
+                // The next star of the old dan (beforeStar + 1) is lit on the current layout. Once
+                // it has settled, the icon and stars switch to the new dan, stars 1..star lit.
                 Transform starTrans = xin.transform.Find(m_DicStar[DataEntry.danModel.getDan(beforeDan).starNum][beforeStar + 1].ToString());
                 Image down = starTrans.Find("down").GetComponent<Image>();
                 down.color = new Color(1,1,1,0);
                 down.gameObject.SetActiveExt(true);
                 DoTweenForLua.DoScaleNew(starTrans.GetComponent<RectTransform>(),new Vector3(2f,2f,2f),0.7f,delegate {
 					DoTweenForLua.DOScale(starTrans.GetComponent<RectTransform>(),new Vector3(1f,1f,1f),0.5f,delegate{
+                        SpriteManager.GetInstance().SetCachedImage(m_Icon, DataEntry.danModel.getDanIcon(id)+"100", false);
+                        int num = DataEntry.danModel.getDan(id).starNum;
+                        GameObject starRoot = null;
+                        if(num == 6){
+                            m_Xin.SetActiveExt(false);
+                            m_Xin2.SetActiveExt(true);
+                            starRoot = m_Xin2;
+                            for(int i = 1;i <= 6;i ++){
+
+                                SpriteManager.Instance.SetCachedImage(starRoot.transform.Find(i + "/down").GetComponent<Image>(), "star", false);
+                                if(num >= i){
+                                    int starNum = m_DicStar[num][i];
+                                    GameObject star2 = starRoot.transform.Find(starNum.ToString()).gameObject;
+                                    star2.SetActiveExt(true);
+                                    if(i <= star){
+                                        star2.transform.Find("normal").gameObject.SetActiveExt(false);
+                                        star2.transform.Find("down").gameObject.SetActiveExt(true);
+                                    }else{
+                                        star2.transform.Find("normal").gameObject.SetActiveExt(true);
+                                        star2.transform.Find("down").gameObject.SetActiveExt(false);
+                                    }
+                                }else{
+                                    starRoot.transform.Find(i.ToString()).gameObject.SetActiveExt(false);
+                                }
+                            }
+
+                        }else{
+                            m_Xin.SetActiveExt(true);
+                            m_Xin2.SetActiveExt(false);
+                            starRoot = m_Xin;
+                            for(int i = 1;i <= 7;i ++){
+                                SpriteManager.Instance.SetCachedImage(starRoot.transform.Find(i + "/down").GetComponent<Image>(), "star", false);
+                                if(num >= i){
+                                    int starNum = m_DicStar[num][i];
+                                    GameObject star2 = starRoot.transform.Find(starNum.ToString()).gameObject;
+                                    star2.SetActiveExt(true);
+                                    if(i <= star){
+                                        star2.transform.Find("normal").gameObject.SetActiveExt(false);
+                                        star2.transform.Find("down").gameObject.SetActiveExt(true);
+                                    }else{
+                                        star2.transform.Find("normal").gameObject.SetActiveExt(true);
+                                        star2.transform.Find("down").gameObject.SetActiveExt(false);
+                                    }
+                                }else{
+                                    starRoot.transform.Find(i.ToString()).gameObject.SetActiveExt(false);
+                                }
+                            }
+                        }
 						flag = true;
 					});
 				});
 				DoTweenForLua.DOColor(down,new Color(1,1,1,1),1.2f,null);
-
-                SpriteManager.GetInstance().SetCachedImage(m_Icon, DataEntry.danModel.getDanIcon(id)+"100", false);
-                int num = DataEntry.danModel.getDan(id).starNum;
-                GameObject starRoot = null;
-                if(num == 6){
-                    m_Xin.SetActiveExt(false);
-                    m_Xin2.SetActiveExt(true);
-                    starRoot = m_Xin2;
-                    for(int i = 1;i <= 6;i ++){
-
-                        SpriteManager.Instance.SetCachedImage(starRoot.transform.Find(i + "/down").GetComponent<Image>(), "star", false);
-                        if(num >= i){
-                            int starNum = m_DicStar[num][i];
-                            GameObject star2 = starRoot.transform.Find(starNum.ToString()).gameObject;
-                            star2.SetActiveExt(true);
-                            if(i <= 0){
-                                star2.transform.Find("normal").gameObject.SetActiveExt(false);
-                                star2.transform.Find("down").gameObject.SetActiveExt(true);
-                            }else{
-                                star2.transform.Find("normal").gameObject.SetActiveExt(true);
-                                star2.transform.Find("down").gameObject.SetActiveExt(false);
-                            }
-                        }else{
-                            starRoot.transform.Find(i.ToString()).gameObject.SetActiveExt(false);
-                        }
-                    }
-
-                }else{
-                    m_Xin.SetActiveExt(true);
-                    m_Xin2.SetActiveExt(false);
-                    starRoot = m_Xin;
-                    for(int i = 1;i <= 7;i ++){
-                        SpriteManager.Instance.SetCachedImage(starRoot.transform.Find(i + "/down").GetComponent<Image>(), "star", false);
-                        if(num >= i){
-                            int starNum = m_DicStar[num][i];
-                            GameObject star2 = starRoot.transform.Find(starNum.ToString()).gameObject;
-                            star2.SetActiveExt(true);
-                            if(i <= 0){
-                                star2.transform.Find("normal").gameObject.SetActiveExt(false);
-                                star2.transform.Find("down").gameObject.SetActiveExt(true);
-                            }else{
-                                star2.transform.Find("normal").gameObject.SetActiveExt(true);
-                                star2.transform.Find("down").gameObject.SetActiveExt(false);
-                            }
-                        }else{
-                            starRoot.transform.Find(i.ToString()).gameObject.SetActiveExt(false);
-                        }
-                    }
-                }
             }
             
         }else{

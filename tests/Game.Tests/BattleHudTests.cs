@@ -171,15 +171,22 @@ public class BattleHudTests : MatchTest
 
         // Two steps from tier 6's fifth star (1190): its sixth (1250) and tier 7's start (1310).
         DanUpManager.GetInstance().showCupUp(7, 0, 1320, 100, 1, 1220, true, 2, 6, 5);
+        Assert.True(Play.Until(() => rankUp.Find("some/Slider/Text").GetComponent<Text>().text == "1320/1380", 5));
+        // The bar is done: tier 6's sixth star lights on xin2 before the stars switch to tier 7.
+        Assert.True(rankUp.Find("panel/xin2").gameObject.activeSelf && rankUp.Find("panel/xin2/6/down").gameObject.activeSelf);
         Shows(0);
+
+        // Three steps from tier 6's fourth star (1130): two are animated, and tier 7's first star is lit.
+        DanUpManager.GetInstance().showCupUp(7, 1, 1390, 255, 1, 1135, true, 2, 6, 4);
+        Shows(1);
 
         // One step: the full tier 6 (1250 cups) to tier 7's start (1310).
         DanUpManager.GetInstance().showCupUp(7, 0, 1310, 60, 1, 1250, true, 1, 6, 6);
         Shows(0);
 
-        // Two steps from the full tier 6: tier 7's start (1310) and its first star (1380).
-        DanUpManager.GetInstance().showCupUp(7, 1, 1390, 130, 1, 1260, true, 2, 6, 6);
-        Shows(1);
+        // Three steps from the full tier 6: tier 7's start (1310), its first star (1380) and its second (1450).
+        DanUpManager.GetInstance().showCupUp(7, 2, 1460, 200, 1, 1260, true, 2, 6, 6);
+        Shows(2);
     }
 
     /// <summary>
